@@ -1,0 +1,938 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using JALBETIX.PO.UIText;
+using JALBETIX.TR8500.BaseClass.Datas;
+using JALBETIX.TR8500.BaseClass.Parameters;
+using JALBETIX.TR8500.BaseClass;
+
+internal static class PacketDecoder
+{
+	public static ShortRecord ParseRecordTable(byte[] data)
+	{
+		ShortRecord record = default(ShortRecord);
+		record.Kind = data[0];
+		record.Level = data[1];
+		record.Items = new List<DataFrame>();
+		int frameSize = 12;
+		// Kind sets how many frames are read, so a block needs at least 14 + 12*(Kind-1) bytes; a
+		// shorter array throws out of this method because there is no try/catch here. A Kind of
+		// zero gives an empty Items list.
+		for (int i = 0; i < record.Kind; ++i)
+		{
+			DataFrame frame = new DataFrame();
+			// Each frame is 12 bytes, but the reads start 4 bytes into the block, after the Kind
+			// and Level bytes; frame i reads its 32-bit fields at 4+12i and 8+12i and its count at
+			// 12+12i, so frame 0's count begins 12 bytes into the block.
+			frame.Id = (uint)ByteConverter.ejs(data, i * frameSize + 4);
+			frame.Offset = (uint)ByteConverter.ejs(data, i * frameSize + 8);
+			frame.Count = ByteConverter.bfw(data, i * frameSize + 12);
+			record.Items.Add(frame);
+		}
+		return record;
+	}
+
+	/// <summary>
+	/// Returns false with a null profile both when no channel matches the model and code and when
+	/// any read or lookup throws, so callers cannot tell a short block from an unknown device.
+	/// </summary>
+	public static bool TryReadDeviceInfo(byte[] data, out DeviceProfile profile)
+	{
+		try
+		{
+			string model = Encoding.ASCII.GetString(data, 0, 6);
+			// Big-endian 16-bit code from bytes 6 and 7, for example 0x12, 0x34 gives 0x1234 =
+			// 4660; the same value picks both the channel node and the coded function entry.
+			int code = (data[6] << 8) + data[7];
+			UsbDeviceNode node = ChannelDirectory.FindChannel(model, code, false);
+			if (node == null)
+			{
+				profile = null;
+				return false;
+			}
+			profile = new DeviceProfile(node);
+			FunctionEntry entry = ChannelDirectory.FindCode(node.GetSubConfigs(), code);
+			profile.SetCodedItem(entry);
+			int low = ByteConverter.bfw(data, 8);
+			int high = ByteConverter.bfw(data, 10);
+			profile.SetRange(new ChannelTone(low, high));
+			// Bytes 12 to 14 become major, minor and build, so the block must be at least 15 bytes
+			// long.
+			profile.SetVersion(new Version(data[12], data[13], data[14]));
+			return true;
+		}
+		catch
+		{
+			profile = null;
+			return false;
+		}
+	}
+
+	/// <summary>
+	/// The version byte picks the block layout; any value other than 0x00 or 0x01 returns false
+	/// without touching the records.
+	/// </summary>
+	public static bool ParseStatusByVersion(byte get, byte[] data, ItemRecord _ajp500_datablock, SettingsRecord datablock)
+	{
+		Logger.LogLine(string.Format(ResourceStrings.Resolve(323536176), get));
+		switch (get)
+		{
+			case 0x00: return ParseStatusBlockA(data, _ajp500_datablock);
+			case 0x01: return ParseStatusBlockB(data, _ajp500_datablock, datablock);
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// This layout needs at least 98 bytes; any exception is logged and reported as false, but
+	/// setters already called before the failure keep their new values.
+	/// </summary>
+	public static bool ParseStatusBlockB(byte[] data, ItemRecord _ajp500_datablock, SettingsRecord datablock)
+	{
+		try
+		{
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.bfw(data, 0, 34));
+			// Byte 43 is held in tenths: a raw 25 becomes 2.5M, and the decimal division keeps the
+			// fraction.
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(data[43] / 10M);
+			_ajp500_datablock.SetPriority(ByteConverter.bfw(data, 44));
+			_ajp500_datablock.SetDepth(ByteConverter.bfw(data, 46));
+			_ajp500_datablock.SetLength(ByteConverter.bfw(data, 48));
+			_ajp500_datablock.SetStep(ByteConverter.bfw(data, 52));
+			_ajp500_datablock.SetLimit(ByteConverter.bfw(data, 54));
+			_ajp500_datablock.SetOffset(data[56]);
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.bfw(data[57]));
+			_ajp500_datablock.__n3402e71d0e3a1f07a357bede(data[58]);
+			string s = string.Format(ResourceStrings.Resolve(323536615), _ajp500_datablock.__n3402e71d0e3a1f07a357bede());
+			Logger.LogLine(s);
+			_ajp500_datablock.SetIsEnabled(ByteConverter.bfw(data[59]));
+			BitArray ba = ByteConverter.ejr(data, 60, 1);
+			// Only bit 2 of byte 60 is used here; the other bits of that byte are not read in this
+			// layout.
+			_ajp500_datablock.SetIsHidden(ba[2]);
+			_ajp500_datablock.SetIsRequired(ByteConverter.bfw(data[61]));
+			_ajp500_datablock.SetIndex(ByteConverter.bfw(data, 70));
+			_ajp500_datablock.SetLevel(ByteConverter.ejs(data, 72));
+			// Bits 3 and 4 of byte 83 are each read as a one-bit number, and bit 5 as a flag, all
+			// into the settings record, so a status block of this layout also updates shared
+			// settings.
+			BitArray b = ByteConverter.ejr(data, 83, 1);
+			datablock.bfo(ByteConverter.bfw(b, 3, 1));
+			datablock.bfp(ByteConverter.bfw(b, 4, 1));
+			datablock.bfo(b[5]);
+			// The byte is reinterpreted as signed, so 0xFF becomes -1 and 0x80 becomes -128;
+			// unchecked keeps the cast from throwing in a checked build.
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(unchecked((sbyte)(data[94])));
+			_ajp500_datablock.SetRank(data[95]);
+			_ajp500_datablock.SetScore(data[96]);
+			_ajp500_datablock.SetTotal(data[97]);
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+			return false;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// The older layout reads 80 bytes with different offsets from the newer one (for example
+	/// priority at 42 instead of 44), so offsets must not be shared between the two methods.
+	/// </summary>
+	public static bool ParseStatusBlockA(byte[] data, ItemRecord _ajp500_datablock)
+	{
+		try
+		{
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5().aae(ByteConverter.ejs(data, 0));
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.ejs(data, 4));
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.bfw(data, 8, 34));
+			_ajp500_datablock.SetPriority((ushort)ByteConverter.bfw(data, 42));
+			_ajp500_datablock.SetDepth(ByteConverter.bfw(data, 44));
+			_ajp500_datablock.SetLength(ByteConverter.bfw(data, 46));
+			_ajp500_datablock.SetPosition(ByteConverter.bfw(data, 48));
+			_ajp500_datablock.SetOffset(data[50]);
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.bfw(data[51]));
+			BitArray ba = ByteConverter.ejr(data, 53, 1);
+			_ajp500_datablock.SetIsEnabled(ba[0]);
+			_ajp500_datablock.SetIsReadOnly(ba[1]);
+			// Same tenths scaling as the other layout, but read from byte 61 instead of byte 43.
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(data[61] / 10M);
+			_ajp500_datablock.SetOrdinal(ByteConverter.bfw(data, 62));
+			_ajp500_datablock.SetIsRequired(ByteConverter.bfw(data[65]));
+			_ajp500_datablock.SetIndex(data[67]);
+			_ajp500_datablock.SetStep(ByteConverter.bfw(data, 68));
+			_ajp500_datablock.SetLimit(ByteConverter.bfw(data, 70));
+			_ajp500_datablock.SetLevel(ByteConverter.ejs(data, 72));
+			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(unchecked((sbyte)(data[76])));
+			_ajp500_datablock.SetRank(data[77]);
+			_ajp500_datablock.SetScore(data[78]);
+			_ajp500_datablock.SetTotal(data[79]);
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+			return false;
+		}
+		return true;
+	}
+
+	public static bool ParseChannelsByVersion(byte get, byte[] data, HandlerEntry nav)
+	{
+		Logger.LogLine(string.Format(ResourceStrings.Resolve(323536638), get));
+		switch (get)
+		{
+			case 0x00: return ParseChannelTableA(data, nav);
+			case 0x01: return ParseChannelTableB(data, nav);
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Unlike the status parsers, this returns true even when reading fails and the exception is
+	/// only logged, so callers cannot see a short block.
+	/// </summary>
+	public static bool ParseChannelTableA(byte[] data, HandlerEntry _ct_no)
+	{
+		try
+		{
+			_ct_no.__n325386c07e73876902a42eb3(ByteConverter.bfw(data, 0));
+			// Four entries: bytes 2 to 5 go to one field and bytes 6 to 9 to the other, for
+			// example entry 1 takes bytes 3 and 7.
+			for (int i = 0; i < 4; ++i)
+			{
+				_ct_no.__n325386c07e73876902a42eb3()[i].cfp(data[i + 2]);
+				_ct_no.__n325386c07e73876902a42eb3()[i].cfq(data[i + 6]);
+			}
+			// Bytes 10 and 11 are only present in this layout; the other channel layout stops
+			// after byte 9.
+			_ct_no.__n325386c07e73876902a42eb3().cfp(data[10]);
+			_ct_no.__n325386c07e73876902a42eb3().cfq(data[11]);
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseChannelTableB(byte[] data, HandlerEntry _ct_no)
+	{
+		try
+		{
+			_ct_no.__n325386c07e73876902a42eb3(ByteConverter.bfw(data, 0));
+			for (int i = 0; i < 4; ++i)
+			{
+				_ct_no.__n325386c07e73876902a42eb3()[i].cfp(data[i + 2]);
+				_ct_no.__n325386c07e73876902a42eb3()[i].cfq(data[i + 6]);
+			}
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseCalibrationByVersion(byte get, byte[] data, CalibrationRecord _acceleration_lcd_display)
+	{
+		Logger.LogLine(string.Format(ResourceStrings.Resolve(323536550), get));
+		switch (get)
+		{
+			case 0x00: return ParseCalibrationA(data, _acceleration_lcd_display);
+			case 0x01: return ParseCalibrationB(data, _acceleration_lcd_display);
+		}
+		return false;
+	}
+
+	public static bool ParseCalibrationA(byte[] data, CalibrationRecord _acceleration_lcd_display)
+	{
+		try
+		{
+			// The two overloads of ckc take a raw byte and a converted flag; byte 1 is skipped in
+			// this layout.
+			_acceleration_lcd_display.ckc(data[0]);
+			_acceleration_lcd_display.ckc(ByteConverter.bfw(data[2]));
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseCalibrationB(byte[] data, CalibrationRecord _acceleration_lcd_display)
+	{
+		try
+		{
+			_acceleration_lcd_display.ckc(ByteConverter.bfw(data[0]));
+			_acceleration_lcd_display.ckc(data[1]);
+			_acceleration_lcd_display.ckd(data[3]);
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseSettingsByVersion(byte get, byte[] data, SettingsRecord datablock)
+	{
+		Logger.LogLine(string.Format(ResourceStrings.Resolve(323536449), get));
+		switch (get)
+		{
+			case 0x00: return ParseSettingsA(data, datablock);
+			case 0x01: return ParseSettingsB(data, datablock);
+		}
+		return false;
+	}
+
+	public static bool ParseSettingsA(byte[] data, SettingsRecord _common)
+	{
+		try
+		{
+			_common.bfo(data[0]);
+			_common.bfp(data[1]);
+			_common.bfo(ByteConverter.bfw(data[2]));
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// This layout reads nothing and always succeeds, so settings keep whatever values they held
+	/// before.
+	/// </summary>
+	public static bool ParseSettingsB(byte[] data, SettingsRecord _common)
+	{
+		return true;
+	}
+
+	public static bool ParseLabelsByVersion(byte get, byte[] data, ChannelRecord _dr3000_datablock)
+	{
+		Logger.LogLine(string.Format(ResourceStrings.Resolve(323536483), get));
+		switch (get)
+		{
+			case 0x00: return ParseLabelsA(data, _dr3000_datablock);
+			case 0x01: return ParseLabelsB(data, _dr3000_datablock);
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Fields run back to back up to byte 235, so the block must be at least 236 bytes long; on a
+	/// short block the fields read so far stay set and the method still returns true.
+	/// </summary>
+	public static bool ParseLabelsA(byte[] data, ChannelRecord _dr3000_datablock)
+	{
+		try
+		{
+			_dr3000_datablock.clc(data[0]);
+			// Fixed-width ASCII fields padded with '?'; only leading and trailing '?' are trimmed,
+			// so embedded padding or NUL bytes stay in the string.
+			_dr3000_datablock.clc(Encoding.ASCII.GetString(data, 1, 17).Trim(new char[] { '?' }));
+			_dr3000_datablock.cld(ByteConverter.bfw(data, 18));
+			_dr3000_datablock.cld(Encoding.ASCII.GetString(data, 20, 96).Trim(new char[] { '?' }));
+			_dr3000_datablock.cle(ByteConverter.bfw(data, 116));
+			_dr3000_datablock.clf(ByteConverter.bfw(data, 118));
+			_dr3000_datablock.cle(Encoding.ASCII.GetString(data, 120, 96).Trim(new char[] { '?' }));
+			_dr3000_datablock.clc((uint)ByteConverter.ejs(data, 216));
+			_dr3000_datablock.cld((uint)ByteConverter.ejs(data, 220));
+			_dr3000_datablock.cle((uint)ByteConverter.ejs(data, 224));
+			_dr3000_datablock.clf((uint)ByteConverter.ejs(data, 228));
+			_dr3000_datablock.clg(ByteConverter.bfw(data, 232));
+			_dr3000_datablock.cle(ByteConverter.bfw(data[234]));
+			_dr3000_datablock.cld(ByteConverter.bfw(data[235]));
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseLabelsB(byte[] data, ChannelRecord _dr3000_datablock)
+	{
+		try
+		{
+			_dr3000_datablock.clc(ByteConverter.bfw(data[0]));
+			_dr3000_datablock.cle(ByteConverter.bfw(data[1]));
+			_dr3000_datablock.cle(ByteConverter.bfw(data, 2));
+			_dr3000_datablock.clc((uint)ByteConverter.ejs(data, 4));
+			_dr3000_datablock.cle((uint)ByteConverter.ejs(data, 8));
+			_dr3000_datablock.cld((uint)ByteConverter.ejs(data, 12));
+			_dr3000_datablock.clf((uint)ByteConverter.ejs(data, 16));
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseTextByVersion(byte get, byte[] data, ServerOptions selfPref)
+	{
+		Logger.LogLine(string.Format(ResourceStrings.Resolve(323536386), get));
+		switch (get)
+		{
+			case 0x00: return ParseTextA(data, selfPref);
+			case 0x01: return ParseTextB(data, selfPref);
+		}
+		return false;
+	}
+
+	public static bool ParseTextA(byte[] data, ServerOptions _self_pref)
+	{
+		try
+		{
+			// The host field is a fixed 96 bytes and is not trimmed, so any padding bytes stay in
+			// the stored string.
+			_self_pref.SetHost(Encoding.ASCII.GetString(data, 0, 96));
+			_self_pref.SetPort(ByteConverter.bfw(data, 96));
+			_self_pref.SetTimeoutSeconds(ByteConverter.bfw(data, 98));
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseTextB(byte[] data, ServerOptions _self_pref)
+	{
+		try
+		{
+			_self_pref.SetHost(Encoding.ASCII.GetString(data, 0, 96));
+			_self_pref.SetPort(ByteConverter.bfw(data, 96));
+			_self_pref.SetTimeoutSeconds(ByteConverter.bfw(data, 98));
+			// The user name comes only with this layout; with the older one it keeps its previous
+			// value.
+			_self_pref.SetUserName(Encoding.ASCII.GetString(data, 100, 96));
+			_self_pref.SetRetryCount(ByteConverter.bfw(data, 196));
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// The version byte is ignored, and the two 32-bit values are read at offsets 0 and 8, so bytes
+	/// 4 to 7 are skipped.
+	/// </summary>
+	public static bool ParseRangeLimits(byte get, byte[] data, LayoutRules time_datablock)
+	{
+		try
+		{
+			time_datablock.dfh(ByteConverter.ejs(data, 0));
+			time_datablock.dfl(ByteConverter.ejs(data, 8));
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+	public static bool ParseSignalsByVersion(byte get, byte[] data, BindingPair _dr3000_module, List<Signal> _dr3000_signals)
+	{
+		Logger.LogLine(string.Format(ResourceStrings.Resolve(323536427), get));
+		switch (get)
+		{
+			case 0x00: return ParseSignalsA(data, _dr3000_module, _dr3000_signals);
+			case 0x01: return ParseSignalsB(data, _dr3000_module, _dr3000_signals);
+		}
+		return false;
+	}
+
+	public static bool ParseSignalsA(byte[] data, BindingPair _dr3000_module, List<Signal> _dr3000_signals)
+	{
+		try
+		{
+			byte rackByte = data[0];
+			int _rack_id = rackByte;
+			// A rack is looked up by id and created and registered only when it is missing, so
+			// later blocks for the same id add to the same rack.
+			CacheEntry _rack = _dr3000_module.ago(_rack_id);
+			if (_rack == null)
+			{
+				_rack = new CacheEntry();
+				_rack.sg(_rack_id);
+				_dr3000_module.ago(_rack);
+			}
+
+			byte countByte = data[1];
+			int _signal_count = countByte;
+
+			Signal _signal = null;
+
+			// Signal ids are one byte each at every other byte from offset 2; signal i is at 2+2i,
+			// and the byte after each id is not read here.
+			for (int i = 0; i < _signal_count; ++i)
+			{
+				_signal = null;
+				byte idByte = data[i * 2 + 2];
+				int _signal_id = idByte;
+				foreach (var itr in _dr3000_signals)
+				{
+					if (itr.__n3797bebc6d843cddf13556f8() == _signal_id)
+					{
+						_signal = itr;
+						break;
+					}
+				}
+
+				// An unknown id gets a new Signal numbered by its 1-based position, but it is
+				// added only to the rack and not to the shared signal list; known signals are
+				// reused as they are.
+				if (_signal == null)
+				{
+					_signal = new Signal();
+					_signal.__n3797bebc6d843cddf13556f8(_signal_id);
+					_signal.__n151b13941acc00d0b6692c6d(i + 1);
+					_rack.edu().tc(_signal);
+				}
+				else _rack.edu().tc(_signal);
+
+			}
+			// The rack name is read last, from a fixed 32 bytes at offset 200, so a block shorter
+			// than 232 bytes leaves the signals added but the name unset.
+			_rack.sg(ByteConverter.bfw(data, 200, 32));
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseSignalsB(byte[] data, BindingPair _dr3000_module, List<Signal> _dr3000_signals)
+	{
+		try
+		{
+			// This layout uses a 16-bit rack id and reads the name first (bytes 2 to 33), then a
+			// 16-bit count at 36, with ids at 40+2i.
+			int _rack_id = ByteConverter.bfw(data, 0);
+			CacheEntry _rack = _dr3000_module.ago(_rack_id);
+			if (_rack == null)
+			{
+				_rack = new CacheEntry();
+				_rack.sg(_rack_id);
+				_dr3000_module.ago(_rack);
+			}
+
+			_rack.sg(ByteConverter.bfw(data, 2, 32));
+			Signal _signal = null;
+
+			int _signal_count = ByteConverter.bfw(data, 36);
+			for (int i = 0; i < _signal_count; ++i)
+			{
+				_signal = null;
+				int _signal_id = data[i * 2 + 40];
+				foreach (var itr in _dr3000_signals)
+				{
+					if (itr.__n3797bebc6d843cddf13556f8() == _signal_id)
+					{
+						_signal = itr;
+						break;
+					}
+				}
+				if (_signal == null)
+				{
+					_signal = new Signal();
+					_signal.__n3797bebc6d843cddf13556f8(_signal_id);
+					_signal.__n151b13941acc00d0b6692c6d(i + 1);
+					_rack.edu().tc(_signal);
+				}
+				else _rack.edu().tc(_signal);
+
+			}
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Same read as the newer signal layout without the signal list; no try/catch, so a short block
+	/// throws to the caller.
+	/// </summary>
+	public static bool ParseGroupA(byte[] data, BindingPair module)
+	{
+		int _rack_id;
+
+		_rack_id = ByteConverter.bfw(data, 0);
+		CacheEntry _rack = module.ago(_rack_id);
+
+		if (_rack == null)
+		{
+			_rack = new CacheEntry();
+			_rack.sg(_rack_id);
+			module.ago(_rack);
+		}
+
+		_rack.sg(ByteConverter.bfw(data, 2, 32));
+		return true;
+	}
+
+	public static bool ParseGroupB(byte[] data, BindingPair module)
+	{
+		int _rack_id;
+
+		_rack_id = ByteConverter.bfw(data, 0);
+		CacheEntry _rack = module.ago(_rack_id);
+
+		if (_rack == null)
+		{
+			_rack = new CacheEntry();
+			_rack.sg(_rack_id);
+			module.ago(_rack);
+		}
+
+		_rack.sg(ByteConverter.bfw(data, 2, 32));
+		return true;
+	}
+
+	public static bool ParseSignalListByVersion(byte get, byte[] data, List<Signal> _dr3000_signals)
+	{
+		Logger.LogLine(string.Format(ResourceStrings.Resolve(323536847), get));
+		switch (get)
+		{
+			case 0x00: return ParseSignalListA(data, _dr3000_signals);
+			case 0x01: return ParseSignalListB(data, _dr3000_signals);
+		}
+		return false;
+	}
+	public static bool ParseSignalListA(byte[] data, List<Signal> _dr3000_signals)
+	{
+		try
+		{
+			Signal _signal = null;
+			int _signal_id = ByteConverter.bfw(data, 0);
+			foreach (var itr in _dr3000_signals)
+			{
+				if (itr.__n3797bebc6d843cddf13556f8() == _signal_id)
+				{
+					_signal = itr;
+					break;
+				}
+			}
+
+			if (_signal == null)
+			{
+				_signal = new Signal();
+				_signal.__n3797bebc6d843cddf13556f8(_signal_id);
+			}
+			// The type byte is cast straight to the enum, so values it does not define still pass
+			// through and reach the branch that reads both field groups.
+			_signal.__n151b13941acc00d0b6692c6d((SignalTypes)data[2]);
+			_signal.__n3d3035d0c79d5758a4c62fd5(data[3]);
+			_signal.__n0fc538c15b4a62f2ba7b3fa1(data[4]);
+			_signal.__nb3486b3cb24b65cdd2cff3ab(data[5]);
+			_signal.__n9186d65f4294a469bb257d19(data[6]);
+			BitArray ba = ByteConverter.ejr(data, 7, 1);
+			// Byte 7 holds packed fields: bits 0 and 1 as one number, bit 2 as a flag and bits 3
+			// to 5 as a number.
+			_signal.__n83bcc5f63025711ecd832004(ByteConverter.bfw(ba, 0, 2));
+			_signal.__n151b13941acc00d0b6692c6d(ba[2]);
+			_signal.__nd357c3c98d6e8e08164a4cf5(ByteConverter.bfw(ba, 3, 3));
+			_signal.__nd7729ec4657a992d739c7457(ByteConverter.bfw(data, 8));
+			_signal.__n151b13941acc00d0b6692c6d(ByteConverter.bfw(data, 10, 32));
+			// 32-bit values in millionths: a raw 146520000 becomes 146.52M.
+			_signal.__n151b13941acc00d0b6692c6d(ByteConverter.ejs(data, 44) / 1000000M);
+			_signal.__n3ab64a3bac230bd429cc93f5(ByteConverter.ejs(data, 48) / 1000000M);
+
+			// A type of 0 reads only the digital fields and Analog only the analog fields; any
+			// other type reads both, so the block must then reach byte 83.
+			if (_signal.__n151b13941acc00d0b6692c6d() == 0x00)
+			{
+				ReadDigitalFieldsA(_signal, data);
+			}
+			else if (_signal.__n151b13941acc00d0b6692c6d() == SignalTypes.Analog)
+			{
+				ReadAnalogFieldsA(_signal, data);
+			}
+			else
+			{
+				ReadDigitalFieldsA(_signal, data);
+				ReadAnalogFieldsA(_signal, data);
+			}
+
+			// The signal is added even when it was found in the list already, so reading the same
+			// id twice leaves duplicate entries.
+			_dr3000_signals.Add(_signal);
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	private static void ReadDigitalFieldsA(Signal signal, byte[] sigdata)
+	{
+		signal.__nd85f31bb11152d3fee5a245b(ByteConverter.bfw(sigdata, 52));
+		signal.__ne9265b24996bc6f5748f56b3(sigdata[54]);
+		BitArray ba = ByteConverter.ejr(sigdata, 55, 1);
+		signal.__n0be69766d0776a9c8fc80e7d(ByteConverter.bfw(ba, 0, 4));
+		signal.__n00dff449944100d15428f3e5(ByteConverter.bfw(ba, 4, 4));
+		// Stored with an offset of 130: a raw 120 becomes -10 and a raw 130 becomes 0.
+		signal.__n1450c6c579cf85771f97b9a8(sigdata[57] - 130);
+		signal.__n572ba72e392f7ea21cd95008(sigdata[58]);
+		ba = ByteConverter.ejr(sigdata, 59, 1);
+		signal.__n3ab64a3bac230bd429cc93f5(ba[0]);
+		signal.__ne560a3ef05e9b04d87314424(ByteConverter.bfw(ba, 1, 3));
+		// The 3-bit mode maps to three groups: 0 and 1 give 0, 5 gives 1, and every other value
+		// (2, 3, 4, 6, 7) gives 2.
+		if (signal.__ne560a3ef05e9b04d87314424() == 0x00 || signal.__ne560a3ef05e9b04d87314424() == 0x01)
+			signal.__n834ddf06ed4f4dc086e5940c(0);
+		else if (signal.__ne560a3ef05e9b04d87314424() == 0x05)
+			signal.__n834ddf06ed4f4dc086e5940c(1);
+		else signal.__n834ddf06ed4f4dc086e5940c(2);
+		signal.__n3797bebc6d843cddf13556f8(ba[4]);
+		signal.__n7b905d9a5a503b9fe4ba0d4d(ba[5]);
+		signal.__n55fa9d1faad8d7ab935a07d1(sigdata[60]);
+		signal.__n3d3035d0c79d5758a4c62fd5(ByteConverter.bfw(sigdata[61]));
+	}
+	private static void ReadAnalogFieldsA(Signal signal, byte[] sigdata)
+	{
+		signal.__n3166b04ced497687e4263e85(sigdata[64]);
+		signal.__n48a3a9df2631087745c863e4(sigdata[65]);
+		signal.__n8837caad81a6ffa36e1ce0ed(sigdata[66]);
+		signal.__n9186d65f4294a469bb257d19(ByteConverter.bfw(sigdata[67]));
+		signal.__n83bcc5f63025711ecd832004(ByteConverter.bfw(sigdata[68]));
+		signal.__n16a174d5298d6ef97320b19b(sigdata[69]);
+		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.bfw(sigdata, 70));
+		signal.__nbdcd70e86cec7d75faafea81(ByteConverter.bfw(sigdata, 72));
+		// The formatted tone is built from the three values set just above, so those setters must
+		// run first.
+		signal.__n3ab64a3bac230bd429cc93f5(ToneSettings.FormatTone(new SignalKey(signal.__n16a174d5298d6ef97320b19b(), signal.__n5a1ccafd634ca3b44f8735e0(), signal.__nbdcd70e86cec7d75faafea81())));
+
+		signal.__n1fd08f0c932b0878353b5367(sigdata[74]);
+		signal.__nf8810edbe0dd17b3f4ddfa80(sigdata[75]);
+		signal.__nd112d02f86ea109b122ce993(sigdata[77]);
+		signal.__n039c7ec7d611331113f5a979(ByteConverter.bfw(sigdata, 78));
+		signal.__n86d2a8b8053445bcbaaec426(ByteConverter.bfw(sigdata, 80));
+		signal.__n3797bebc6d843cddf13556f8(ToneSettings.FormatTone(new SignalKey(signal.__nd112d02f86ea109b122ce993(), signal.__n039c7ec7d611331113f5a979(), signal.__n86d2a8b8053445bcbaaec426())));
+		signal.__nd357c3c98d6e8e08164a4cf5(ByteConverter.bfw(sigdata[82]));
+		signal.__n8b54daca02b71a71d5dfc56b(sigdata[83]);
+	}
+
+	public static bool ParseSignalListB(byte[] data, List<Signal> _dr3000_signals)
+	{
+		try
+		{
+			Signal _signal = null;
+			int _signal_id = ByteConverter.bfw(data, 0);
+			foreach (var itr in _dr3000_signals)
+			{
+				if (itr.__n3797bebc6d843cddf13556f8() == _signal_id)
+				{
+					_signal = itr;
+					break;
+				}
+			}
+
+			if (_signal == null)
+			{
+				_signal = new Signal();
+				_signal.__n3797bebc6d843cddf13556f8(_signal_id);
+			}
+			_signal.__n151b13941acc00d0b6692c6d((SignalTypes)data[2]);
+			_signal.__n0fc538c15b4a62f2ba7b3fa1(data[3]);
+			_signal.__n3d3035d0c79d5758a4c62fd5(data[4]);
+			// In this layout byte 5 is skipped and bits 1 and 2 of byte 6 are not read.
+			BitArray ba = ByteConverter.ejr(data, 6, 1);
+			_signal.__n9186d65f4294a469bb257d19(ByteConverter.bfw(ba, 0, 1));
+			_signal.__nd357c3c98d6e8e08164a4cf5(ByteConverter.bfw(ba, 3, 3));
+			_signal.__n151b13941acc00d0b6692c6d(ByteConverter.bfw(data, 10, 32));
+			_signal.__n151b13941acc00d0b6692c6d(ByteConverter.ejs(data, 44) / 1000000M);
+			_signal.__n3ab64a3bac230bd429cc93f5(ByteConverter.ejs(data, 48) / 1000000M);
+
+			if (_signal.__n151b13941acc00d0b6692c6d() == 0x00)
+			{
+				ReadDigitalFieldsB(_signal, data);
+			}
+			else if (_signal.__n151b13941acc00d0b6692c6d() == SignalTypes.Analog)
+			{
+				ReadAnalogFieldsB(_signal, data);
+			}
+			else
+			{
+				ReadDigitalFieldsB(_signal, data);
+				ReadAnalogFieldsB(_signal, data);
+			}
+
+			// As in the older layout, an existing signal is added again to the list.
+			_dr3000_signals.Add(_signal);
+		}
+		catch (Exception ex)
+		{
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	private static void ReadDigitalFieldsB(Signal signal, byte[] sigdata)
+	{
+		signal.__ne9265b24996bc6f5748f56b3(sigdata[54]);
+		BitArray ba = ByteConverter.ejr(sigdata, 55, 1);
+		signal.__n0fc538c15b4a62f2ba7b3fa1(ba[0]);
+		signal.__n1450c6c579cf85771f97b9a8(sigdata[57] - 130);
+		ba = ByteConverter.ejr(sigdata, 58, 1);
+		signal.__n3ab64a3bac230bd429cc93f5(ba[0]);
+		signal.__ne560a3ef05e9b04d87314424(ByteConverter.bfw(ba, 1, 3));
+		signal.__n3d3035d0c79d5758a4c62fd5(ba[4]);
+		signal.__n55fa9d1faad8d7ab935a07d1(sigdata[59]);
+		// The mapping must follow the setter above so it reads the mode just parsed from byte 58.
+		if (signal.__ne560a3ef05e9b04d87314424() == 0x00 || signal.__ne560a3ef05e9b04d87314424() == 0x01)
+			signal.__n834ddf06ed4f4dc086e5940c(0);
+		else if (signal.__ne560a3ef05e9b04d87314424() == 0x05)
+			signal.__n834ddf06ed4f4dc086e5940c(1);
+		else signal.__n834ddf06ed4f4dc086e5940c(2);
+		ba = ByteConverter.ejr(sigdata, 63, 1);
+		signal.__n3797bebc6d843cddf13556f8(ba[2]);
+		signal.__n7b905d9a5a503b9fe4ba0d4d(ba[3]);
+		signal.__nb3486b3cb24b65cdd2cff3ab(ba[4]);
+	}
+	private static void ReadAnalogFieldsB(Signal signal, byte[] sigdata)
+	{
+		BitArray ba = ByteConverter.ejr(sigdata, 64, 1);
+		signal.__n3166b04ced497687e4263e85(ByteConverter.bfw(ba, 0, 1));
+		signal.__n8837caad81a6ffa36e1ce0ed(ByteConverter.bfw(ba, 4, 4));
+		ba = ByteConverter.ejr(sigdata, 65, 1);
+		signal.__n9186d65f4294a469bb257d19(ba[0]);
+		signal.__n1fd08f0c932b0878353b5367(ByteConverter.bfw(ba, 2, 2));
+		signal.__nf8810edbe0dd17b3f4ddfa80(ByteConverter.bfw(ba, 4, 1));
+		signal.__nd357c3c98d6e8e08164a4cf5(ba[5]);
+		signal.__n16a174d5298d6ef97320b19b(ByteConverter.bfw(ba, 6, 2));
+		ba = ByteConverter.ejr(sigdata, 66, 1);
+		signal.__nd112d02f86ea109b122ce993(ByteConverter.bfw(ba, 0, 2));
+		signal.__n8b54daca02b71a71d5dfc56b(ByteConverter.bfw(ba, 2, 1));
+		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.bfw(sigdata, 68));
+		signal.__nbdcd70e86cec7d75faafea81(ByteConverter.bfw(sigdata, 70));
+		signal.__n3ab64a3bac230bd429cc93f5(ToneSettings.FormatTone(new SignalKey(signal.__n16a174d5298d6ef97320b19b(), signal.__n5a1ccafd634ca3b44f8735e0(), signal.__nbdcd70e86cec7d75faafea81())));
+		signal.__n039c7ec7d611331113f5a979(ByteConverter.bfw(sigdata, 72));
+		signal.__n86d2a8b8053445bcbaaec426(ByteConverter.bfw(sigdata, 74));
+		signal.__n3797bebc6d843cddf13556f8(ToneSettings.FormatTone(new SignalKey(signal.__nd112d02f86ea109b122ce993(), signal.__n039c7ec7d611331113f5a979(), signal.__n86d2a8b8053445bcbaaec426())));
+	}
+
+	public static bool ParseSessionBlock(byte get, byte[] data, SessionOptions _dr3000_relayt_datablock)
+	{
+		try {
+			_dr3000_relayt_datablock.ConfigValue(Convert.ToBoolean(data[0]));
+			byte[] uuid = new byte[16];
+			// Bytes 1 to 16 are copied as a 16-byte identifier; bytes 17 to 19 are not read.
+			Buffer.BlockCopy(data, 1, uuid, 0, uuid.Length);
+			_dr3000_relayt_datablock.ApiKey(ByteConverter.bfw(uuid));
+			_dr3000_relayt_datablock.ConfigValue(ByteConverter.bfw(data, 20));
+			_dr3000_relayt_datablock.TimeoutSeconds(ByteConverter.bfw(data, 22));
+		}
+		catch (Exception ex) {
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseDeviceCode(byte get, byte[] data, DeviceCodeRecord _dr3000_widget)
+	{
+		try {
+			// Only byte 0 is read; the version byte is ignored.
+			_dr3000_widget.dir(ByteConverter.bfw(data[0]));
+			string s = string.Format(ResourceStrings.Resolve(323536864), _dr3000_widget.dir());
+			Logger.LogLine(s);
+		}
+		catch (Exception ex) {
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseEncryptDataA(byte get, byte[] data, EncryptDataCollection security)
+	{
+		try {
+			int id = data[0];
+			EncryptData entry = security.FindById(id);
+			if (entry == null) {
+				entry = new EncryptData();
+				entry.ID = id;
+				security.Add(entry);
+			}
+			// Every entry read here is flagged as masked, whether it is new or already present.
+			entry.IsMask = true;
+			entry.Number = data[1];
+			byte[] keyBytes = new byte[10];
+			Buffer.BlockCopy(data, 2, keyBytes, 0, 10);
+			// This layout keeps the 10 key bytes as ASCII text; the other two layouts convert raw
+			// key bytes of 5 or 32 bytes instead.
+			entry.Key = Encoding.ASCII.GetString(keyBytes);
+			// The 32-byte name starts at 16, so bytes 12 to 15 are not read.
+			entry.Name = ByteConverter.bfw(data, 16, 32);
+		}
+		catch (Exception ex) {
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseEncryptDataB(byte get, byte[] data, EncryptDataCollection security)
+	{
+		try {
+			int id = data[0];
+			EncryptData entry = security.FindById(id);
+			if (entry == null) {
+				entry = new EncryptData();
+				entry.ID = id;
+				security.Add(entry);
+			}
+			entry.IsMask = true;
+			entry.Number = data[1];
+			byte[] keyBytes = new byte[5];
+			Buffer.BlockCopy(data, 2, keyBytes, 0, 5);
+			entry.Key = ByteConverter.bfw(keyBytes);
+			// With a 5-byte key the name starts at 8; byte 7 is not read.
+			entry.Name = ByteConverter.bfw(data, 8, 32);
+		}
+		catch (Exception ex) {
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	public static bool ParseEncryptDataC(byte get, byte[] data, EncryptDataCollection security)
+	{
+		try {
+			int id = data[0];
+			EncryptData entry = security.FindById(id);
+			if (entry == null) {
+				entry = new EncryptData();
+				entry.ID = id;
+				security.Add(entry);
+			}
+			entry.IsMask = true;
+			entry.Number = data[1];
+			byte[] keyBytes = new byte[32];
+			Buffer.BlockCopy(data, 2, keyBytes, 0, 32);
+			entry.Key = ByteConverter.bfw(keyBytes);
+			// With a 32-byte key the name runs from 36 to 67, so the block needs 68 bytes.
+			entry.Name = ByteConverter.bfw(data, 36, 32);
+		}
+		catch (Exception ex) {
+			Logger.LogLine(ex.ToString());
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Accepts a section and always reports success without reading it.
+	/// </summary>
+	public static bool ParseEmptySection(byte[] data, SignalTypes signalType, ItemCollection ks, PageCollection sa)
+	{
+		return true;
+	}
+}

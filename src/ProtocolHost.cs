@@ -1,0 +1,659 @@
+using System.Collections.Generic;
+using System.Linq;
+using JALBETIX.TR8500.BaseClass;
+using JALBETIX.TR8500.BaseClass.Datas;
+using System.Windows.Forms;
+using JALBETIX.IO.USB;
+
+internal sealed partial class ProtocolHost : ViewFactory
+{
+    private DeviceProvider mCompParam;
+
+    private ProtocolHost.ChannelBindings mModeParam;
+
+    private ProtocolHost.HostChannel mParams;
+
+    private IEncoder mOptionTableParam;
+
+    private ILogger mAutoSend;
+
+    // Override methods
+    public override DeviceProvider getCompParam()
+    {
+        return this.mCompParam;
+    }
+
+    public override IChannelBindings getModeParam()
+    {
+        return this.mModeParam;
+    }
+
+    public override Dispatcher getParams()
+    {
+        return this.mParams;
+    }
+
+    /// <summary>
+    /// A value that is not a HostChannel becomes null here, so getParams then returns null.
+    /// </summary>
+    public override void Bind(Dispatcher value)
+    {
+        ProtocolHost.HostChannel handleValue = value as ProtocolHost.HostChannel;
+        this.mParams = handleValue;
+
+    }
+
+    public override IEncoder getOptionTableParam()
+    {
+        return this.mOptionTableParam;
+    }
+
+    // Override methods
+
+    public override ILogger getAutoSend()
+    {
+        return this.mAutoSend;
+    }
+
+    /// <summary>
+    /// Each optional provider left null is replaced by its default implementation, so the getters
+    /// below never return null after construction.
+    /// </summary>
+    public ProtocolHost(UsbDeviceNode usbInfo, ChannelTone mode, FunctionEntry option, bool initWithDefaultForThisMode, DeviceProvider compParam = null, IEncoder optionTableParam = null, ILogger autoSend = null)
+    {
+        if (compParam != null)
+        {
+            this.mCompParam = compParam;
+        }
+        else
+        {
+            this.mCompParam = new ProtocolHost.DefaultHandlerSet();
+        }
+
+        if (autoSend != null)
+        {
+            this.mAutoSend = autoSend;
+        }
+        else
+        {
+            this.mAutoSend = new ProtocolHost.DefaultTracer();
+        }
+        if (optionTableParam != null)
+        {
+            this.mOptionTableParam = optionTableParam;
+        }
+        else
+        {
+            this.mOptionTableParam = new ProtocolHost.DefaultEncoder();
+        }
+
+
+        // The mode bindings must exist before HostChannel is built, because HostChannel receives
+        // this factory and may read its parts.
+        this.mModeParam = new ProtocolHost.ChannelBindings();
+        {
+            this.mParams = new ProtocolHost.HostChannel(this, usbInfo, mode, option);
+            // resetAll runs only after every table in HostChannel has been created, so it can fill
+            // the defaults for the chosen mode.
+            if (initWithDefaultForThisMode)
+            {
+                this.mParams.resetAll();
+            }
+        }
+
+    }
+    
+
+    internal sealed partial class StaticDefaults : ProtocolHost.DefaultHandlerSet
+    {
+        /// <summary>
+        /// These rule objects are static and shared by every StaticDefaults instance; state stored
+        /// in them is seen by all.
+        /// </summary>
+        private static ProbeBase probeRules = new StaticDefaults.me();
+
+        private static UpdateContext updateContext = new StaticDefaults.mf();
+
+        private static ProtocolHost.DefaultHandlerSet.TrueRulesSet capabilities = new StaticDefaults.md();
+
+        private static ProtocolHost.DefaultHandlerSet.TrueStateRules cacheSettings = new StaticDefaults.mg();
+
+        public override ProbeBase getProbeRules()
+        {
+            return ProtocolHost.StaticDefaults.probeRules;
+        }
+
+        public override UpdateContext CreateContext()
+        {
+            return ProtocolHost.StaticDefaults.updateContext;
+        }
+
+        public override DigitalCapabilities getCapabilities()
+        {
+            return ProtocolHost.StaticDefaults.capabilities;
+        }
+
+        public override CacheSettings getCacheSettings()
+        {
+            return ProtocolHost.StaticDefaults.cacheSettings;
+        }
+        
+    }
+
+    private sealed partial class HostChannel : Dispatcher
+    {
+        // Fields
+        private HostChannel.mk mHeader;
+
+        private HostChannel.HostChannelBuffers mBuffers;
+
+        public HostChannel(ViewFactory compParam, UsbDeviceNode usbInfo, ChannelTone mode, FunctionEntry option)
+        {
+            this.setCompParam(compParam);
+            // The profile gets its mode and option before the header and tables are built from it.
+            this.setDeviceInfo(new DeviceProfile(usbInfo));
+            this.getDeviceInfo().SetRange(mode);
+            this.getDeviceInfo().SetCodedItem(option);
+            this.setHeaderItem(new HostChannel.mk(usbInfo.ProductNameDisp));
+            // The number of compensation command rows comes from the factory's provider, which the
+            // ProtocolHost constructor sets before creating this channel.
+            this.mBuffers = new HostChannel.HostChannelBuffers(compParam.getCompParam().getCompenCmdCount());
+            this.setPresetParam(new SettingsRecord());
+            this.setTxFrqParams(new List<Signal>());
+            this.setRxFrqParams(new BindingPair(this.getDeviceInfo(), ResourceText.aam(2671), ResourceText.aam(2672)));
+            this.setRxFrqParams_50(new BindingPair(this.getDeviceInfo(), ResourceText.aam(2671), ResourceText.aam(2672)));
+            this.setTxFrqParams_50(new BindingPair(this.getDeviceInfo(), ResourceText.aam(2671), ResourceText.aam(2672)));
+            this.setCalibration(new CalibrationRecord());
+            this.setChannelRecord(new ChannelRecord());
+            this.setServerOptions(new ServerOptions());
+            this.setSessionOptions(new SessionOptions());
+            this.setLayoutRules(new LayoutRules());
+            this.setDeviceCode(new DeviceCodeRecord());
+            string xmlPath = string.Concat(ResourceText.aam(4395), ResourceStrings.Resolve(323542940));
+            // Common compensation: width 32, 10 entries, index range 0 to 31; one empty record is
+            // added so the table is never empty.
+            this.setCommonCompen(new EncryptDataCollection(xmlPath, 32, KeyMode.Common, 10, new int[] { 0, 31 }));
+
+            EncryptData b1 = new EncryptData();
+
+            this.getCommonCompen().Add(b1);
+
+
+            string xmlPath2 = ResourceStrings.Resolve(323542947);
+            // Two-point and one-point tables use the range 1 to 255; the one-point record holds 64
+            // values to match its size argument.
+            this.setTwoPointCompen(new EncryptDataCollection(xmlPath2, 32, KeyMode.TwoPoint, 10, new int[] { 1, 255 }));
+            this.getTwoPointCompen().Add(new EncryptData());
+
+            string xmlPath3 = ResourceStrings.Resolve(323542967);
+            this.setOnePointCompen(new EncryptDataCollection(xmlPath3, 32, KeyMode.OnePoint, 64, new int[] { 1, 255 }));
+            this.getOnePointCompen().Add(new EncryptData(64));
+            // Single-index table of capacity 1600, seeded with one empty record.
+            this.setEmptyParamForSingleIndex(new ChannelList(ResourceText.aam(1326), ResourceText.aam(1327), 1600));
+            this.getEmptyParamForSingleIndex().Add(new ItemRecord2());
+        }
+
+        internal sealed class HostChannelHeader : ItemCollection
+        {
+            public HostChannelHeader(string label, int index, int level)
+            {
+                this.SetLabel(label);
+                this.SetLevel(level);
+            }
+        }
+
+        internal sealed class HostChannelBuffers : HandlerEntry
+        {
+            /// <summary>
+            /// The four fixed command pairs below write rows 0 to 3, so row must be at least 4 or
+            /// this throws IndexOutOfRangeException.
+            /// </summary>
+            public HostChannelBuffers(int row)
+            {
+                // Every row is created first so the fixed assignments below act on real objects.
+                this.setTimeOut(1000);
+                this.setCompenCmds(new IntPair[row]);
+                int i = 0;
+                for (i = 0; i < row; ++i)
+                {
+                    this.getCompenCmds()[i] = new IntPair();
+                }
+
+                this.getCompenCmds()[0].First(10);
+                this.getCompenCmds()[0].Second(15);
+                this.getCompenCmds()[1].First(11);
+                this.getCompenCmds()[1].Second(14);
+                this.getCompenCmds()[2].First(18);
+                this.getCompenCmds()[2].Second(16);
+                this.getCompenCmds()[3].First(19);
+                this.getCompenCmds()[3].Second(17);
+                this.setDefaultCompenCmd(new IntPair());
+            }
+        }
+
+        internal sealed class HostChannelServices : ServiceHub
+        {
+            public HostChannelServices()
+            {
+                this.Config = new ConfigStore();
+                this.Frequencies = new FileCache();
+                this.Calls = new CallRecord();
+                // The call record starts with its flag turned off.
+                this.Calls.auv(false);
+                this.Diagnostics = new DataStore();
+                this.Receiver = new SlotCollection();
+                this.Battery = new Options();
+                this.Ports = new ComPort();
+                this.Keys = new KeyManager();
+                this.Audio = new AccessPolicy();
+            }
+        }
+
+        internal sealed class HostChannelSettings : ExtendedRecord
+        {
+            public HostChannelSettings()
+            {
+                this.brs(false);
+            }
+        }
+    }
+
+    internal partial class DefaultHandlerSet : DeviceProvider
+    {
+        /// <summary>
+        /// Shared static rule objects; the True classes below answer true to every query, enabling
+        /// each feature by default.
+        /// </summary>
+        private static DefaultHandlerSet.AlwaysTrueRules alwaysTrueRules = new DefaultHandlerSet.AlwaysTrueRules();
+        private static DefaultHandlerSet.TrueHandlerRules handlerRules = new DefaultHandlerSet.TrueHandlerRules();
+        private static DefaultHandlerSet.mv extraRules = new DefaultHandlerSet.mv();
+        private static DefaultHandlerSet.HandlerRegistry handlerRegistry = new DefaultHandlerSet.HandlerRegistry();
+        private static DefaultHandlerSet.TrueGateRules gateRules = new DefaultHandlerSet.TrueGateRules();
+        private static DefaultHandlerSet.TrueFlagsRules flagsRules = new DefaultHandlerSet.TrueFlagsRules();
+        private static DefaultHandlerSet.TrueAccessRules accessRules = new DefaultHandlerSet.TrueAccessRules();
+        private static DefaultHandlerSet.TrueStateRules stateRules = new DefaultHandlerSet.TrueStateRules();
+        private static DefaultHandlerSet.nb auxRules = new DefaultHandlerSet.nb();
+        private static DefaultHandlerSet.TrueLinkRules linkRules = new DefaultHandlerSet.TrueLinkRules();
+        private static DefaultHandlerSet.TrueSelectRules selectRules = new DefaultHandlerSet.TrueSelectRules();
+        private static DefaultHandlerSet.TrueFilterRules filterRules = new DefaultHandlerSet.TrueFilterRules();
+        private static DefaultHandlerSet.TrueCheckRules checkRules = new DefaultHandlerSet.TrueCheckRules();
+        private static DefaultHandlerSet.ng optionRules = new DefaultHandlerSet.ng();
+        private static DefaultHandlerSet.ni modeRules = new DefaultHandlerSet.ni();
+        private static DefaultHandlerSet.nd displayRules = new DefaultHandlerSet.nd();
+        private static DefaultHandlerSet.TrueRulesSet rulesSet = new DefaultHandlerSet.TrueRulesSet();
+        private static DefaultHandlerSet.ms serviceRules = new DefaultHandlerSet.ms();
+        private static DisabledBase disabledFirst = new DisabledBase();
+        private static DisabledBase disabledSecond = new DisabledBase();
+        private static DisabledBase disabledThird = new DisabledBase();
+        private static ValidationCheck validationCheck = new ValidationCheck();
+        private static EventBus eventBus = new EventBus();
+        private static RenderBase renderBase = new RenderBase();
+        private static FlagBaseB flagsB = new FlagBaseB();
+        private static NetworkBase network = new NetworkBase();
+        private static StatusBase status = new StatusBase();
+        private static og extraSettings = new og();
+        private static FeatureFlagsBase featureFlags = new FeatureFlagsBase();
+
+        /// <summary>
+        /// Every clear and open permission answers true, so nothing is blocked by default.
+        /// </summary>
+        public sealed class AlwaysTrueRules : PublicBase
+        {
+            public override bool getHasDividedLine()
+            {
+                return true;
+            }
+
+            public override bool getHasBenifitToClearModel()
+            {
+                return true;
+            }
+
+            public override bool getHasBenifitToClearClock()
+            {
+                return true;
+            }
+
+            public override bool getHasBenifitToOpen()
+            {
+                return true;
+            }
+
+            public override bool getHasBenifitToClearChannel()
+            {
+                return true;
+            }
+        }
+
+        internal sealed class TrueFlagsRules : FeatureFlags2
+        {
+            public override bool Feature01()
+            {
+                return true;
+            }
+
+            public override bool Feature02()
+            {
+                return true;
+            }
+
+            public override bool Feature03()
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Not sealed, so StaticDefaults can reuse it as its capability set.
+        /// </summary>
+        internal class TrueRulesSet : DigitalCapabilities
+        {
+            public override bool Capability01()
+            {
+                return true;
+            }
+
+            public override bool Capability02()
+            {
+                return true;
+            }
+
+            public override bool Capability03()
+            {
+                return true;
+            }
+
+            public override bool Capability04()
+            {
+                return true;
+            }
+
+            public override bool Capability05()
+            {
+                return true;
+            }
+
+            public override bool Capability06()
+            {
+                return true;
+            }
+
+            public override bool Capability07()
+            {
+                return true;
+            }
+
+            public override bool Capability08()
+            {
+                return true;
+            }
+
+            public override bool Capability09()
+            {
+                return true;
+            }
+
+            public override bool Capability10()
+            {
+                return true;
+            }
+
+            public override bool Capability11()
+            {
+                return true;
+            }
+
+            public override bool Capability12()
+            {
+                return true;
+            }
+
+            public override bool Capability13()
+            {
+                return true;
+            }
+
+            public override bool Capability14()
+            {
+                return true;
+            }
+
+            public override bool Capability15()
+            {
+                return true;
+            }
+
+            public override bool Capability16()
+            {
+                return true;
+            }
+
+            public override bool Capability17()
+            {
+                return true;
+            }
+
+            public override bool Capability18()
+            {
+                return true;
+            }
+
+            public override bool Capability19()
+            {
+                return true;
+            }
+        }
+
+        internal class TrueHandlerRules : ProbeBase
+        {
+            public override bool Probe01()
+            {
+                return true;
+            }
+
+            public override bool Probe02()
+            {
+                return true;
+            }
+
+            public override bool Probe03()
+            {
+                return true;
+            }
+
+            public override bool Probe09()
+            {
+                return true;
+            }
+
+            public override bool Probe10()
+            {
+                return true;
+            }
+
+            public override bool Probe12()
+            {
+                return true;
+            }
+
+            public override bool Probe13()
+            {
+                return true;
+            }
+
+            public override bool Probe14()
+            {
+                return true;
+            }
+
+            public override bool Probe16()
+            {
+                return true;
+            }
+
+            public override bool Probe17()
+            {
+                return true;
+            }
+
+            public override bool Probe18()
+            {
+                return true;
+            }
+
+            public override bool Probe19()
+            {
+                return true;
+            }
+
+            public override bool Probe21()
+            {
+                return true;
+            }
+
+            public override bool Probe22()
+            {
+                return true;
+            }
+        }
+
+        internal sealed class HandlerRegistry : OptionsBase2
+        {
+            private FlagPair mFlags = new FlagPair(true, true);
+
+            public HandlerRegistry()
+            {
+            }
+        }
+
+        internal sealed class TrueCheckRules : FeatureSet
+        {
+            public override bool IsCompactMode()
+            {
+                return true;
+            }
+
+            public override bool IsStrict()
+            {
+                return true;
+            }
+        }
+
+        internal sealed class TrueAccessRules : AudioBase
+        {
+            public override bool Audio01()
+            {
+                return true;
+            }
+
+            public override bool Audio02()
+            {
+                return true;
+            }
+
+            public override bool Audio03()
+            {
+                return true;
+            }
+
+            public override bool Audio04()
+            {
+                return true;
+            }
+
+            public override bool Audio05()
+            {
+                return true;
+            }
+
+            public override bool Audio06()
+            {
+                return true;
+            }
+
+            public override bool Audio07()
+            {
+                return true;
+            }
+
+            public override bool Audio08()
+            {
+                return true;
+            }
+        }
+
+        internal sealed class TrueSelectRules : FlagBaseA
+        {
+            public override bool FlagA01()
+            {
+                return true;
+            }
+
+            public override bool FlagA02()
+            {
+                return true;
+            }
+        }
+
+        internal sealed class TrueFilterRules : InputBase
+        {
+            public override bool Input01()
+            {
+                return true;
+            }
+
+            public override bool Input02()
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Not sealed, so StaticDefaults can reuse it as its cache settings.
+        /// </summary>
+        internal class TrueStateRules : CacheSettings
+        {
+            public override bool Cache01()
+            {
+                return true;
+            }
+
+            public override bool Cache02()
+            {
+                return true;
+            }
+
+            public override bool Cache03()
+            {
+                return true;
+            }
+
+            public override bool Cache04()
+            {
+                return true;
+            }
+        }
+
+        internal sealed class TrueLinkRules : BoolFlagBase
+        {
+            public override bool Flag01()
+            {
+                return true;
+            }
+
+            public override bool Flag02()
+            {
+                return true;
+            }
+        }
+
+        internal sealed class TrueGateRules : EnabledBase
+        {
+            public override bool IsEnabled()
+            {
+                return true;
+            }
+        }
+    }
+
+}
