@@ -14,4 +14,25 @@ internal sealed class EnumHolder : TypedValue
         }
         this.value = value;
     }
+
+    public System.Enum GetValue()
+    {
+        return this.value;
+    }
+
+    public override ValueKind GetKind()
+    {
+        return ValueKind.Enum;
+    }
+
+    public override TypedValue Clone()
+    {
+        return new EnumHolder(this.value);
+    }
+
+    public override TypedValue Assign(TypedValue source)
+    {
+        this.value = ((EnumHolder)source).value;
+        return this;
+    }
 }

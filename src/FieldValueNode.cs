@@ -31,7 +31,7 @@ internal sealed class FieldValueNode : FallbackAccessor
 	}
 
 	[SpecialName]
-	public override ValueKind ReadValue()
+	public override ValueKind GetKind()
 	{
 		return ValueKind.Field;
 	}
@@ -43,7 +43,7 @@ internal sealed class FieldValueNode : FallbackAccessor
 	public override TypedValue Assign(TypedValue source)
 	{
 		DeclaredType(source.DeclaredType());
-		switch (source.ReadValue())
+		switch (source.GetKind())
 		{
 		case ValueKind.Field:
 			FieldValueNode other = (FieldValueNode)source;

@@ -57,7 +57,7 @@ internal sealed class Int64Value : TypedValue
 	{
 		Int64Value copy = new Int64Value();
 		copy.Value( this.value );
-		copy.Tag( this.Tag() );
+		copy.DeclaredType( this.DeclaredType() );
 		return copy;
 	}
 
@@ -70,7 +70,7 @@ internal sealed class Int64Value : TypedValue
 	{
 		// The tag is copied before the switch, so it has already changed even when an unknown kind
 		// throws.
-		this.Tag( source.Tag() );
+		this.DeclaredType( source.DeclaredType() );
 		switch ( source.GetKind() )
 		{
 			case ValueKind.Bool:

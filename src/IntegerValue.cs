@@ -55,7 +55,7 @@ internal sealed class IntegerValue : TypedValue {
     public override TypedValue Clone() {
         var newItem = new IntegerValue();
         newItem.WriteValue(number);
-        newItem.SetProgressPercentage(GetProgressPercentage());
+        newItem.DeclaredType(DeclaredType());
         return newItem;
     }
 
@@ -68,14 +68,14 @@ internal sealed class IntegerValue : TypedValue {
     /// an unknown kind throws.
     /// </summary>
     public override TypedValue Assign(TypedValue param) {
-        SetProgressPercentage(param.GetProgressPercentage());
+        DeclaredType(param.DeclaredType());
         switch (param.GetKind()) {
         case ValueKind.Boolean:
             // For a Boolean source, true is stored as 1 and false as 0.
-            WriteValue(Convert.ToByte(((BoolHolder)(object)param).GetBoolean()));
+            WriteValue(Convert.ToByte(((BoolHolder)(object)param).GetValue()));
             break;
         case ValueKind.Char:
-            WriteValue((int)((IntValue)(object)param).GetChar());
+            WriteValue((int)((IntValue)(object)param).GetValue());
             break;
         case ValueKind.Short:
             WriteValue((int)((ShortValue)(object)param).GetValue());
@@ -95,10 +95,10 @@ internal sealed class IntegerValue : TypedValue {
             WriteValue(Convert.ToInt32(((Int64Value)(object)param).Value()));
             break;
         case ValueKind.Enum:
-            WriteValue(Convert.ToInt32((object)((EnumHolder)(object)param).GetEnumValue()));
+            WriteValue(Convert.ToInt32((object)((EnumHolder)(object)param).GetValue()));
             break;
         case ValueKind.Bool:
-            WriteValue(Convert.ToInt32(((BoolValue)(object)param).GetBool()));
+            WriteValue(Convert.ToInt32(((BoolValue)(object)param).GetValue()));
             break;
         case ValueKind.IntPtr:
             WriteValue((int)((PointerValue)(object)param).GetPointer());
@@ -106,19 +106,19 @@ internal sealed class IntegerValue : TypedValue {
         case ValueKind.UIntPtr:
             // The value is narrowed to uint first and then reinterpreted as int, so pointer values
             // above int.MaxValue become negative.
-            WriteValue((int)(uint)((UIntPtrValue)(object)param).GetUIntPtr());
+            WriteValue((int)(uint)((UIntPtrValue)(object)param).GetValue());
             break;
         case ValueKind.Float:
-            WriteValue((int)((FloatHolder)(object)param).GetFloat());
+            WriteValue((int)((FloatHolder)(object)param).GetValue());
             break;
         case ValueKind.Double:
-            WriteValue((int)((DoubleHolder)(object)param).GetDouble());
+            WriteValue((int)((DoubleHolder)(object)param).GetValue());
             break;
         case ValueKind.UInt:
-            WriteValue((int)((Settings2)(object)param).GetUInt());
+            WriteValue((int)((Settings2)(object)param).GetValue());
             break;
         case ValueKind.Decimal:
-            WriteValue((int)((DecimalValue)(object)param).GetDecimal());
+            WriteValue((int)((DecimalValue)(object)param).GetValue());
             break;
         default:
             // Every kind not listed above throws here and leaves the number unchanged.

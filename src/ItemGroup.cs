@@ -166,7 +166,7 @@ public sealed class ItemGroup : ICloneable, IComparable {
         copy.SetKind(this.GetKind());
         // The kind is set before writing colours, so a Chiller copy writes into the shared default
         // set.
-        copy.GetColorSet().aae(this.GetColorSet().aae());
+        copy.GetColorSet().SetValue(this.GetColorSet().GetValue());
         copy.Name       = this.Name;
         copy.SetIsActive(this.GetIsActive());
         copy.SetIsSystem(this.GetIsSystem());

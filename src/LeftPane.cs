@@ -449,7 +449,7 @@ internal sealed partial class SessionHost : ViewFactory
     }
 }
 
-internal static class IteratorHost
+internal static partial class IteratorHost
 {
     private delegate void ValueHandler<T0>(T0 value);
 }

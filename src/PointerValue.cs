@@ -24,7 +24,7 @@ internal sealed class PointerValue : TypedValue
 	{
 		PointerValue copy = new PointerValue();
 		copy.SetPointer(this.pointer);
-		copy.SetTag(this.GetTag());
+		copy.DeclaredType(this.DeclaredType());
 		return copy;
 	}
 
@@ -38,7 +38,7 @@ internal sealed class PointerValue : TypedValue
 		this.SetPointer((IntPtr)A_0);
 	}
 
-	public override ValueKind Kind()
+	public override ValueKind GetKind()
 	{
 		return ValueKind.IntPtr;
 	}
@@ -47,8 +47,8 @@ internal sealed class PointerValue : TypedValue
 	{
 		// The tag is copied before the kind is checked, so an unsupported kind still overwrites
 		// the tag before the exception.
-		this.SetTag(A_0.GetTag());
-		switch (A_0.Kind())
+		this.DeclaredType(A_0.DeclaredType());
+		switch (A_0.GetKind())
 		{
 		case ValueKind.IntPtr:
 			this.SetPointer(((PointerValue)A_0).GetPointer());

@@ -15,7 +15,7 @@ internal sealed class SByteItem : TypedValue
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override object GetValue()
+    public override object GetBoxedValue()
     {
         object boxed = this.GetSByteValue();
         return boxed;
@@ -94,7 +94,7 @@ internal sealed class SByteItem : TypedValue
     {
         SByteItem copy = new SByteItem();
         copy.SetSByteValue(this.value);
-        copy.Tag(this.Tag());
+        copy.DeclaredType(this.DeclaredType());
         return copy;
     }
 
@@ -110,14 +110,14 @@ internal sealed class SByteItem : TypedValue
     /// </summary>
     public override TypedValue Assign(TypedValue source)
     {
-        this.Tag(source.Tag());
+        this.DeclaredType(source.DeclaredType());
         switch (source.GetKind())
         {
             case ValueKind.Bit:
                 {
                     BoolHolder boolHolder = (BoolHolder)source;
                     // Booleans map to 1 or 0.
-                    this.SetSByteValue(System.Convert.ToSByte(boolHolder.GetBool()));
+                    this.SetSByteValue(System.Convert.ToSByte(boolHolder.GetValue()));
                     break;
                 }
 
@@ -133,14 +133,14 @@ internal sealed class SByteItem : TypedValue
                     EnumHolder enumHolder = (EnumHolder)source;
                     // Convert.ToSByte throws here if the enum's value is outside -128..127, unlike
                     // the unchecked casts in the other branches.
-                    this.SetSByteValue(System.Convert.ToSByte(enumHolder.GetEnumValue()));
+                    this.SetSByteValue(System.Convert.ToSByte(enumHolder.GetValue()));
                     break;
                 }
 
             case ValueKind.Int32:
                 {
                     IntValue intValue = (IntValue)source;
-                    this.SetSByteValue((sbyte)intValue.GetInt());
+                    this.SetSByteValue((sbyte)intValue.GetValue());
                     break;
                 }
 
@@ -170,7 +170,7 @@ internal sealed class SByteItem : TypedValue
                     DecimalValue decimalValue = (DecimalValue)source;
                     // Casting a decimal to sbyte throws OverflowException when the value is out of
                     // range, even in unchecked code.
-                    this.SetSByteValue((sbyte)decimalValue.GetDecimal());
+                    this.SetSByteValue((sbyte)decimalValue.GetValue());
                     break;
                 }
 
@@ -184,14 +184,14 @@ internal sealed class SByteItem : TypedValue
             case ValueKind.Byte:
                 {
                     Settings2 byteValue = (Settings2)source;
-                    this.SetSByteValue((sbyte)byteValue.GetNumber());
+                    this.SetSByteValue((sbyte)byteValue.GetValue());
                     break;
                 }
 
             case ValueKind.Boolean:
                 {
                     BoolValue boolValue = (BoolValue)source;
-                    this.SetSByteValue(System.Convert.ToSByte(boolValue.GetBool()));
+                    this.SetSByteValue(System.Convert.ToSByte(boolValue.GetValue()));
                     break;
                 }
 
@@ -206,14 +206,14 @@ internal sealed class SByteItem : TypedValue
             case ValueKind.Single:
                 {
                     FloatHolder floatHolder = (FloatHolder)source;
-                    this.SetSByteValue((sbyte)floatHolder.GetFloat());
+                    this.SetSByteValue((sbyte)floatHolder.GetValue());
                     break;
                 }
 
             case ValueKind.Double:
                 {
                     DoubleHolder doubleHolder = (DoubleHolder)source;
-                    this.SetSByteValue((sbyte)doubleHolder.GetDouble());
+                    this.SetSByteValue((sbyte)doubleHolder.GetValue());
                     break;
                 }
 

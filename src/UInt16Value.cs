@@ -29,12 +29,12 @@ internal sealed class UInt16Value : TypedValue {
     }
 
     /// <summary>
-    /// Copy: the value and rt() are both carried over.
+    /// Copy: the value and the declared type are both carried over.
     /// </summary>
-    public override TypedValue __nbb089badb05bb288dfb33803() {
+    public override TypedValue Clone() {
         var clone = new UInt16Value();
         clone.SetValue(this.value);
-        clone.rt(rt());
+        clone.DeclaredType(DeclaredType());
         return clone;
     }
 
@@ -43,28 +43,28 @@ internal sealed class UInt16Value : TypedValue {
     }
 
     /// <summary>
-    /// rt() is taken from the source before the kind switch, so it is copied even when the switch
+    /// The declared type is taken from the source before the kind switch, so it is copied even when the switch
     /// then throws for an unsupported kind.
     /// </summary>
     public override TypedValue Assign(TypedValue value) {
-        rt(value.rt());
+        DeclaredType(value.DeclaredType());
         switch (value.GetKind()) {
             // Char goes through Convert.ToByte, so values above 255 throw rather than wrap.
-            case ValueKind.Char: this.SetValue((UInt16)Convert.ToByte(((BoolHolder)value).bav())); break;
-            case ValueKind.Byte: this.SetValue((UInt16)((IntValue)value).rv()); break;
+            case ValueKind.Char: this.SetValue((UInt16)Convert.ToByte(((BoolHolder)value).GetValue())); break;
+            case ValueKind.Byte: this.SetValue((UInt16)((IntValue)value).GetValue()); break;
             case ValueKind.Int16: this.SetValue((UInt16)((ShortValue)value).GetValue()); break;
             case ValueKind.Int32: this.SetValue((UInt16)((IntegerValue)value).ReadValue()); break;
             case ValueKind.SByte: this.SetValue((UInt16)((SByteItem)value).GetSByteValue()); break;
             case ValueKind.UInt16: this.SetValue(((UInt16Value)value).GetValue()); break;
-            case ValueKind.Decimal: this.SetValue((UInt16)((DecimalValue)value).czg()); break;
+            case ValueKind.Decimal: this.SetValue((UInt16)((DecimalValue)value).GetValue()); break;
             case ValueKind.Int64: this.SetValue((UInt16)((Int64Value)value).Value()); break;
-            case ValueKind.UInt32: this.SetValue((UInt16)((Settings2)value).ta()); break;
-            case ValueKind.Enum: this.SetValue(Convert.ToUInt16((Object)((EnumHolder)value).bjo())); break;
-            case ValueKind.Boolean: this.SetValue(Convert.ToUInt16(((BoolValue)value).det())); break;
+            case ValueKind.UInt32: this.SetValue((UInt16)((Settings2)value).GetValue()); break;
+            case ValueKind.Enum: this.SetValue(Convert.ToUInt16((Object)((EnumHolder)value).GetValue())); break;
+            case ValueKind.Boolean: this.SetValue(Convert.ToUInt16(((BoolValue)value).GetValue())); break;
             case ValueKind.IntPtr: this.SetValue((UInt16)(Int32)((PointerValue)value).GetPointer()); break;
-            case ValueKind.UIntPtr: this.SetValue((UInt16)(UInt32)((UIntPtrValue)value).cgu()); break;
-            case ValueKind.Single: this.SetValue((UInt16)((FloatHolder)value).cze()); break;
-            case ValueKind.Double: this.SetValue((UInt16)((DoubleHolder)value).cqu()); break;
+            case ValueKind.UIntPtr: this.SetValue((UInt16)(UInt32)((UIntPtrValue)value).GetValue()); break;
+            case ValueKind.Single: this.SetValue((UInt16)((FloatHolder)value).GetValue()); break;
+            case ValueKind.Double: this.SetValue((UInt16)((DoubleHolder)value).GetValue()); break;
             // Kinds not listed here throw, and rt has already been overwritten when that happens.
             default:
                 throw new ArgumentOutOfRangeException();

@@ -34,13 +34,10 @@ internal sealed class ValueWrapper : TypedValue
 		this.storedValue = value;
 	}
 
-	public override object Value
+	public override object GetBoxedValue()
 	{
-		get
-		{
-			object result = this.GetValue();
-			return result;
-		}
+		object result = this.GetValue();
+		return result;
 	}
 
 	public override void Assign(object value)
@@ -48,12 +45,9 @@ internal sealed class ValueWrapper : TypedValue
 		this.SetValue(value);
 	}
 
-	public override ValueKind Kind
+	public override ValueKind GetKind()
 	{
-		get
-		{
-			return ValueKind.Struct;
-		}
+		return ValueKind.Struct;
 	}
 
 	/// <summary>
@@ -61,8 +55,8 @@ internal sealed class ValueWrapper : TypedValue
 	/// </summary>
 	public override TypedValue Assign(TypedValue obj)
 	{
-		this.SetTag(obj.GetTag());
-		switch (obj.Kind)
+		this.DeclaredType(obj.DeclaredType());
+		switch (obj.GetKind())
 		{
 			case ValueKind.Struct:
 				if (this.GetValue() != null)
@@ -92,11 +86,11 @@ internal sealed class ValueWrapper : TypedValue
 				}
 				break;
 			case ValueKind.Boolean:
-				this.SetValue(((BoolValue)obj).GetBoolean());
+				this.SetValue(((BoolValue)obj).GetValue());
 				break;
 			case ValueKind.Object:
 			default:
-				this.SetValue(obj.Value);
+				this.SetValue(obj.GetBoxedValue());
 				break;
 		}
 		return this;
@@ -109,7 +103,7 @@ internal sealed class ValueWrapper : TypedValue
 	public override TypedValue Clone()
 	{
 		ValueWrapper obj = new ValueWrapper(this.storedValue);
-		obj.SetTag(this.GetTag());
+		obj.DeclaredType(this.DeclaredType());
 		return obj;
 	}
 }

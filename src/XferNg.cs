@@ -298,6 +298,10 @@ static /*INTERNAL*/ class ResourceStrings
                 code = -1962023787 - mixA + mixB;
                 resourceName.Append((char)code);
                 Stream resource = executingAssembly.GetManifestResourceStream(resourceName.ToString());
+                // The string table is not in the source: without it each id reads "S" and its
+                // number, a distinct valid XML name that decodes nothing.
+                if (resource == null)
+                    return "S" + id;
                 int depth = 2;
                 StackTrace trace = new StackTrace(depth, false);
                 status ^= (mixA ^ -1122126386) - mixB | depth;
@@ -825,13 +829,13 @@ static /*INTERNAL*/ class ResourceStrings
 public sealed class SignalLevelSetting
 {
     private string _name;
-    private os.ov _rfItemId;
+    private ParameterDefinitions.ParameterId _rfItemId;
     private int _numberOfLevel;
     private int _min;
     private int _max;
     private bool _bandwidthVisible;
     private int _increment;
-    public SignalLevelSetting(string name, os.ov rfItemId, int numberOfLevel, int minimum, int maximum, int increment)
+    public SignalLevelSetting(string name, ParameterDefinitions.ParameterId rfItemId, int numberOfLevel, int minimum, int maximum, int increment)
     {
         Name = name;
         RfItemId = rfItemId;
@@ -841,7 +845,7 @@ public sealed class SignalLevelSetting
         Increment = increment;
         BandwidthVisible = false;
     }
-    public SignalLevelSetting(string name, os.ov rfItemId, int numberOfLevel, int minimum, int maximum, int increment, bool bandwidthVisible)
+    public SignalLevelSetting(string name, ParameterDefinitions.ParameterId rfItemId, int numberOfLevel, int minimum, int maximum, int increment, bool bandwidthVisible)
     {
         Name = name;
         RfItemId = rfItemId;
@@ -852,7 +856,7 @@ public sealed class SignalLevelSetting
         BandwidthVisible = bandwidthVisible;
     }
     public string Name { get { return this._name; } private set { _name = value; } }
-    public os.ov RfItemId { get { return this._rfItemId; } private set { _rfItemId = value; } }
+    public ParameterDefinitions.ParameterId RfItemId { get { return this._rfItemId; } private set { _rfItemId = value; } }
     public int NumberOfLevel { get { return this._numberOfLevel; } private set { _numberOfLevel = value; } }
     public int Minimum { get { return this._min; } private set { _min = value; } }
     public int Maximum { get { return this._max; } private set { _max = value; } }

@@ -1,0 +1,7 @@
+/// <summary>
+/// The call type of a session.
+/// </summary>
+public enum CallType
+{
+    GroupCall
+}
