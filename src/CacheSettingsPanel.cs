@@ -19,8 +19,8 @@ public sealed class CacheSettingsPanel : UserControl
         this.sessionForm = sessionForm;
         // Capability and options are read once here, so later changes to them are not seen by this
         // panel.
-        this.capability = sessionForm.IsLocked().GetCapability();
-        this.options = sessionForm.IsLocked().GetOptions();
+        this.capability = sessionForm.GetDeviceProvider().GetCapability();
+        this.options = sessionForm.GetDeviceProvider().GetOptions();
         this.InitializeComponent();
     }
 
@@ -36,7 +36,7 @@ public sealed class CacheSettingsPanel : UserControl
         this.UpdateLabels();
 
         //画面を最新の状態に更新する
-        this.sessionForm.IsLocked().RequestRefresh(this.RefreshView);
+        this.sessionForm.GetDispatcher().AddRefreshHandler(this.RefreshView);
     }
 
     /// <summary>
@@ -366,7 +366,7 @@ public sealed class CacheSettingsPanel : UserControl
         // handlerEntry is fetched before the thread check, so a call from a worker thread reads it
         // there and the marshalled call reads it again on the UI thread. SaveSelections relies on
         // this field and does nothing while it is still null.
-        this.handlerEntry = this.sessionForm.IsLocked().GetSelectedHandler();
+        this.handlerEntry = this.sessionForm.GetDispatcher().GetHandlerEntry();
         
         if (this.InvokeRequired)
         {
@@ -388,80 +388,80 @@ public sealed class CacheSettingsPanel : UserControl
             // The value must lie between the control's Minimum of 400 and Maximum of 3000, or
             // NumericUpDown throws an ArgumentOutOfRangeException; a stored delay of 0, for
             // example, would fail here.
-            this.delayNumericUpDown.Value = (decimal)this.handlerEntry.GetDelay();
+            this.delayNumericUpDown.Value = (decimal)this.handlerEntry.GetId();
         }
 
         //緊急地震速報1
         if (this.options.FirstWarning().IsEnabled())
         {
-            this.firstComboBox.SelectedValue = this.handlerEntry.GetFirstSetting().MainValue();
+            this.firstComboBox.SelectedValue = this.handlerEntry.GetPair().First();
 
             //独立
             if (this.options.FirstWarning().IsIndependent())
             {
-                this.firstIndependentComboBox.SelectedValue = this.handlerEntry.GetFirstSetting().IndependentValue();
+                this.firstIndependentComboBox.SelectedValue = this.handlerEntry.GetPair().Second();
             }
         }
         //緊急地震速報2
         if (this.options.SecondWarning().IsEnabled())
         {
-            // Warnings two to six read from GetSettings() at indices 0 to 4, while the first
-            // warning has its own GetFirstSetting(); warning n maps to index n - 2, e.g. the sixth
+            // Warnings two to six read from GetPairs() at indices 0 to 4, while the first
+            // warning has its own GetPair(); warning n maps to index n - 2, e.g. the sixth
             // warning reads index 4. SaveSelections must keep the same mapping.
-            this.secondComboBox.SelectedValue = this.handlerEntry.GetSettings()[0].MainValue();
+            this.secondComboBox.SelectedValue = this.handlerEntry.GetPairs()[0].First();
 
             //独立
             if (this.options.SecondWarning().IsIndependent())
             {
-                this.secondIndependentComboBox.SelectedValue = this.handlerEntry.GetSettings()[0].IndependentValue();
+                this.secondIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[0].Second();
             }
         }
 
         //緊急地震速報3
         if (this.options.ThirdWarning().IsEnabled())
         {
-            this.thirdComboBox.SelectedValue = this.handlerEntry.GetSettings()[1].MainValue();
+            this.thirdComboBox.SelectedValue = this.handlerEntry.GetPairs()[1].First();
 
             //独立
             if (this.options.ThirdWarning().IsIndependent())
             {
-                this.thirdIndependentComboBox.SelectedValue = this.handlerEntry.GetSettings()[1].IndependentValue();
+                this.thirdIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[1].Second();
             }
         }
 
         //緊急地震速報4（増えた）
         if (this.options.FourthWarning().IsEnabled())
         {
-            this.fourthComboBox.SelectedValue = this.handlerEntry.GetSettings()[2].MainValue();
+            this.fourthComboBox.SelectedValue = this.handlerEntry.GetPairs()[2].First();
 
             //独立
             if (this.options.FourthWarning().IsIndependent())
             {
-                this.fourthIndependentComboBox.SelectedValue = this.handlerEntry.GetSettings()[2].IndependentValue();
+                this.fourthIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[2].Second();
             }
         }
         
         //緊急地震速報5（増えた）
         if (this.options.FifthWarning().IsEnabled())
         {
-            this.fifthComboBox.SelectedValue = this.handlerEntry.GetSettings()[3].MainValue();
+            this.fifthComboBox.SelectedValue = this.handlerEntry.GetPairs()[3].First();
 
             //独立
             if (this.options.FifthWarning().IsIndependent())
             {
-                this.fifthIndependentComboBox.SelectedValue = this.handlerEntry.GetSettings()[3].IndependentValue();
+                this.fifthIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[3].Second();
             }
         }
         
         //緊急地震速報6
         if (this.options.SixthWarning().IsEnabled())
         {
-            this.sixthComboBox.SelectedValue = this.handlerEntry.GetSettings()[4].MainValue();
+            this.sixthComboBox.SelectedValue = this.handlerEntry.GetPairs()[4].First();
 
             //独立
             if (this.options.SixthWarning().IsIndependent())
             {
-                this.sixthIndependentComboBox.SelectedValue = this.handlerEntry.GetSettings()[4].IndependentValue();
+                this.sixthIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[4].Second();
             }
         }
     }
@@ -482,18 +482,18 @@ public sealed class CacheSettingsPanel : UserControl
             // Only written back when the bypass capability is present, matching LoadSelections, so
             // a hidden delay control never overwrites the stored delay with its designer default
             // of 400.
-            this.handlerEntry.SetDelay((int)this.delayNumericUpDown.Value);
+            this.handlerEntry.SetId((int)this.delayNumericUpDown.Value);
         }
 
         //緊急地震速報1
         if (this.options.FirstWarning().IsEnabled())
         {
-            this.handlerEntry.GetFirstSetting().SetMainValue((int)this.firstComboBox.SelectedValue);
+            this.handlerEntry.GetPair().First((int)this.firstComboBox.SelectedValue);
 
             //独立
             if (this.options.FirstWarning().IsIndependent())
             {
-                this.handlerEntry.GetFirstSetting().SetIndependentValue((int)this.firstIndependentComboBox.SelectedValue);
+                this.handlerEntry.GetPair().Second((int)this.firstIndependentComboBox.SelectedValue);
             }
         }
         //緊急地震速報2
@@ -502,60 +502,60 @@ public sealed class CacheSettingsPanel : UserControl
             // Indices here must match LoadSelections: second warning is index 0, sixth is index 4.
             // Each cast assumes the list is bound and has a selection; a list with no selected
             // item has a null SelectedValue and the cast throws.
-            this.handlerEntry.GetSettings()[0].SetMainValue((int)this.secondComboBox.SelectedValue);
+            this.handlerEntry.GetPairs()[0].First((int)this.secondComboBox.SelectedValue);
 
             //独立
             if (this.options.SecondWarning().IsIndependent())
             {
-                this.handlerEntry.GetSettings()[0].SetIndependentValue((int)this.secondIndependentComboBox.SelectedValue);
+                this.handlerEntry.GetPairs()[0].Second((int)this.secondIndependentComboBox.SelectedValue);
             }
         }
 
         //緊急地震速報3
         if (this.options.ThirdWarning().IsEnabled())
         {
-            this.handlerEntry.GetSettings()[1].SetMainValue((int)this.thirdComboBox.SelectedValue);
+            this.handlerEntry.GetPairs()[1].First((int)this.thirdComboBox.SelectedValue);
 
             //独立
             if (this.options.ThirdWarning().IsIndependent())
             {
-                this.handlerEntry.GetSettings()[1].SetIndependentValue((int)this.thirdIndependentComboBox.SelectedValue);
+                this.handlerEntry.GetPairs()[1].Second((int)this.thirdIndependentComboBox.SelectedValue);
             }
         }
 
         //緊急地震速報4（増えた）
         if (this.options.FourthWarning().IsEnabled())
         {
-            this.handlerEntry.GetSettings()[2].SetMainValue((int)this.fourthComboBox.SelectedValue);
+            this.handlerEntry.GetPairs()[2].First((int)this.fourthComboBox.SelectedValue);
 
             //独立
             if (this.options.FourthWarning().IsIndependent())
             {
-                this.handlerEntry.GetSettings()[2].SetIndependentValue((int)this.fourthIndependentComboBox.SelectedValue);
+                this.handlerEntry.GetPairs()[2].Second((int)this.fourthIndependentComboBox.SelectedValue);
             }
         }
 
         //緊急地震速報5（増えた）
         if (this.options.FifthWarning().IsEnabled())
         {
-            this.handlerEntry.GetSettings()[3].SetMainValue((int)this.fifthComboBox.SelectedValue);
+            this.handlerEntry.GetPairs()[3].First((int)this.fifthComboBox.SelectedValue);
 
             //独立
             if (this.options.FifthWarning().IsIndependent())
             {
-                this.handlerEntry.GetSettings()[3].SetIndependentValue((int)this.fifthIndependentComboBox.SelectedValue);
+                this.handlerEntry.GetPairs()[3].Second((int)this.fifthIndependentComboBox.SelectedValue);
             }
         }
         
         //緊急地震速報6
         if (this.options.SixthWarning().IsEnabled())
         {
-            this.handlerEntry.GetSettings()[4].SetMainValue((int)this.sixthComboBox.SelectedValue);
+            this.handlerEntry.GetPairs()[4].First((int)this.sixthComboBox.SelectedValue);
 
             //独立
             if (this.options.SixthWarning().IsIndependent())
             {
-                this.handlerEntry.GetSettings()[4].SetIndependentValue((int)this.sixthIndependentComboBox.SelectedValue);
+                this.handlerEntry.GetPairs()[4].Second((int)this.sixthIndependentComboBox.SelectedValue);
             }
         }
     }

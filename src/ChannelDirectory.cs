@@ -306,3 +306,12 @@ public static class ChannelDirectory {
     return false;
   }
 }
+
+/// <summary>
+/// Orders the models of ChannelDirectory by product name, the text they show in lists.
+/// </summary>
+internal sealed class ChannelComparer : IComparer<UsbDeviceNode> {
+  public int Compare(UsbDeviceNode x, UsbDeviceNode y) {
+    return string.Compare(x.ProductName, y.ProductName, System.StringComparison.Ordinal);
+  }
+}

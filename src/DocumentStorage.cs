@@ -76,7 +76,7 @@ internal sealed class DocumentStorage {
                 result.AddRange(FileSignature);
                 // Block id 1 marks the system-info block. The reader takes the device info from
                 // offset 8 of this block once it is decrypted.
-                byte[] block = Encoder.ToSystemInfoBytes(document.IsLocked().GetProfile());
+                byte[] block = Encoder.ToSystemInfoBytes(document.GetDispatcher().GetProfile());
                 block = UsbDeviceProtocol.WrapBlock(1, CipherRank.RankD, block, 1, 0); // 加密
                 block = UsbDeviceProtocol.EncryptPayload(block); //剩餘資料加密
                 result.AddRange(block); // 將加密後的 Type 和 Data 長度、Type、Data 加入回傳字串
@@ -135,14 +135,14 @@ internal sealed class DocumentStorage {
                         // false marks a document opened from a file. New documents are created
                         // with true.
                         document = ViewFactory.Create(profile.GetOwner(), profile.GetRange(), profile.GetCodedItem(), false);
-                        document.IsLocked().SetProfile(profile);
+                        document.GetDispatcher().SetProfile(profile);
                         var body = new byte[content.Length - 48];
                         Array.Copy(content, 48, body, 0, body.Length);
                         content = UsbDeviceProtocol.DecryptPayload(body);
                         if (ApplyHeaderFrames(content, document)) {
                             // The password passed in is stored on the document only after every
                             // frame has applied. A failed import leaves no document to hold it.
-                            document.IsLocked().GetItem().SetCode(password);
+                            document.GetDispatcher().GetItemRecord().SetCode(password);
                             return true;
                         }
                     }
@@ -182,7 +182,7 @@ internal sealed class DocumentStorage {
                     // callers catch this and report failure.
                     Array.Copy(data, position, frameBytes, 0, frameBytes.Length);
                     Frame frame = Frame.ParseFrame(frameBytes);
-                    if (UsbDeviceProtocol.ApplyFrame(frame, document.IsLocked())) {
+                    if (UsbDeviceProtocol.ApplyFrame(frame, document.GetDispatcher())) {
                         position += frameBytes.Length;
                     }
                     else {
@@ -212,9 +212,9 @@ internal sealed class DocumentStorage {
 
                 // IEncoder supplies the per-block format versions. Each block is encoded with the
                 // version for its kind.
-                IEncoder encoder = document.IsLocked();
+                IEncoder encoder = document.GetEncoder();
                 // The name block always uses block id 2. All other ids come from the document.
-                block = Encoder.ToFileBytes(document.IsLocked().GetProfile().GetName());
+                block = Encoder.ToFileBytes(document.GetDispatcher().GetProfile().GetName());
                 block = UsbDeviceProtocol.WrapBlock(2, CipherRank.RankD, block, 1, 0);
                 // Each framed block starts with the marker that ApplyHeaderFrames checks for and
                 // carries its data length at offset 10, which is why the reader adds 12 to that
@@ -223,45 +223,45 @@ internal sealed class DocumentStorage {
                 result.AddRange(block);
 
                 Logger.LogLine(ResourceStrings.Resolve(323545309));
-                block = Encoder.ToVersionedBytes(encoder.DeviceVersion(), document.IsLocked().GetItem(),
-                    document.IsLocked().GetStatus(), false);
-                block = UsbDeviceProtocol.WrapBlock(document.IsLocked().DeviceBlockId(), CipherRank.RankD, block, 1, 0);
+                block = Encoder.ToVersionedBytes(encoder.StatusVersion(), document.GetDispatcher().GetItemRecord(),
+                    document.GetDispatcher().GetSettings(), false);
+                block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().StatusCode(), CipherRank.RankD, block, 1, 0);
                 block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                 result.AddRange(block);
 
                 Logger.LogLine(ResourceStrings.Resolve(323541307));
-                if (document.IsLocked().GetFeatures().HasTable()) {
-                    block = Encoder.ToTableBytes(encoder.TableVersion(), document.IsLocked().GetTable(), document);
-                    block = UsbDeviceProtocol.WrapBlock(document.IsLocked().TableBlockId(), CipherRank.RankD, block, 1, 0);
+                if (document.GetDeviceProvider().GetFeatures().HasTable()) {
+                    block = Encoder.ToTableBytes(encoder.TableVersion(), document.GetDispatcher().GetHandlerEntry(), document);
+                    block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().TableCode(), CipherRank.RankD, block, 1, 0);
                     block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                     result.AddRange(block);
                 }
 
                 Logger.LogLine(ResourceStrings.Resolve(323547073));
                 // Text is written only when the device has a text area that is not read-only.
-                if (document.IsLocked().GetFeatures().HasText() &&
-                    !document.IsLocked().GetFeatures().IsTextReadOnly()) {
-                    block = Encoder.ToZoneBytes(encoder.TextVersion(), document.IsLocked().GetText());
-                    block = UsbDeviceProtocol.WrapBlock(document.IsLocked().TextBlockId(), CipherRank.RankD, block, 1, 0);
+                if (document.GetDeviceProvider().GetFeatures().HasText() &&
+                    !document.GetDeviceProvider().GetFeatures().IsTextReadOnly()) {
+                    block = Encoder.ToZoneBytes(encoder.ZoneVersion(), document.GetDispatcher().GetServerOptions());
+                    block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().ZoneCode(), CipherRank.RankD, block, 1, 0);
                     block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                     result.AddRange(block);
                 }
 
                 Logger.LogLine(ResourceStrings.Resolve(323549195));
-                if (document.IsLocked().GetPrimarySection().IsEnabled()) {
-                    foreach (CacheEntry entry in document.IsLocked().GetPrimaryEntries()) {
+                if (document.GetDeviceProvider().CreateSource().IsEnabled()) {
+                    foreach (CacheEntry entry in document.GetDispatcher().GetPrimaryEntries()) {
                         block = Encoder.ToChannelSummaryBytes(entry);
-                        block = UsbDeviceProtocol.WrapBlock(document.IsLocked().PrimaryBlockId(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().BindingCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
                 }
 
                 Logger.LogLine(ResourceStrings.Resolve(323549212));
-                if (document.IsLocked().GetSecondarySection().IsEnabled()) {
-                    foreach (CacheEntry entry in document.IsLocked().GetSecondaryEntries()) {
+                if (document.GetDeviceProvider().CreateSink().IsEnabled()) {
+                    foreach (CacheEntry entry in document.GetDispatcher().GetSecondaryEntries()) {
                         block = Encoder.ToChannelSummaryAltBytes(entry);
-                        block = UsbDeviceProtocol.WrapBlock(document.IsLocked().SecondaryBlockId(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().BindingAltCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -271,10 +271,10 @@ internal sealed class DocumentStorage {
                 {
                     // Every signal of every entry is written as its own frame, flattened across
                     // entries in entry order.
-                    foreach (CacheEntry entry in document.IsLocked().GetEntries()) {
+                    foreach (CacheEntry entry in document.GetDispatcher().GetEntries()) {
                         foreach (Signal signal in entry.GetSignals()) {
-                            block = Encoder.ToEntryBytes(encoder.SignalVersion(), signal);
-                            block = UsbDeviceProtocol.WrapBlock(document.IsLocked().SignalBlockId(), CipherRank.RankD, block, 1,
+                            block = Encoder.ToEntryBytes(encoder.EntryVersion(), signal);
+                            block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().EntryCode(), CipherRank.RankD, block, 1,
                                 0);
                             block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                             result.AddRange(block);
@@ -283,54 +283,54 @@ internal sealed class DocumentStorage {
 
                     Logger.LogLine(ResourceStrings.Resolve(323549229));
                     // The channel lists come after all the signals.
-                    foreach (CacheEntry entry in document.IsLocked().GetEntries()) {
+                    foreach (CacheEntry entry in document.GetDispatcher().GetEntries()) {
                         block = Encoder.ToChannelListBytes(encoder.ChannelListVersion(), entry, document);
-                        block = UsbDeviceProtocol.WrapBlock(document.IsLocked().ChannelListBlockId(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().ChannelListCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
 
                     Logger.LogLine(ResourceStrings.Resolve(323547111));
-                    if (document.IsLocked().GetFeatures().HasLabels()) {
-                        block = Encoder.ToChannelBytes(encoder.LabelsVersion(), document.IsLocked().GetLabels());
-                        block = UsbDeviceProtocol.WrapBlock(document.IsLocked().LabelsBlockId(), CipherRank.RankD, block, 1, 0);
+                    if (document.GetDeviceProvider().GetFeatures().HasLabels()) {
+                        block = Encoder.ToChannelBytes(encoder.ChannelVersion(), document.GetDispatcher().GetChannelRecord());
+                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().ChannelCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
 
                     Logger.LogLine(ResourceStrings.Resolve(323549232));
-                    if (document.IsLocked().GetFeatures().HasCalibration()) {
-                        block = Encoder.ToPositionBytes(encoder.CalibrationVersion(), document.IsLocked().GetCalibration());
-                        block = UsbDeviceProtocol.WrapBlock(document.IsLocked().CalibrationBlockId(), CipherRank.RankD, block, 1, 0);
+                    if (document.GetDeviceProvider().GetFeatures().HasCalibration()) {
+                        block = Encoder.ToPositionBytes(encoder.PositionVersion(), document.GetDispatcher().GetCalibration());
+                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().PositionCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
 
                     Logger.LogLine(ResourceStrings.Resolve(323549634));
-                    if (document.IsLocked().GetFeatures().HasSession()) {
-                        block = Encoder.ToContactBytes(encoder.SessionVersion(), document.IsLocked().GetSession());
-                        block = UsbDeviceProtocol.WrapBlock(document.IsLocked().SessionBlockId(), CipherRank.RankD, block, 1, 0);
+                    if (document.GetDeviceProvider().GetFeatures().HasSession()) {
+                        block = Encoder.ToContactBytes(encoder.SessionVersion(), document.GetDispatcher().GetSessionOptions());
+                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().SessionCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
 
                     Logger.LogLine(ResourceStrings.Resolve(323549653));
-                    if (document.IsLocked().GetFeatures().HasRangeLimits()) {
-                        block = Encoder.ToTimeBytes(encoder.RangeLimitsVersion(), document.IsLocked().GetRangeLimits());
-                        block = UsbDeviceProtocol.WrapBlock(document.IsLocked().RangeLimitsBlockId(), CipherRank.RankD, block, 1, 0);
+                    if (document.GetDeviceProvider().GetFeatures().HasRangeLimits()) {
+                        block = Encoder.ToTimeBytes(encoder.TimeVersion(), document.GetDispatcher().GetLayoutRules());
+                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().TimeCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
 
-                    if (document.IsLocked().GetFeatures().HasDeviceCode()) {
+                    if (document.GetDeviceProvider().GetFeatures().HasDeviceCode()) {
                         Logger.LogLine(ResourceStrings.Resolve(323549669));
-                        block = Encoder.ToModeBytes(encoder.DeviceCodeVersion(), document.IsLocked().GetDeviceCode());
-                        block = UsbDeviceProtocol.WrapBlock(document.IsLocked().DeviceCodeBlockId(), CipherRank.RankD, block, 1, 0);
+                        block = Encoder.ToModeBytes(encoder.ModeVersion(), document.GetDispatcher().GetDeviceCode());
+                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().ModeCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
 
-                    if (document.IsLocked().GetFeatures().HasBaseEncryption()) {
+                    if (document.GetDeviceProvider().GetFeatures().HasBaseEncryption()) {
                         Logger.LogLine(ResourceStrings.Resolve(323549569));
                         // Each encryption list numbers its items from 0 in the order they are
                         // enumerated. The index is passed to the encoder, so reordering the source
@@ -339,35 +339,35 @@ internal sealed class DocumentStorage {
                         // The cast to EncryptData happens on every item. An item of any other type
                         // throws, and the whole document serialises as null.
                         foreach (JALBETIX.TR8500.BaseClass.Datas.EncryptData data in
-                            document.IsLocked().GetEntries()) {
-                            block = Encoder.EncodeBase(encoder.BaseEncryptionVersion(), data, index++);
-                            block = UsbDeviceProtocol.WrapBlock(document.IsLocked().BaseEncryptionBlockId(), CipherRank.RankD, block, 1,
+                            document.GetDispatcher().GetEntries()) {
+                            block = Encoder.EncodeBase(encoder.EncryptVersionA(), data, index++);
+                            block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().EncryptCodeA(), CipherRank.RankD, block, 1,
                                 0);
                             block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                             result.AddRange(block);
                         }
                     }
 
-                    if (document.IsLocked().GetFeatures().HasArcEncryption()) {
+                    if (document.GetDeviceProvider().GetFeatures().HasArcEncryption()) {
                         Logger.LogLine(ResourceStrings.Resolve(323549605));
                         var index = 0;
                         foreach (JALBETIX.TR8500.BaseClass.Datas.EncryptData data in
-                            document.IsLocked().GetPrimaryEntries()) {
-                            block = Encoder.EncodeARC(encoder.ArcEncryptionVersion(), data, index++);
-                            block = UsbDeviceProtocol.WrapBlock(document.IsLocked().ArcEncryptionBlockId(), CipherRank.RankD, block, 1,
+                            document.GetDispatcher().GetPrimaryEntries()) {
+                            block = Encoder.EncodeARC(encoder.EncryptVersionB(), data, index++);
+                            block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().EncryptCodeB(), CipherRank.RankD, block, 1,
                                 0);
                             block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                             result.AddRange(block);
                         }
                     }
 
-                    if (document.IsLocked().GetFeatures().HasAesEncryption()) {
+                    if (document.GetDeviceProvider().GetFeatures().HasAesEncryption()) {
                         Logger.LogLine(ResourceStrings.Resolve(323549510));
                         var index = 0;
                         foreach (JALBETIX.TR8500.BaseClass.Datas.EncryptData data in
-                            document.IsLocked().GetSecondaryEntries()) {
-                            block = Encoder.EncodeAES(encoder.AesEncryptionVersion(), data, index++);
-                            block = UsbDeviceProtocol.WrapBlock(document.IsLocked().AesEncryptionBlockId(), CipherRank.RankD, block, 1,
+                            document.GetDispatcher().GetSecondaryEntries()) {
+                            block = Encoder.EncodeAES(encoder.EncryptVersionC(), data, index++);
+                            block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().EncryptCodeC(), CipherRank.RankD, block, 1,
                                 0);
                             block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                             result.AddRange(block);
@@ -375,9 +375,9 @@ internal sealed class DocumentStorage {
                     }
 
                     Logger.LogLine(ResourceStrings.Resolve(323549543));
-                    if (document.IsLocked().GetFeatures().HasStatus()) {
-                        block = Encoder.ToStatusBytes(encoder.StatusVersion(), document.IsLocked().GetStatus());
-                        block = UsbDeviceProtocol.WrapBlock(document.IsLocked().StatusBlockId(), CipherRank.RankD, block, 1, 0);
+                    if (document.GetDeviceProvider().GetFeatures().HasStatus()) {
+                        block = Encoder.ToStatusBytes(encoder.SettingsVersion(), document.GetDispatcher().GetSettings());
+                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().SettingsCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -422,8 +422,8 @@ internal sealed class DocumentStorage {
                 var dialog = new SelectionDialog();
                 if (dialog.ShowDialog(parent) == DialogResult.OK) {
                     // true marks a new document. Files being read are created with false.
-                    ViewFactory document = ViewFactory.Create(dialog.SelectedModel(), dialog.SelectedRange(), dialog.SelectedInfo(), true);
-                    string fileName = CreateUniqueFilePath(parent, dialog.SelectedModel().ProductName);
+                    ViewFactory document = ViewFactory.Create(dialog.SelectedModel, dialog.SelectedRange, dialog.SelectedInfo, true);
+                    string fileName = CreateUniqueFilePath(parent, dialog.SelectedModel.ProductName);
                     CreateDocumentWindow(parent, document, fileName);
                 }
             }
@@ -439,7 +439,7 @@ internal sealed class DocumentStorage {
         if (parent != null) {
             if (parent.IsMdiContainer) {
                 ViewFactory document = documentForm.GetDocument();
-                string fileName = CreateUniqueFilePath(parent, document.IsLocked().GetProfile().GetOwner().ProductName);
+                string fileName = CreateUniqueFilePath(parent, document.GetDispatcher().GetProfile().GetOwner().ProductName);
                 documentForm.MdiParent = parent;
                 documentForm.SetFilePath(fileName);
                 documentForm.ApplyFontSettings();
@@ -625,7 +625,7 @@ internal sealed class DocumentStorage {
                         activeForm = parent.ActiveMdiChild as MainForm;
 
                         if (activeForm.GetFilePath() == filePath) {
-                            password = activeForm.GetDocument().IsLocked().GetItem().GetCode();
+                            password = activeForm.GetDocument().GetDispatcher().GetItemRecord().GetCode();
                         }
                     }
                 }
@@ -639,13 +639,13 @@ internal sealed class DocumentStorage {
                         // number, range and content match check all agree. In that case the
                         // existing window is reused and receives the decoded password.
                         if (documentForm.GetFilePath() == filePath &&
-                            documentForm.GetDocument().IsLocked().GetProfile().GetOwner().GetSerialNumber() ==
-                            document.IsLocked().GetProfile().GetOwner().GetSerialNumber() &&
-                            documentForm.GetDocument().IsLocked().GetProfile().GetRange().Equals(
-                                document.IsLocked().GetProfile().GetRange()) &&
-                            documentForm.GetDocument().IsLocked().Matches(document.IsLocked())) {
-                            documentForm.GetDocument().IsLocked().GetItem()
-                                .SetCode(document.IsLocked().GetItem().GetCode());
+                            documentForm.GetDocument().GetDispatcher().GetProfile().GetOwner().GetSerialNumber() ==
+                            document.GetDispatcher().GetProfile().GetOwner().GetSerialNumber() &&
+                            documentForm.GetDocument().GetDispatcher().GetProfile().GetRange().Equals(
+                                document.GetDispatcher().GetProfile().GetRange()) &&
+                            documentForm.GetDocument().GetDispatcher().Matches(document.GetDispatcher())) {
+                            documentForm.GetDocument().GetDispatcher().GetItemRecord()
+                                .SetCode(document.GetDispatcher().GetItemRecord().GetCode());
                             documentForm.Select();
                             documentForm.ApplyFontSettings();
                             return true;
@@ -654,7 +654,7 @@ internal sealed class DocumentStorage {
 
                     // Bind must succeed before a window is created. Otherwise the decoded document
                     // is dropped.
-                    if (document.IsLocked().Bind(null)) {
+                    if (document.GetDispatcher().Bind(null)) {
                         CreateDocumentWindow(parent, document, filePath);
                         return true;
                     }
@@ -693,7 +693,7 @@ internal sealed class DocumentStorage {
                             activeForm = parent.ActiveMdiChild as MainForm;
 
                             if (activeForm.GetFilePath() == filePath) {
-                                password = activeForm.GetDocument().IsLocked().GetItem().GetCode();
+                                password = activeForm.GetDocument().GetDispatcher().GetItemRecord().GetCode();
                             }
                         }
                     }
@@ -720,23 +720,23 @@ internal sealed class DocumentStorage {
                             var selection = new SelectionDialog(node, tone, entry);
                             if (selection.ShowDialog(parent) == DialogResult.OK) {
                                 parent.Cursor = Cursors.WaitCursor;
-                                ViewFactory document = ViewFactory.Create(selection.SelectedModel(), selection.SelectedRange(), selection.SelectedInfo(), true);
-                                if (document.IsLocked().GetFeatures().HasApplicationSettings()) {
-                                    document.IsLocked().GetItem().SetCode(password);
-                                    if (!ReadApplicationSetting(ref xml, document.IsLocked().GetItem())) {
+                                ViewFactory document = ViewFactory.Create(selection.SelectedModel, selection.SelectedRange, selection.SelectedInfo, true);
+                                if (document.GetDeviceProvider().GetFeatures().HasApplicationSettings()) {
+                                    document.GetDispatcher().GetItemRecord().SetCode(password);
+                                    if (!ReadApplicationSetting(ref xml, document.GetDispatcher().GetItemRecord())) {
                                         Logger.LogWarning(ResourceStrings.Resolve(323549477));
                                         return false;
                                     }
                                 }
-                                if (document.IsLocked().GetFeatures().HasOfflineSettings()) {
+                                if (document.GetDeviceProvider().GetFeatures().HasOfflineSettings()) {
                                     // Existing entries are cleared so that only entries from the
                                     // XML remain. This has to happen before the offline section
                                     // fills them.
-                                    document.IsLocked().ClearEntries();
+                                    document.GetDispatcher().ClearEntries();
                                     XmlNode root = xml.SelectSingleNode(ResourceStrings.Resolve(323549500));
                                     XmlNode offlineNode = root.SelectSingleNode(ResourceStrings.Resolve(323549889));
                                     if (offlineNode != null) {
-                                        if (!ReadOfflineSetting(offlineNode, document.IsLocked().GetEntries())) {
+                                        if (!ReadOfflineSetting(offlineNode, document.GetDispatcher().GetEntries())) {
                                             Logger.LogWarning(ResourceStrings.Resolve(323549916));
                                             return false;
                                         }
@@ -745,7 +745,7 @@ internal sealed class DocumentStorage {
                                 // This must run after the offline section, because FindSignal only
                                 // finds signals created there. A signal number with no entry is
                                 // ignored.
-                                if (document.IsLocked().GetFeatures().HasOfflineSettings()) {
+                                if (document.GetDeviceProvider().GetFeatures().HasOfflineSettings()) {
                                     XmlNode root = xml.SelectSingleNode(ResourceStrings.Resolve(323549500));
                                     XmlNode datasNode = root.SelectSingleNode(ResourceStrings.Resolve(323549939));
                                     if (datasNode != null) {
@@ -755,7 +755,7 @@ internal sealed class DocumentStorage {
                                             // throw. The exception is caught below and the method
                                             // returns false.
                                             var number = Convert.ToInt32(GetChildText(signalNode, ResourceStrings.Resolve(323542905), string.Empty));
-                                            Signal signal = document.IsLocked().GetEntries().FindSignal(number);
+                                            Signal signal = document.GetDispatcher().GetEntries().FindSignal(number);
                                             if (signal != null) {
                                                 signal.SetTimes(GetChildText(signalNode,
                                                     ResourceStrings.Resolve(323542900), string.Empty));
@@ -770,7 +770,7 @@ internal sealed class DocumentStorage {
                                                     // When the device has no signal table, the signal is
                                                     // reset to its defaults rather than read, whatever
                                                     // its type.
-                                                    if (document.IsLocked().GetFeatures().SupportsSignalTable()) {
+                                                    if (document.GetDeviceProvider().GetFeatures().SupportsSignalTable()) {
                                                         ReadSignal(signalNode, signal);
                                                     }
                                                     else {
@@ -779,7 +779,7 @@ internal sealed class DocumentStorage {
                                                 }
                                                 else if (signal.GetSignalType() ==
                                                          JALBETIX.TR8500.BaseClass.Datas.SignalTypes.Analog) {
-                                                    if (document.IsLocked().GetFeatures().SupportsSignalTable()) {
+                                                    if (document.GetDeviceProvider().GetFeatures().SupportsSignalTable()) {
                                                         ReadSignal(signalNode, signal);
                                                     }
                                                     else {
@@ -787,7 +787,7 @@ internal sealed class DocumentStorage {
                                                     }
                                                 }
                                                 else {
-                                                    if (document.IsLocked().GetFeatures().SupportsSignalTable()) {
+                                                    if (document.GetDeviceProvider().GetFeatures().SupportsSignalTable()) {
                                                         ReadSignal(signalNode, signal);
                                                     }
                                                     else {
@@ -800,8 +800,8 @@ internal sealed class DocumentStorage {
                                 }
                                 // An imported document gets a generated name in the user data
                                 // folder, not the XML file's path.
-                                string newFilePath = CreateUniqueFilePath(parent, selection.SelectedModel().ProductName);
-                                if (document.IsLocked().Bind(null)) {
+                                string newFilePath = CreateUniqueFilePath(parent, selection.SelectedModel.ProductName);
+                                if (document.GetDispatcher().Bind(null)) {
                                     CreateDocumentWindow(parent, document, newFilePath);
                                     parent.Cursor = Cursors.Default;
                                     return true;
@@ -1154,7 +1154,7 @@ internal sealed class DocumentStorage {
         UsbDeviceProtocol.SetSessionKey(string.Empty);
 
         var headerList = new List<byte>();
-        byte[] block = Encoder.ToSystemInfoBytes(fileProductData.IsLocked().GetProfile());
+        byte[] block = Encoder.ToSystemInfoBytes(fileProductData.GetDispatcher().GetProfile());
         block = UsbDeviceProtocol.WrapBlock(1, CipherRank.RankD, block, 1, 0);
         headerList.AddRange(block);
 
@@ -1231,7 +1231,7 @@ internal sealed class DocumentStorage {
             DeviceProfile profile;
             if (PacketDecoder.TryReadDeviceInfo(info, out profile)) {
                 document = ViewFactory.Create(profile.GetOwner(), profile.GetRange(), profile.GetCodedItem(), false);
-                document.IsLocked().SetProfile(profile);
+                document.GetDispatcher().SetProfile(profile);
                 // Assumes the wrapped system-info block is BlockSize+8 bytes long. The frames then
                 // begin at the GUID, which ApplyHeaderFrames skips.
                 var frames = new byte[decryptedHeader.Length - UsbDeviceProtocol.BlockSize - 8];
@@ -1328,7 +1328,7 @@ internal sealed class DocumentStorage {
                                     // The session key is set to the document's password before the
                                     // content is passed to EncryptPayload. The key stays set after
                                     // this call.
-                                    UsbDeviceProtocol.SetSessionKey(documentForm.GetDocument().IsLocked().GetItem().GetCode());
+                                    UsbDeviceProtocol.SetSessionKey(documentForm.GetDocument().GetDispatcher().GetItemRecord().GetCode());
                                     var result = new List<byte>();
                                     byte[] content;
                                     content = new byte[(int)stream.Length];
@@ -1373,22 +1373,22 @@ internal sealed class DocumentStorage {
                 return false;
             }
 
-            if (!WriteProductData(writer, document.IsLocked().GetProfile(),
-                document.IsLocked().ProductDataVersion())) {
+            if (!WriteProductData(writer, document.GetDispatcher().GetProfile(),
+                document.GetDispatcher().ProductDataVersion())) {
                 Logger.LogWarning(ResourceStrings.Resolve(323549975));
                 return false;
             }
-            if (document.IsLocked().GetFeatures().HasApplicationSettings() &&
-                !WriteApplicationSetting(writer, document.IsLocked().GetItem())) {
+            if (document.GetDeviceProvider().GetFeatures().HasApplicationSettings() &&
+                !WriteApplicationSetting(writer, document.GetDispatcher().GetItemRecord())) {
                 Logger.LogWarning(ResourceStrings.Resolve(323549986));
                 return false;
             }
 
-            if (document.IsLocked().GetFeatures().HasOfflineSettings()) {
+            if (document.GetDeviceProvider().GetFeatures().HasOfflineSettings()) {
                 writer.WriteStartElement(ResourceStrings.Resolve(323549889));
 
-                WriteElement(writer, ResourceStrings.Resolve(323549883), document.IsLocked().ChannelListVersion().ToString());
-                foreach (CacheEntry entry in document.IsLocked().GetEntries()) {
+                WriteElement(writer, ResourceStrings.Resolve(323549883), document.GetEncoder().ChannelListVersion().ToString());
+                foreach (CacheEntry entry in document.GetDispatcher().GetEntries()) {
                     writer.WriteStartElement(ResourceStrings.Resolve(323549757));
 
                     WriteEntry(writer, entry);
@@ -1399,18 +1399,18 @@ internal sealed class DocumentStorage {
                 writer.WriteEndElement();
             }
 
-            if (document.IsLocked().GetFeatures().HasOfflineSettings()) {
+            if (document.GetDeviceProvider().GetFeatures().HasOfflineSettings()) {
                 writer.WriteStartElement(ResourceStrings.Resolve(323549939));
 
-                WriteElement(writer, ResourceStrings.Resolve(323549883), document.IsLocked().SignalVersion().ToString());
+                WriteElement(writer, ResourceStrings.Resolve(323549883), document.GetEncoder().EntryVersion().ToString());
 
                 // Signals are written only when the device supports the signal table. Otherwise
                 // the signal section contains only its version.
-                foreach (CacheEntry entry in document.IsLocked().GetEntries()) {
+                foreach (CacheEntry entry in document.GetDispatcher().GetEntries()) {
                     foreach (Signal signal in entry.GetSignals()) {
                         if (signal.GetSignalType() ==
                             JALBETIX.TR8500.BaseClass.Datas.SignalTypes.HexTimes) {
-                            if (document.IsLocked().GetFeatures().SupportsSignalTable()) {
+                            if (document.GetDeviceProvider().GetFeatures().SupportsSignalTable()) {
                                 writer.WriteStartElement(ResourceStrings.Resolve(323549835));
                                 WriteSignal(writer, signal);
                                 writer.WriteEndElement();
@@ -1418,14 +1418,14 @@ internal sealed class DocumentStorage {
                         }
                         else if (signal.GetSignalType() ==
                                  JALBETIX.TR8500.BaseClass.Datas.SignalTypes.Analog) {
-                            if (document.IsLocked().GetFeatures().SupportsSignalTable()) {
+                            if (document.GetDeviceProvider().GetFeatures().SupportsSignalTable()) {
                                 writer.WriteStartElement(ResourceStrings.Resolve(323549835));
                                 WriteSignal(writer, signal);
                                 writer.WriteEndElement();
                             }
                         }
                         else {
-                            if (document.IsLocked().GetFeatures().SupportsSignalTable()) {
+                            if (document.GetDeviceProvider().GetFeatures().SupportsSignalTable()) {
                                 writer.WriteStartElement(ResourceStrings.Resolve(323549835));
                                 WriteSignal(writer, signal);
                                 writer.WriteEndElement();

@@ -22,7 +22,7 @@ static class Encoder
     {
         byte[] sum = new byte[UsbDeviceProtocol.BlockSize];
         byte[] pAB;
-        string code = profile.GetOwner().GetCode();
+        string code = profile.GetOwner().GetSerialNumber();
         pAB = System.Text.Encoding.ASCII.GetBytes(code);
         pAB.CopyTo(sum, 0);
         sum[6] = (byte)(profile.GetCodedItem().CodeNumber >> 8);
@@ -288,7 +288,7 @@ static class Encoder
                 // The loop count comes from the factory, not from the entry's item count. Each
                 // item's code is written at 2+i and its mode at 6+i, so with 4 items the codes
                 // fill 2..5 and the modes fill 6..9.
-                for (int i = 0; i < factory.IsLocked().GetCount(); i++)
+                for (int i = 0; i < factory.GetDeviceProvider().GetSlotCount(); i++)
                 {
                     sum[i + 2] = (byte)a.GetItems()[i].GetCode();
                     sum[i + 6] = (byte)a.GetItems()[i].GetMode();
@@ -306,7 +306,7 @@ static class Encoder
             {
                 yams = ByteConverter.ToBytes((short)a.GetItemCount());
                 yams.CopyTo(sum, 0);
-                for (int i = 0; i < factory.IsLocked().GetCount(); i++)
+                for (int i = 0; i < factory.GetDeviceProvider().GetSlotCount(); i++)
                 {
                     sum[i + 2] = (byte)a.GetItems()[i].GetCode();
                     sum[i + 6] = (byte)a.GetItems()[i].GetMode();

@@ -387,7 +387,7 @@ public sealed class EncryptDataEditor : UserControl
 			Signal usedNode = null;				// 使用该密钥的节点
 			// The delete checks whether a node of the same key mode uses this key's ID. If one
 			// does, the user must confirm the delete.
-			foreach (Signal subNode in this.mMainForm.IsLocked().GetSubNodeDatas().GetGroup(0).GetAllSubNode())		// 获取全部次级节点数据
+			foreach (Signal subNode in this.mMainForm.GetDispatcher().GetSubNodeDatas().GetGroup(0).GetAllSubNode())		// 获取全部次级节点数据
 			{
 				// 密钥类型相同的节点
 				if (subNode.GetUserID() == EnChangeIDType.Encrypt &&
@@ -631,7 +631,9 @@ public sealed class EncryptDataEditor : UserControl
 					}
 					else
 					{
-						if (!(this.regexNumber.IsMatch(curValue)))
+						// Hex keys are checked with regexKey (this tested regexNumber, which wiped
+						// every key holding A-F, although the key filter lets A-F in).
+						if (!(this.regexKey.IsMatch(curValue)))
 						{
 							curValue = string.Empty;
 						}

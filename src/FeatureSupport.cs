@@ -59,6 +59,11 @@ public class FeatureSupport : ActiveCapabilities
 		return false;
 	}
 
+	public virtual bool SupportsTail()
+	{
+		return false;
+	}
+
 	public virtual ToneSettings GetToneSettings()
 	{
 		return null;

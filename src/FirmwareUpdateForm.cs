@@ -167,15 +167,15 @@ public sealed class FirmwareUpdateForm : Form {
             // into this transfer.
             UsbDeviceProtocol.SetSessionKey(String.Empty);
             Int32 errorCode;
-            var profile = UsbDeviceProtocol.bmh(this, CommandCode.ReadFile, MessageOwner.None, out errorCode);
-            UsbDeviceProtocol.ekp(retryCount);
+            var profile = UsbDeviceProtocol.ReadDeviceProfile(this, CommandCode.ReadFile, MessageOwner.None, out errorCode);
+            UsbDeviceProtocol.LeaveMode(retryCount);
             // A null profile with errorCode 0 gets past this check, and the next line then calls
             // through the null.
             if (profile == null && errorCode != 0) {
                 _ = Dialogs.csi(this, ResourceText.aam(errorCode));
                 return;
             }
-            Logger.LogLine(profile.GetOwner().cts());
+            Logger.LogLine(profile.GetOwner().GetSerialNumber());
 
             if (!LicenseGuard.CheckForm(this)) {
                 _ = Dialogs.csi(this, ResourceText.aam(6173));
@@ -206,7 +206,7 @@ public sealed class FirmwareUpdateForm : Form {
                         }
                         // Model check: line 0 of the text file must equal the radio's reported
                         // owner string exactly.
-                        if (profile.GetOwner().cts() != readTxtData[0]) {
+                        if (profile.GetOwner().GetSerialNumber() != readTxtData[0]) {
                             _ = Dialogs.csi(this, ResourceText.aam(6228));
                             if (Directory.Exists(updateTxtPath))
                                 Directory.Delete(updateTxtPath, true);
@@ -215,7 +215,7 @@ public sealed class FirmwareUpdateForm : Form {
                         // Every file in the folder, including the text file itself, is passed to
                         // the transfer.
                         var f = updateDirectory.GetFiles();
-                        updated = UsbDeviceProtocol.bmh(this, backgroundWorkerWorker, f, this.txtCheckCode.Text.Trim(), retryCount);
+                        updated = UsbDeviceProtocol.SendFiles(this, backgroundWorkerWorker, f, this.txtCheckCode.Text.Trim(), retryCount);
                         // The extracted folder is deleted whether or not the transfer succeeded.
                         if (Directory.Exists(updateTxtPath))
                             Directory.Delete(updateTxtPath, true);

@@ -28,6 +28,37 @@ public sealed class FontPickerForm : Form
 	private Label charsetLabel;
 
 	/// <summary>
+	/// The font is the one in use when the dialog opens; its size, style and unit are kept for the
+	/// new font, and its charset is selected first. The list holds the GDI character sets.
+	/// </summary>
+	public FontPickerForm(Font font)
+	{
+		this.InitializeComponent();
+		this.currentFont = font;
+		this.charsets = new List<CharsetInfo>
+		{
+			new CharsetInfo("ANSI", 0),
+			new CharsetInfo("DEFAULT", 1),
+			new CharsetInfo("SYMBOL", 2),
+			new CharsetInfo("SHIFTJIS", 128),
+			new CharsetInfo("HANGEUL", 129),
+			new CharsetInfo("JOHAB", 130),
+			new CharsetInfo("GB2312", 134),
+			new CharsetInfo("CHINESEBIG5", 136),
+			new CharsetInfo("GREEK", 161),
+			new CharsetInfo("TURKISH", 162),
+			new CharsetInfo("VIETNAMESE", 163),
+			new CharsetInfo("HEBREW", 177),
+			new CharsetInfo("ARABIC", 178),
+			new CharsetInfo("BALTIC", 186),
+			new CharsetInfo("RUSSIAN", 204),
+			new CharsetInfo("THAI", 222),
+			new CharsetInfo("EASTEUROPE", 238),
+			new CharsetInfo("OEM", 255)
+		};
+	}
+
+	/// <summary>
 	/// Lock-free add: retries the compare-exchange until no other thread has swapped the delegate
 	/// between the read and the write.
 	/// </summary>

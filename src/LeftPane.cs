@@ -1,7 +1,7 @@
 internal sealed partial class SessionHost : ViewFactory
 {
     private DeviceProvider provider;
-    private ResourceMap resourceMap;
+    private ChannelBindings resourceMap;
     private SessionContext context;
     private IEncoder encoder;
     private ILogger logger;
@@ -24,36 +24,36 @@ internal sealed partial class SessionHost : ViewFactory
             this.encoder = new IEncoder();
         else
             this.encoder = encoder;
-        this.resourceMap = new ResourceMap();
+        this.resourceMap = new ChannelBindings();
         // The context must be built after the provider is assigned, because the SessionContext
         // constructor reads owner.DeviceProvider.SlotCount to size its item buffer.
         this.context = new SessionContext(this, device, tone, function);
         // Learning mode is started only after the context exists, so BeginLearning runs against
         // the fully built profile, bindings and buffer.
         if (isLearning)
-            this.context.BeginLearning();
+            this.context.ResetAll();
     }
 
-    public override DeviceProvider DeviceProvider
+    public override DeviceProvider GetDeviceProvider()
     {
-        get { return this.provider; }
+        return this.provider;
     }
 
     /// <summary>
     /// The resource map doubles as the channel bindings; callers get this instance, not a copy.
     /// </summary>
-    public override IChannelBindings ChannelBindings
+    public override IChannelBindings GetBindings()
     {
-        get { return this.resourceMap; }
+        return this.resourceMap;
     }
 
     /// <summary>
     /// This returns the same SessionContext object the constructor built, unless Bind has replaced
     /// it.
     /// </summary>
-    public override Dispatcher Dispatcher
+    public override Dispatcher GetDispatcher()
     {
-        get { return this.context; }
+        return this.context;
     }
 
     /// <summary>
@@ -65,14 +65,19 @@ internal sealed partial class SessionHost : ViewFactory
         this.context = dispatcher as SessionContext;
     }
 
-    public override IEncoder Encoder
+    public override IEncoder GetEncoder()
     {
-        get { return this.encoder; }
+        return this.encoder;
     }
 
-    public override ILogger Logger
+    public override ILogger GetLogger()
     {
-        get { return this.logger; }
+        return this.logger;
+    }
+
+    public override Dispatcher CreateDispatcher(UsbDeviceNode device, ChannelTone tone, FunctionEntry function)
+    {
+        return new SessionContext(this, device, tone, function);
     }
 
     private sealed partial class SessionContext : Dispatcher
@@ -82,27 +87,27 @@ internal sealed partial class SessionHost : ViewFactory
 
         public SessionContext(ViewFactory owner, UsbDeviceNode device, ChannelTone tone, FunctionEntry function)
         {
-            this.Owner = owner;
+            this.SetOwner(owner);
             // The range and coded item are applied to the profile before the three binding pairs
             // are created, so each pair is built against the configured profile.
-            this.Profile = new DeviceProfile(device);
-            this.Profile.SetRange(tone);
-            this.Profile.SetCodedItem(function);
-            this.Item = new ProductNameBinding(device.ProductNameDisp);
+            this.SetProfile(new DeviceProfile(device));
+            this.GetProfile().SetRange(tone);
+            this.GetProfile().SetCodedItem(function);
+            this.SetItemRecord(new ProductNameBinding(device.ProductNameDisp));
             // The buffer length follows the provider's SlotCount, which can differ when a custom
             // provider is passed in.
-            this.itemBuffer = new ItemBuffer(owner.DeviceProvider.SlotCount);
-            this.Settings = new SettingsRecord();
-            this.Signals = new System.Collections.Generic.List<Signal>();
+            this.SetHandlerEntry(this.itemBuffer = new ItemBuffer(owner.GetDeviceProvider().GetSlotCount()));
+            this.SetSettings(new SettingsRecord());
+            this.SetSignalList(new System.Collections.Generic.List<Signal>());
             // The three binding pairs use the same two text resources but are separate instances,
             // so changing one does not affect the others.
-            this.PrimaryBinding = new BindingPair(this.Profile, ResourceText.GetText(2671), ResourceText.GetText(2672));
-            this.SecondaryBinding = new BindingPair(this.Profile, ResourceText.GetText(2671), ResourceText.GetText(2672));
-            this.TertiaryBinding = new BindingPair(this.Profile, ResourceText.GetText(2671), ResourceText.GetText(2672));
-            this.Calibration = new CalibrationRecord();
-            this.Channel = new ChannelRecord();
-            this.ServerOptions = new ServerOptions();
-            this.LayoutRules = new LayoutRules();
+            this.SetBindings(new BindingPair(this.GetProfile(), ResourceText.GetText(2671), ResourceText.GetText(2672)));
+            this.SetBindingsAlt(new BindingPair(this.GetProfile(), ResourceText.GetText(2671), ResourceText.GetText(2672)));
+            this.SetUserBindings(new BindingPair(this.GetProfile(), ResourceText.GetText(2671), ResourceText.GetText(2672)));
+            this.SetCalibration(new CalibrationRecord());
+            this.SetChannelRecord(new ChannelRecord());
+            this.SetServerOptions(new ServerOptions());
+            this.SetLayoutRules(new LayoutRules());
         }
 
         internal sealed class LogEntry : ItemCollection
@@ -111,6 +116,12 @@ internal sealed partial class SessionHost : ViewFactory
             {
                 this.SetLabel(productName);
                 this.SetLevel(totalFileLength);
+            }
+
+            // The header holds no part that is written encoded, so both forms list the same items.
+            public override System.Collections.Generic.List<ItemGroup> LoadItems(bool encode)
+            {
+                return this.items;
             }
         }
 
@@ -124,28 +135,28 @@ internal sealed partial class SessionHost : ViewFactory
         {
             public ItemBuffer(int count)
             {
-                this.Interval = 1000;
-                this.Pairs = new IntPair[count];
+                this.SetId(1000);
+                this.SetPairs(new IntPair[count]);
                 int index;
                 // Every slot is filled before any preset is written, so slots past index 3 are
                 // never left null.
                 for (index = 0; index < count; index++)
                 {
-                    this.Pairs[index] = new IntPair();
+                    this.GetPairs()[index] = new IntPair();
                 }
                 // Slot 0 gets (10, 15), slot 1 gets (11, 14), slot 2 gets (18, 16) and slot 3 gets
                 // (19, 17). Keep these writes after the fill loop, because each write needs a
                 // constructed pair in that slot.
-                this.Pairs[0].First(10);
-                this.Pairs[0].Second(15);
-                this.Pairs[1].First(11);
-                this.Pairs[1].Second(14);
-                this.Pairs[2].First(18);
-                this.Pairs[2].Second(16);
-                this.Pairs[3].First(19);
-                this.Pairs[3].Second(17);
+                this.GetPairs()[0].First(10);
+                this.GetPairs()[0].Second(15);
+                this.GetPairs()[1].First(11);
+                this.GetPairs()[1].Second(14);
+                this.GetPairs()[2].First(18);
+                this.GetPairs()[2].Second(16);
+                this.GetPairs()[3].First(19);
+                this.GetPairs()[3].Second(17);
                 // The default pair is a separate instance and is not one of the array entries.
-                this.DefaultPair = new IntPair();
+                this.SetPair(new IntPair());
             }
         }
 
@@ -200,7 +211,7 @@ internal sealed partial class SessionHost : ViewFactory
         private static NetworkFlags networkFlags = new NetworkFlags();
         private static EnabledFlags enabledFlags = new EnabledFlags();
         private static AudioFlags audioFlags = new AudioFlags();
-        private static TimingFlags timingFlags = new TimingFlags();
+        private static CapabilityBase timingFlags = new CapabilityBase();
         private static OptionSet optionSet = new OptionSet();
         private static EventBus eventBus = new EventBus();
         private static DisabledFlags disabledFlags = new DisabledFlags();
@@ -213,62 +224,62 @@ internal sealed partial class SessionHost : ViewFactory
         private static CacheSettings cacheSettings = new CacheSettings();
         private static FieldVisibility fieldVisibility = new FieldVisibility();
         private static ModeFlags modeFlags = new ModeFlags();
-        private static PriorityFlags priorityFlags = new PriorityFlags();
+        private static FeatureFlagsBase priorityFlags = new FeatureFlagsBase();
         private static HiddenFlags hiddenFlags = new HiddenFlags();
         private static NegativeFlags negativeFlags = new NegativeFlags();
 
         internal sealed class CapabilityFlagsA : ProtocolCapabilities
         {
-            public override bool Capability01 { get { return true; } }
-            public override bool Capability02 { get { return true; } }
-            public override bool Capability03 { get { return true; } }
-            public override bool Capability04 { get { return true; } }
-            public override bool SupportsTracing { get { return true; } }
-            public override bool SupportsPooling { get { return true; } }
-            public override bool Capability05 { get { return true; } }
-            public override bool Capability06 { get { return true; } }
-            public override bool Capability07 { get { return true; } }
-            public override bool Capability08 { get { return true; } }
-            public override bool Capability09 { get { return true; } }
-            public override bool Capability10 { get { return true; } }
+            public override bool Capability01() { return true; }
+            public override bool Capability02() { return true; }
+            public override bool Capability03() { return true; }
+            public override bool Capability04() { return true; }
+            public override bool SupportsTracing() { return true; }
+            public override bool SupportsPooling() { return true; }
+            public override bool Capability05() { return true; }
+            public override bool Capability06() { return true; }
+            public override bool Capability07() { return true; }
+            public override bool Capability08() { return true; }
+            public override bool Capability09() { return true; }
+            public override bool Capability10() { return true; }
             /// <summary>
             /// Checksum, caching and Capability11 are the only capabilities this model reports as
             /// unsupported. All other flags in this class return true.
             /// </summary>
-            public override bool SupportsChecksum { get { return false; } }
-            public override bool Capability11 { get { return false; } }
-            public override bool SupportsRetry { get { return true; } }
-            public override bool SupportsStreaming { get { return true; } }
-            public override bool SupportsCaching { get { return false; } }
-            public override bool Capability12 { get { return true; } }
-            public override bool Capability13 { get { return true; } }
-            public override bool SupportsMerging { get { return true; } }
-            public override bool SupportsSorting { get { return true; } }
-            public override bool SupportsFiltering { get { return true; } }
-            public override bool SupportsIndexing { get { return true; } }
+            public override bool SupportsChecksum() { return false; }
+            public override bool Capability11() { return false; }
+            public override bool SupportsRetry() { return true; }
+            public override bool SupportsStreaming() { return true; }
+            public override bool SupportsCaching() { return false; }
+            public override bool Capability12() { return true; }
+            public override bool Capability13() { return true; }
+            public override bool SupportsMerging() { return true; }
+            public override bool SupportsSorting() { return true; }
+            public override bool SupportsFiltering() { return true; }
+            public override bool SupportsIndexing() { return true; }
             /// <summary>
             /// Each read returns a new Provider, so two reads never give the same reference.
             /// </summary>
-            public override ToneSettings SupportsEncoding { get { return new Provider(); } }
+            public override ToneSettings SupportsEncoding() { return new Provider(); }
         }
 
         internal sealed class StrictFlags : FlagBaseA
         {
-            public override bool FlagA01 { get { return true; } }
-            public override bool FlagA02 { get { return true; } }
-            public override bool FlagA03 { get { return true; } }
+            public override bool FlagA01() { return true; }
+            public override bool FlagA02() { return true; }
+            public override bool FlagA03() { return true; }
         }
 
         internal sealed class ExtendedFlags : FlagBaseB
         {
-            public override bool FlagB01 { get { return true; } }
-            public override bool FlagB02 { get { return true; } }
-            public override bool FlagB03 { get { return true; } }
-            public override bool FlagB04 { get { return true; } }
-            public override bool FlagB05 { get { return true; } }
-            public override bool FlagB06 { get { return true; } }
-            public override bool FlagB07 { get { return true; } }
-            public override bool FlagB08 { get { return true; } }
+            public override bool FlagB01() { return true; }
+            public override bool FlagB02() { return true; }
+            public override bool FlagB03() { return true; }
+            public override bool FlagB04() { return true; }
+            public override bool FlagB05() { return true; }
+            public override bool FlagB06() { return true; }
+            public override bool FlagB07() { return true; }
+            public override bool FlagB08() { return true; }
         }
 
         internal sealed class NegativeFlags : OptionalCapabilities
@@ -276,7 +287,7 @@ internal sealed partial class SessionHost : ViewFactory
             /// <summary>
             /// This model reports that null values are not allowed.
             /// </summary>
-            public override bool AllowsNullValues { get { return false; } }
+            public override bool AllowsNullValues() { return false; }
         }
 
         internal sealed class ToggleFlags : BoolFlagBase
@@ -284,130 +295,130 @@ internal sealed partial class SessionHost : ViewFactory
             /// <summary>
             /// Toggle01 is off and Toggle02 is on.
             /// </summary>
-            public override bool Toggle01 { get { return false; } }
-            public override bool Toggle02 { get { return true; } }
+            public override bool Toggle01() { return false; }
+            public override bool Toggle02() { return true; }
         }
 
         internal sealed class DisabledFlags : DisabledBase
         {
-            public override bool DisabledOption { get { return false; } }
+            public override bool IsEnabled() { return false; }
         }
 
         internal sealed class HiddenFlags : HiddenBase
         {
-            public override bool HiddenOption { get { return false; } }
+            public override bool IsAvailable() { return false; }
         }
 
         internal sealed class EnabledFlags : EnabledBase
         {
-            public override bool EnabledOption { get { return true; } }
+            public override bool IsEnabled() { return true; }
         }
 
         internal sealed class SupportFlags : DigitalCapabilities
         {
-            public override bool Capability01 { get { return true; } }
-            public override bool Capability02 { get { return true; } }
-            public override bool Capability03 { get { return true; } }
-            public override bool Capability04 { get { return true; } }
-            public override bool Digital01 { get { return true; } }
-            public override bool Capability05 { get { return true; } }
-            public override bool Capability06 { get { return true; } }
-            public override bool Capability07 { get { return true; } }
-            public override bool Capability08 { get { return true; } }
-            public override bool Capability09 { get { return true; } }
-            public override bool Digital02 { get { return true; } }
-            public override bool Digital03 { get { return true; } }
-            public override bool Digital04 { get { return true; } }
-            public override bool Digital05 { get { return true; } }
-            public override bool Digital06 { get { return true; } }
+            public override bool Capability01() { return true; }
+            public override bool Capability02() { return true; }
+            public override bool Capability03() { return true; }
+            public override bool Capability04() { return true; }
+            public override bool Digital01() { return true; }
+            public override bool Capability05() { return true; }
+            public override bool Capability06() { return true; }
+            public override bool Capability07() { return true; }
+            public override bool Capability08() { return true; }
+            public override bool Capability09() { return true; }
+            public override bool Digital02() { return true; }
+            public override bool Digital03() { return true; }
+            public override bool Digital04() { return true; }
+            public override bool Digital05() { return true; }
+            public override bool Digital06() { return true; }
         }
 
         internal sealed class DisplayFlags : ProbeBase
         {
-            public override bool Probe01 { get { return true; } }
-            public override bool Probe02 { get { return true; } }
-            public override bool Probe03 { get { return true; } }
-            public override bool Probe04 { get { return true; } }
-            public override bool Probe05 { get { return true; } }
-            public override bool Probe09 { get { return true; } }
-            public override bool Probe10 { get { return true; } }
-            public override bool Probe11 { get { return true; } }
-            public override bool Probe12 { get { return true; } }
-            public override bool Probe13 { get { return true; } }
-            public override bool Probe14 { get { return true; } }
-            public override bool Probe15 { get { return true; } }
-            public override bool Probe16 { get { return true; } }
-            public override bool Probe17 { get { return true; } }
-            public override bool Probe18 { get { return true; } }
-            public override bool Probe19 { get { return true; } }
-            public override bool Probe20 { get { return true; } }
-            public override bool Probe21 { get { return true; } }
+            public override bool Probe01() { return true; }
+            public override bool Probe02() { return true; }
+            public override bool Probe03() { return true; }
+            public override bool Probe04() { return true; }
+            public override bool Probe05() { return true; }
+            public override bool Probe09() { return true; }
+            public override bool Probe10() { return true; }
+            public override bool Probe11() { return true; }
+            public override bool Probe12() { return true; }
+            public override bool Probe13() { return true; }
+            public override bool Probe14() { return true; }
+            public override bool Probe15() { return true; }
+            public override bool Probe16() { return true; }
+            public override bool Probe17() { return true; }
+            public override bool Probe18() { return true; }
+            public override bool Probe19() { return true; }
+            public override bool Probe20() { return true; }
+            public override bool Probe21() { return true; }
         }
 
         public sealed class PublicFlags : PublicBase
         {
-            public override bool Public01 { get { return true; } }
-            public override bool Public02 { get { return true; } }
-            public override bool Public03 { get { return true; } }
-            public override bool Public04 { get { return true; } }
-            public override bool Public05 { get { return true; } }
+            public override bool getHasDividedLine() { return true; }
+            public override bool getHasBenifitToClearModel() { return true; }
+            public override bool getHasBenifitToClearClock() { return true; }
+            public override bool getHasBenifitToOpen() { return true; }
+            public override bool getHasBenifitToClearChannel() { return true; }
         }
 
         internal sealed class NetworkFlags : FeatureFlags2
         {
-            public override bool Feature01 { get { return true; } }
-            public override bool Feature02 { get { return true; } }
+            public override bool Feature01() { return true; }
+            public override bool Feature02() { return true; }
         }
 
         internal sealed class StorageFlags : FeatureSet
         {
-            public override bool IsCompactMode { get { return true; } }
-            public override bool IsStrict { get { return true; } }
-            public override bool IsReadOnlyMode { get { return true; } }
+            public override bool IsCompactMode() { return true; }
+            public override bool IsStrict() { return true; }
+            public override bool IsReadOnlyMode() { return true; }
         }
 
         internal sealed class RenderFlags : RenderBase
         {
-            public override bool Render01 { get { return true; } }
-            public override bool Render02 { get { return true; } }
-            public override bool Render03 { get { return true; } }
-            public override bool Render04 { get { return true; } }
-            public override bool Render05 { get { return true; } }
-            public override bool Render06 { get { return true; } }
-            public override bool Render07 { get { return true; } }
-            public override bool Render08 { get { return true; } }
-            public override bool Render09 { get { return true; } }
-            public override bool Render10 { get { return true; } }
-            public override bool Render11 { get { return true; } }
-            public override bool Render12 { get { return true; } }
-            public override bool Render13 { get { return true; } }
-            public override bool Render14 { get { return true; } }
-            public override bool Render15 { get { return true; } }
-            public override bool Render16 { get { return true; } }
-            public override bool Render17 { get { return true; } }
-            public override bool Render18 { get { return true; } }
-            public override bool Render19 { get { return true; } }
-            public override bool Render20 { get { return true; } }
-            public override bool Render21 { get { return true; } }
-            public override bool Render22 { get { return true; } }
-            public override bool Render23 { get { return true; } }
-            public override bool Render24 { get { return true; } }
-            public override bool Render25 { get { return true; } }
-            public override bool Render26 { get { return true; } }
-            public override bool Render27 { get { return true; } }
-            public override bool Render28 { get { return true; } }
-            public override bool Render29 { get { return true; } }
-            public override bool Render30 { get { return true; } }
-            public override bool Render31 { get { return true; } }
-            public override bool Render32 { get { return true; } }
-            public override bool Render33 { get { return true; } }
-            public override bool Render34 { get { return true; } }
-            public override bool Render35 { get { return true; } }
-            public override bool Render36 { get { return true; } }
-            public override bool Render37 { get { return true; } }
-            public override bool Render38 { get { return true; } }
-            public override bool Render39 { get { return true; } }
-            public override bool Render40 { get { return true; } }
+            public override bool Render01() { return true; }
+            public override bool Render02() { return true; }
+            public override bool Render03() { return true; }
+            public override bool Render04() { return true; }
+            public override bool Render05() { return true; }
+            public override bool Render06() { return true; }
+            public override bool Render07() { return true; }
+            public override bool Render08() { return true; }
+            public override bool Render09() { return true; }
+            public override bool Render10() { return true; }
+            public override bool Render11() { return true; }
+            public override bool Render12() { return true; }
+            public override bool Render13() { return true; }
+            public override bool Render14() { return true; }
+            public override bool Render15() { return true; }
+            public override bool Render16() { return true; }
+            public override bool Render17() { return true; }
+            public override bool Render18() { return true; }
+            public override bool Render19() { return true; }
+            public override bool Render20() { return true; }
+            public override bool Render21() { return true; }
+            public override bool Render22() { return true; }
+            public override bool Render23() { return true; }
+            public override bool Render24() { return true; }
+            public override bool Render25() { return true; }
+            public override bool Render26() { return true; }
+            public override bool Render27() { return true; }
+            public override bool Render28() { return true; }
+            public override bool Render29() { return true; }
+            public override bool Render30() { return true; }
+            public override bool Render31() { return true; }
+            public override bool Render32() { return true; }
+            public override bool Render33() { return true; }
+            public override bool Render34() { return true; }
+            public override bool Render35() { return true; }
+            public override bool Render36() { return true; }
+            public override bool Render37() { return true; }
+            public override bool Render38() { return true; }
+            public override bool Render39() { return true; }
+            public override bool Render40() { return true; }
         }
 
         internal sealed class OptionSet : OptionsBase2
@@ -424,27 +435,27 @@ internal sealed partial class SessionHost : ViewFactory
 
         internal sealed class InputFlags : InputBase
         {
-            public override bool Input01 { get { return true; } }
-            public override bool Input02 { get { return true; } }
-            public override bool Input03 { get { return true; } }
+            public override bool Input01() { return true; }
+            public override bool Input02() { return true; }
+            public override bool Input03() { return true; }
         }
 
         internal sealed class AudioFlags : AudioBase
         {
-            public override bool Audio01 { get { return true; } }
-            public override bool Audio02 { get { return true; } }
-            public override bool Audio03 { get { return true; } }
-            public override bool Audio04 { get { return true; } }
-            public override bool Audio05 { get { return true; } }
-            public override bool Audio06 { get { return true; } }
-            public override bool Audio07 { get { return true; } }
-            public override bool Audio08 { get { return true; } }
-            public override bool Audio09 { get { return true; } }
-            public override bool Audio10 { get { return true; } }
-            public override bool Audio11 { get { return true; } }
-            public override bool Audio12 { get { return true; } }
-            public override bool Audio13 { get { return true; } }
-            public override bool Audio14 { get { return true; } }
+            public override bool Audio01() { return true; }
+            public override bool Audio02() { return true; }
+            public override bool Audio03() { return true; }
+            public override bool Audio04() { return true; }
+            public override bool Audio05() { return true; }
+            public override bool Audio06() { return true; }
+            public override bool Audio07() { return true; }
+            public override bool Audio08() { return true; }
+            public override bool Audio09() { return true; }
+            public override bool Audio10() { return true; }
+            public override bool Audio11() { return true; }
+            public override bool Audio12() { return true; }
+            public override bool Audio13() { return true; }
+            public override bool Audio14() { return true; }
         }
     }
 }

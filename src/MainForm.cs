@@ -127,7 +127,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         try
         {
             Font font = base.Font;
-            bool useFont = Settings.Default.UseFont;
+            string useFont = Settings.Default.UseFont;
             UiHelper.LoadDefaultFont();
             Control.ControlCollection controls = base.Controls;
             UiHelper.ApplyFontRecursively(controls);
@@ -188,7 +188,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     // This runs before the save call, and SetSavedSnapshot(string.Empty) runs
                     // after it. That way the form is treated as clean whether or not the save
                     // changed the document.
-                    this.viewFactory.IsLocked().ccx(true);
+                    this.viewFactory.GetDispatcher().RequestFocus(true);
                     DocumentStorage.SaveActiveDocument(base.ParentForm);
                     this.SetSavedSnapshot(string.Empty);
                     return;
@@ -283,63 +283,63 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.dockableListSplitContainer.Panel1.Controls.Add(this.textInfoPanel);
             this.textInfoPanel.Dock = DockStyle.Fill;
             this.textInfoPanel.Hide();
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n67aeea01bc02151bf1dc7c2b())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n67aeea01bc02151bf1dc7c2b())
             {
                 this.overviewPanel = new OverviewPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.overviewPanel);
                 this.overviewPanel.Dock = DockStyle.Fill;
                 this.overviewPanel.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n836061a085c182a08171f595())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n836061a085c182a08171f595())
             {
                 this.settingsPanel2 = new SettingsPanel2(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.settingsPanel2);
                 this.settingsPanel2.Dock = DockStyle.Fill;
                 this.settingsPanel2.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n7777e59bb2d9dbdd5738a261())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7777e59bb2d9dbdd5738a261())
             {
                 this.cacheSettingsPanel = new CacheSettingsPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.cacheSettingsPanel);
                 this.cacheSettingsPanel.Dock = DockStyle.Fill;
                 this.cacheSettingsPanel.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n65765fd2ad43ead96e9b300d())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n65765fd2ad43ead96e9b300d())
             {
                 this.unitPanel = new UnitPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.unitPanel);
                 this.unitPanel.Dock = DockStyle.Fill;
                 this.unitPanel.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n836061a085c182a08171f595())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n836061a085c182a08171f595())
             {
                 this.timeZonePickerPanel = new TimeZonePickerPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.timeZonePickerPanel);
                 this.timeZonePickerPanel.Dock = DockStyle.Fill;
                 this.timeZonePickerPanel.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n7b2a5575814b1c2cfc77d6a5())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7b2a5575814b1c2cfc77d6a5())
             {
                 this.networkSettingsControl = new NetworkSettingsControl(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.networkSettingsControl);
                 this.networkSettingsControl.Dock = DockStyle.Fill;
                 this.networkSettingsControl.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n18ebb1a5271a5e933199398d())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n18ebb1a5271a5e933199398d())
             {
                 this.settingsPanel = new SettingsPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.settingsPanel);
                 this.settingsPanel.Dock = DockStyle.Fill;
                 this.settingsPanel.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n705c46a632c21043f09e258e())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n705c46a632c21043f09e258e())
             {
                 this.packedValueEditor = new PackedValueEditor(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.packedValueEditor);
                 this.packedValueEditor.Dock = DockStyle.Fill;
                 this.packedValueEditor.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nb50e2901ce584a1a816873e2())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb50e2901ce584a1a816873e2())
             {
                 this.pinPanel = new PinPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.pinPanel);
@@ -348,14 +348,14 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             // One editor serves both hardware communication nodes, so it is created when either
             // flag is set.
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n24a86b6a30004c8bca49d117() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nd08c0e483742a0d9f3810440())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440())
             {
                 this.encryptDataEditor = new EncryptDataEditor(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.encryptDataEditor);
                 this.encryptDataEditor.Dock = DockStyle.Fill;
                 this.encryptDataEditor.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n60e36e2a10fc5e0ce347c651())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n60e36e2a10fc5e0ce347c651())
             {
                 this.recordListControl = new RecordListControl(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.recordListControl);
@@ -365,7 +365,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             // The graph, row-order and signal-settings panels share one flag and are created
             // together. Data-node selection relies on rowOrderControl and signalSettingsControl
             // both existing.
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n9a21843e0e3598ee5b4464be())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n9a21843e0e3598ee5b4464be())
             {
                 this.graphPanel = new GraphPanel(ref this.viewFactory);
                 this.graphPanel.cyd(new EventHandler<EntryChangedArgs>(this.OnEntryChanged));
@@ -385,7 +385,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 this.signalSettingsControl.Dock = DockStyle.Fill;
                 this.signalSettingsControl.Hide();
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n2535dfea1004f8b62f9ba506())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n2535dfea1004f8b62f9ba506())
             {
                 this.optionsPanel = new OptionsPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.optionsPanel);
@@ -403,11 +403,11 @@ public sealed class MainForm : System.Windows.Forms.Form
     private void CreateNodes()
     {
         this.navigationTreeView.Nodes.Clear();
-        this.deviceNode = new TreeNode(this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().cse().ProductName);
+        this.deviceNode = new TreeNode(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().cse().ProductName);
         this.deviceNode.ImageIndex = 24;
         this.deviceNode.SelectedImageIndex = 24;
         this.deviceNode.Name = "Device";
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n836061a085c182a08171f595())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n836061a085c182a08171f595())
         {
             this.addressNode = new TreeNode(ResourceText.aam(1025));
             this.addressNode.ImageIndex = 1;
@@ -415,7 +415,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.addressNode.Name = "Address";
             this.deviceNode.Nodes.Add(this.addressNode);
         }
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n7777e59bb2d9dbdd5738a261())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7777e59bb2d9dbdd5738a261())
         {
             this.selectionNode = new TreeNode(ResourceText.aam(1026));
             this.selectionNode.ImageIndex = 2;
@@ -423,7 +423,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.selectionNode.Name = "Selection";
             this.deviceNode.Nodes.Add(this.selectionNode);
         }
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n65765fd2ad43ead96e9b300d())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n65765fd2ad43ead96e9b300d())
         {
             this.cacheReadNode = new TreeNode("\u4EEA\u8868\u63A5\u53E3");
             this.cacheReadNode.ImageIndex = 1;
@@ -431,7 +431,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.cacheReadNode.Name = "CacheRead";
             this.deviceNode.Nodes.Add(this.cacheReadNode);
         }
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n48c9cb464ba0d6269d75ea4a())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n48c9cb464ba0d6269d75ea4a())
         {
             this.waterFlowNode = new TreeNode(ResourceText.aam(1049));
             this.waterFlowNode.ImageIndex = 22;
@@ -439,7 +439,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.waterFlowNode.Name = "WaterFlads";
             this.deviceNode.Nodes.Add(this.waterFlowNode);
         }
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n7b2a5575814b1c2cfc77d6a5())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7b2a5575814b1c2cfc77d6a5())
         {
             this.locationNode = new TreeNode(ResourceText.aam(1051));
             this.locationNode.Name = "Location";
@@ -447,19 +447,19 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.locationNode.SelectedImageIndex = 21;
             this.deviceNode.Nodes.Add(this.locationNode);
         }
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n18ebb1a5271a5e933199398d())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n18ebb1a5271a5e933199398d())
         {
             bool showAutoTest = true;
             // The auto-test node is hidden when both conditions hold: eqb() is true and the
             // product's code number equals CodeTable.awg's code number.
-            if (this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().cse().eqb() && this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().epk().CodeNumber.Equals(CodeTable.awg.CodeNumber))
+            if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().cse().eqb() && this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().epk().CodeNumber.Equals(CodeTable.awg.CodeNumber))
             {
                 showAutoTest = false;
             }
             if (showAutoTest)
             {
                 string nodeText = ResourceText.aam(1034);
-                if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nbaec5c5bc0973a365c6c7aa4())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nbaec5c5bc0973a365c6c7aa4())
                 {
                     nodeText = ResourceText.aam(1086);
                 }
@@ -472,14 +472,14 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         // The system node is created when any of its child flags is set, so it is never added
         // without at least one possible child.
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n705c46a632c21043f09e258e() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nb50e2901ce584a1a816873e2() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nf530897dff1442150e7f4ffe() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n24a86b6a30004c8bca49d117() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nd08c0e483742a0d9f3810440() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n60e36e2a10fc5e0ce347c651() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__ndeb5e3b0507d79d9edb9d06f())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n705c46a632c21043f09e258e() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb50e2901ce584a1a816873e2() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nf530897dff1442150e7f4ffe() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n60e36e2a10fc5e0ce347c651() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndeb5e3b0507d79d9edb9d06f())
         {
             this.systemNode = new TreeNode(ResourceText.aam(1035));
             this.systemNode.Name = "System";
             this.systemNode.ImageIndex = 13;
             this.systemNode.SelectedImageIndex = 13;
             this.deviceNode.Nodes.Add(this.systemNode);
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n705c46a632c21043f09e258e())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n705c46a632c21043f09e258e())
             {
                 this.debugDeviceNode = new TreeNode(ResourceText.aam(1036));
                 this.debugDeviceNode.Name = "DebugDevice";
@@ -487,14 +487,14 @@ public sealed class MainForm : System.Windows.Forms.Form
                 this.debugDeviceNode.SelectedImageIndex = 23;
                 this.systemNode.Nodes.Add(this.debugDeviceNode);
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nb50e2901ce584a1a816873e2() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nf530897dff1442150e7f4ffe() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n24a86b6a30004c8bca49d117() || this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nd08c0e483742a0d9f3810440())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb50e2901ce584a1a816873e2() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nf530897dff1442150e7f4ffe() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440())
             {
                 this.hardwareNode = new TreeNode(ResourceText.aam(1080));
                 this.hardwareNode.Name = "Hardware";
                 this.hardwareNode.ImageIndex = 4;
                 this.hardwareNode.SelectedImageIndex = 4;
                 this.systemNode.Nodes.Add(this.hardwareNode);
-                if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nf530897dff1442150e7f4ffe())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nf530897dff1442150e7f4ffe())
                 {
                     this.principalCommNode = new TreeNode(ResourceText.aam(1037));
                     this.principalCommNode.Name = "principalComm";
@@ -502,7 +502,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     this.principalCommNode.SelectedImageIndex = 4;
                     this.hardwareNode.Nodes.Add(this.principalCommNode);
                 }
-                if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n24a86b6a30004c8bca49d117())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117())
                 {
                     this.logCommNode = new TreeNode(ResourceText.aam(1076));
                     this.logCommNode.Name = "logComm";
@@ -510,7 +510,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     this.logCommNode.SelectedImageIndex = 4;
                     this.hardwareNode.Nodes.Add(this.logCommNode);
                 }
-                if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nd08c0e483742a0d9f3810440())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440())
                 {
                     this.busCommNode = new TreeNode(ResourceText.aam(1077));
                     this.busCommNode.Name = "beroMAMBusComm";
@@ -519,7 +519,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     this.hardwareNode.Nodes.Add(this.busCommNode);
                 }
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n60e36e2a10fc5e0ce347c651())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n60e36e2a10fc5e0ce347c651())
             {
                 this.quickNode = new TreeNode(ResourceText.aam(1039));
                 this.quickNode.Name = "Quickly";
@@ -527,7 +527,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 this.quickNode.SelectedImageIndex = 8;
                 this.systemNode.Nodes.Add(this.quickNode);
             }
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__ndeb5e3b0507d79d9edb9d06f())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndeb5e3b0507d79d9edb9d06f())
             {
                 this.flowProtocolNode = new TreeNode(ResourceText.aam(1040));
                 this.flowProtocolNode.Name = "FlowProtocol";
@@ -538,7 +538,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         // This repeats the same flag test twice; the result is the same as testing it once
         // alongside the first flag.
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n9a21843e0e3598ee5b4464be() && this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__ndae3496d94f0d9ebb9f0ed1c() && this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__ndae3496d94f0d9ebb9f0ed1c())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n9a21843e0e3598ee5b4464be() && this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndae3496d94f0d9ebb9f0ed1c() && this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndae3496d94f0d9ebb9f0ed1c())
         {
             this.dataNode = new TreeNode(ResourceText.aam(2487));
             this.dataNode.ImageIndex = 12;
@@ -546,7 +546,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.dataNode.Name = "Data";
             this.deviceNode.Nodes.Add(this.dataNode);
         }
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n2535dfea1004f8b62f9ba506())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n2535dfea1004f8b62f9ba506())
         {
             this.consumerNode = new TreeNode(ResourceText.aam(3675));
             this.consumerNode.ImageIndex = 15;
@@ -566,13 +566,13 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             this.navigationTreeView.Nodes.Clear();
             this.navigationTreeView.Nodes.Add(this.deviceNode);
-            if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n9a21843e0e3598ee5b4464be())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n9a21843e0e3598ee5b4464be())
             {
                 this.FillDataNode(this.dataNode);
             }
             // When the flag is off, any existing water-flow node is removed. Breaking right after
             // Remove avoids modifying the collection during further enumeration.
-            if (!this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n48c9cb464ba0d6269d75ea4a())
+            if (!this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n48c9cb464ba0d6269d75ea4a())
             {
                 foreach (TreeNode treeNode in this.deviceNode.Nodes)
                 {
@@ -601,7 +601,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     this.waterFlowNode = new TreeNode(ResourceText.aam(1310));
                     this.waterFlowNode.Name = "WaterFlads";
                     int num = 3;
-                    if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n44abaee1b8d344177417b540())
+                    if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n44abaee1b8d344177417b540())
                     {
                         num++;
                     }
@@ -642,9 +642,9 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (node != null && node == this.dataNode)
         {
             node.Nodes.Clear();
-            if (this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5() != null)
+            if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5() != null)
             {
-                foreach (Signal signal in this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0).edu())
+                foreach (Signal signal in this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu())
                 {
                     TreeNode child = this.CreateSignalNode(signal);
                     node.Nodes.Add(child);
@@ -664,7 +664,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private TreeNode CreateSignalNode(Signal signal)
     {
-        TreeNode treeNode = new TreeNode(signal.__n151b13941acc00d0b6692c6d());
+        TreeNode treeNode = new TreeNode(signal.GetName());
         treeNode.ImageIndex = 11;
         treeNode.SelectedImageIndex = 11;
         if (signal.__n151b13941acc00d0b6692c6d() == SignalTypes.Analog)
@@ -797,7 +797,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         case 1:
             // The address panel is rebound from the model each time it is selected, so it shows
             // current data rather than data from when it was created.
-            this.settingsPanel2.BindProfiles(this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0).edu().tc(false));
+            this.settingsPanel2.BindProfiles(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().tc(false));
             this.currentPanel = this.settingsPanel2;
             break;
         case 2:
@@ -818,7 +818,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             break;
         case 7:
             // The data panel gets the current entry on every selection, for the same reason.
-            this.rowOrderControl.Ledger(this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0));
+            this.rowOrderControl.Ledger(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0));
             this.currentPanel = this.rowOrderControl;
             break;
         case 8:
@@ -872,7 +872,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
         case 1:
         {
-            CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0);
+            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
             // The signal is found by the node's text, so a tree label must always equal the signal
             // name in the model. Renaming keeps both in step.
             Signal signal = entry.edu().tc(node.Text);
@@ -904,21 +904,21 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             // The data set is loaded into the editor before the name check, so it is set even for
             // a node name that matches none of the cases below.
-            this.encryptDataEditor.SetDataSet(this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5());
+            this.encryptDataEditor.SetDataSet(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5());
             string name = node.Name;
             if (name == "principalComm")
             {
-                this.encryptDataEditor.SetDataSet(this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5());
+                this.encryptDataEditor.SetDataSet(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5());
                 this.currentPanel = this.encryptDataEditor;
             }
             else if (name == "logComm")
             {
-                this.encryptDataEditor.SetSession(this.viewFactory.IsLocked().__n326a94f7639caaf54fd0aa29());
+                this.encryptDataEditor.SetSession(this.viewFactory.GetDispatcher().__n326a94f7639caaf54fd0aa29());
                 this.currentPanel = this.encryptDataEditor;
             }
             else if (name == "beroMAMBusComm")
             {
-                this.encryptDataEditor.SetSession(this.viewFactory.IsLocked().__n8939649cf12e6de15ef45f37());
+                this.encryptDataEditor.SetSession(this.viewFactory.GetDispatcher().__n8939649cf12e6de15ef45f37());
                 this.currentPanel = this.encryptDataEditor;
             }
             break;
@@ -968,8 +968,8 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private bool AddEntryNode(TreeNode parent)
     {
-        CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().egk();
-        if (entry != null && this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(entry))
+        CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egk();
+        if (entry != null && this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(entry))
         {
             TreeNode treeNode = new TreeNode(entry.edt());
             treeNode.Name = ResourceStrings.Resolve(323519864);
@@ -988,7 +988,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private bool AddSignalNode(TreeNode parent)
     {
-        CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0);
+        CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
         if (entry != null)
         {
             Signal signal = entry.edu().__n6ee7e86b23b838619d0530e6();
@@ -1031,7 +1031,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         this.HideMenuItems(this.deviceMenu);
         if (this.IsDataNodeSelected())
         {
-            this.EnableDataMenuItems(this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5(), false);
+            this.EnableDataMenuItems(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5(), false);
         }
         else if (this.IsSignalNodeSelected())
         {
@@ -1058,23 +1058,23 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     private void EnableSignalMenuItems()
     {
-        if (this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5() != null)
+        if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5() != null)
         {
-            CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0);
-            if (entry != null && this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().agq(entry))
+            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
+            if (entry != null && this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().agq(entry))
             {
                 Signal signal = entry.edu().tc(this.navigationTreeView.SelectedNode.Text);
                 int num = entry.edu().eej(signal);
                 // Delete is offered only when the selected signal is not at the stored selected
                 // index.
-                if (num != this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6())
+                if (num != this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6())
                 {
                     this.ShowMenuItem(this.deleteMenuItem);
                 }
             }
         }
         this.ShowMenuItem(this.pasteMenuItem);
-        if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n99cead685ac1fe4dac21170a())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n99cead685ac1fe4dac21170a())
         {
             this.ShowMenuItem(this.renameMenuItem);
         }
@@ -1084,7 +1084,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (pair != null)
         {
-            CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0);
+            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
             if (entry.sh())
             {
                 this.ShowMenuItem(this.newMenuItem);
@@ -1092,14 +1092,14 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             // Grouping is offered only when there is more than one signal, since sorting a single
             // signal changes nothing.
-            if (entry.edu().Count > 1 && this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().bly())
+            if (entry.edu().Count > 1 && this.viewFactory.GetDeviceProvider().GetFeatureFlags().bly())
             {
                 this.ShowMenuItem(this.groupMenuItem);
-                if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__nb0fe2a977b830c6c6c1783b0())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb0fe2a977b830c6c6c1783b0())
                 {
                     this.ShowMenuItem(this.groupByCodeMenuItem);
                 }
-                if (this.viewFactory.IsLocked().__nc557d45af23d35a816467f4f().__n1ab7038ac795f5739e2632b3())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n1ab7038ac795f5739e2632b3())
                 {
                     this.ShowMenuItem(this.groupByTypeMenuItem);
                 }
@@ -1168,7 +1168,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         bool added = false;
         if (this.navigationTreeView.SelectedNode.Equals(this.dataNode))
         {
-            if (this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().egp())
+            if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egp())
             {
                 added = this.AddSignalNode(this.navigationTreeView.SelectedNode);
             }
@@ -1206,7 +1206,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (toolStripMenuItem != null && this.navigationTreeView.SelectedNode.Parent != null && this.navigationTreeView.SelectedNode.Parent.Equals(this.dataNode))
         {
             TreeNode selectedNode = this.navigationTreeView.SelectedNode;
-            CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5()[selectedNode.Text];
+            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[selectedNode.Text];
             if (entry != null)
             {
                 Signal signal = entry.edu().__n6ee7e86b23b838619d0530e6();
@@ -1256,7 +1256,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 TreeNode treeNode = null;
                 if (this.navigationTreeView.SelectedNode.Equals(this.dataNode))
                 {
-                    if (this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(copied))
+                    if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(copied))
                     {
                         added = true;
                         treeNode = new TreeNode(copied.edt());
@@ -1268,7 +1268,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else if (this.navigationTreeView.SelectedNode.Parent.Name.Equals("Data"))
                 {
                     TreeNode selectedNode = this.navigationTreeView.SelectedNode;
-                    CacheEntry existing = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5()[selectedNode.Text];
+                    CacheEntry existing = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[selectedNode.Text];
                     if (existing != null)
                     {
                         added = true;
@@ -1281,7 +1281,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else if (this.navigationTreeView.SelectedNode.Parent.Name.Equals(ResourceStrings.Resolve(323519864)))
                 {
                     TreeNode selectedNode2 = this.navigationTreeView.SelectedNode;
-                    CacheEntry existing2 = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5()[selectedNode2.Text];
+                    CacheEntry existing2 = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[selectedNode2.Text];
                     if (existing2 != null)
                     {
                         added = true;
@@ -1303,7 +1303,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         else if (AppState.CurrentSession().edx() is Signal)
         {
             TreeNode selectedNode3 = this.navigationTreeView.SelectedNode;
-            CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0);
+            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
             if (entry != null)
             {
                 Signal signal = AppState.CurrentSession().edx() as Signal;
@@ -1334,12 +1334,12 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode.Parent.Equals(this.dataNode))
             {
-                AppState.CurrentSession().sk(ClipboardAction.New, this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0).edu().tc(this.navigationTreeView.SelectedNode.Text));
+                AppState.CurrentSession().sk(ClipboardAction.New, this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().tc(this.navigationTreeView.SelectedNode.Text));
                 return;
             }
             if (this.navigationTreeView.SelectedNode.Parent.Name.Equals(ResourceStrings.Resolve(323519864)))
             {
-                CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5()[this.navigationTreeView.SelectedNode.Text];
+                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[this.navigationTreeView.SelectedNode.Text];
                 AppState.CurrentSession().sk(ClipboardAction.Edit, entry.Clone());
             }
         }
@@ -1358,9 +1358,9 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (this.navigationTreeView.SelectedNode != null && this.navigationTreeView.SelectedNode.Parent != null && this.navigationTreeView.SelectedNode.Parent.Equals(this.dataNode))
         {
-            if (this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0).edu().Count > 1)
+            if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().Count > 1)
             {
-                CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0);
+                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
                 if (entry != null)
                 {
                     Signal signal = entry.edu().tc(this.navigationTreeView.SelectedNode.Text);
@@ -1390,16 +1390,16 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void AdjustSelectedIndex(Signal signal)
     {
-        int index = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0).edu().eej(signal);
-        int selected = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6();
+        int index = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().eej(signal);
+        int selected = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6();
         if (selected > index)
         {
-            this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(selected - 1);
+            this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(selected - 1);
             return;
         }
         if (selected == index)
         {
-            this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(0);
+            this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(0);
         }
     }
 
@@ -1466,12 +1466,12 @@ public sealed class MainForm : System.Windows.Forms.Form
                 {
                     if (e.Node.Parent.Equals(this.dataNode))
                     {
-                        Signal signal = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0).edu().tc(e.Node.Text);
-                        if (signal != null && signal.__n151b13941acc00d0b6692c6d() != text)
+                        Signal signal = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().tc(e.Node.Text);
+                        if (signal != null && signal.GetName() != text)
                         {
                             // Duplicate names are refused, and editing restarts on the same node
                             // so the user can pick another name.
-                            if (!this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0).edu().eeh(text))
+                            if (!this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().eeh(text))
                             {
                                 signal.__n151b13941acc00d0b6692c6d(text);
                                 e.Node.Text = text;
@@ -1497,10 +1497,10 @@ public sealed class MainForm : System.Windows.Forms.Form
                     {
                         if (e.Node.Parent.Name.Equals(ResourceStrings.Resolve(323519864)))
                         {
-                            CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5()[e.Node.Text];
+                            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[e.Node.Text];
                             if (entry != null && entry.edt() != text)
                             {
-                                if (!this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().egw(text))
+                                if (!this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egw(text))
                                 {
                                     entry.sg(text);
                                     e.Node.Text = text;
@@ -1532,13 +1532,13 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode.Equals(this.dataNode))
             {
-                this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().egn();
+                this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egn();
                 this.FillDataNode(this.dataNode);
                 return;
             }
             if (this.navigationTreeView.SelectedNode.Name.Equals(ResourceStrings.Resolve(323519864)))
             {
-                CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5()[this.navigationTreeView.SelectedNode.Text];
+                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[this.navigationTreeView.SelectedNode.Text];
                 if (entry != null)
                 {
                     this.FillDataNode(this.navigationTreeView.SelectedNode);
@@ -1560,7 +1560,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode == this.dataNode)
             {
-                CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0);
+                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
                 if (entry != null)
                 {
                     this.groupByCodeMenuItem.Checked = true;
@@ -1578,7 +1578,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode == this.dataNode)
             {
-                CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0);
+                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
                 if (entry != null)
                 {
                     this.groupByTypeMenuItem.Checked = true;
@@ -1596,8 +1596,8 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// position, the index resets to 0.
     /// </summary>
     private void SortSignals(int mode)	{
-        int selected = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6();
-        CacheEntry entry = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().ago(0);
+        int selected = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6();
+        CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
         int index = 0;
         Signal selectedSignal = null;
         // The loop walks by position because the stored selection is an index, not a reference.
@@ -1621,10 +1621,10 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         if (selectedSignal != null)
         {
-            this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(entry.edu().eej(selectedSignal));
+            this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(entry.edu().eej(selectedSignal));
             return;
         }
-        this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(0);
+        this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(0);
     }
 
     private void OnNoGroupMenuItemClick(object sender, EventArgs e)
@@ -1663,8 +1663,8 @@ public sealed class MainForm : System.Windows.Forms.Form
         this.navigationTreeView.AfterSelect += new TreeViewEventHandler(this.OnAfterSelect);
         if (this.viewFactory != null)
         {
-            this.viewFactory.IsLocked().ccx(new Dispatcher.FocusRequest(this.FocusTreeView));
-            this.viewFactory.IsLocked().ccx(new MethodInvoker(this.RefreshNavigation));
+            this.viewFactory.GetDispatcher().AddFocusHandler(new Dispatcher.FocusRequest(this.FocusTreeView));
+            this.viewFactory.GetDispatcher().AddRefreshHandler(new MethodInvoker(this.RefreshNavigation));
         }
     }
 
@@ -1675,8 +1675,8 @@ public sealed class MainForm : System.Windows.Forms.Form
         this.navigationTreeView.AfterSelect -= new TreeViewEventHandler(this.OnAfterSelect);
         if (this.viewFactory != null)
         {
-            this.viewFactory.IsLocked().ccy(new Dispatcher.FocusRequest(this.FocusTreeView));
-            this.viewFactory.IsLocked().ccy(new MethodInvoker(this.RefreshNavigation));
+            this.viewFactory.GetDispatcher().RemoveFocusHandler(new Dispatcher.FocusRequest(this.FocusTreeView));
+            this.viewFactory.GetDispatcher().RemoveRefreshHandler(new MethodInvoker(this.RefreshNavigation));
         }
     }
 
@@ -1746,11 +1746,11 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void OnRowChanged(object sender, ModelEventArgs e)
     {
-        if (e.Payload() != null && e.Payload().erb() != null)
+        if (e.Payload != null && e.Payload.erb() != null)
         {
             foreach (TreeNode treeNode in this.navigationTreeView.SelectedNode.Nodes)
             {
-                if (treeNode.Text == e.Payload().__n151b13941acc00d0b6692c6d())
+                if (treeNode.Text == e.Payload.GetName())
                 {
                     this.navigationTreeView.SelectedNode = treeNode;
                     break;
@@ -1764,11 +1764,11 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void OnRowAdded(object sender, ModelEventArgs e)
     {
-        if (e.Payload() != null && e.Payload().erb() != null)
+        if (e.Payload != null && e.Payload.erb() != null)
         {
             foreach (TreeNode treeNode in this.dataNode.Nodes)
             {
-                if (treeNode.Text == e.Payload().erb().edt())
+                if (treeNode.Text == e.Payload.erb().edt())
                 {
                     this.FillDataNode(treeNode);
                     break;
@@ -1804,7 +1804,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 foreach (object obj in parent.Nodes)
                 {
                     TreeNode treeNode2 = (TreeNode)obj;
-                    if (signal.__n151b13941acc00d0b6692c6d() == treeNode2.Text)
+                    if (signal.GetName() == treeNode2.Text)
                     {
                         treeNode = treeNode2;
                         break;
@@ -1883,10 +1883,10 @@ public sealed class MainForm : System.Windows.Forms.Form
         CountDialog dialog = new CountDialog(0);
         if (dialog.ShowDialog(this) == DialogResult.OK)
         {
-            int num = dialog.sw();
+            int num = dialog.GetLastIndex();
             for (int i = 0; i < num; i++)
             {
-                if (this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5().egp() && !this.AddSignalNode(this.dataNode))
+                if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egp() && !this.AddSignalNode(this.dataNode))
                 {
                     break;
                 }

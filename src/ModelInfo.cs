@@ -119,22 +119,22 @@ public abstract class ToneSettings {
   }
 
   /// <summary>
-  /// In btl, 0 means none, 1 means frequency, 2 means normal DCS and 3 means inverted DCS. Any
-  /// other value also falls back to the none label. btm holds the frequency in tenths; for example,
+  /// In ToneType, 0 means none, 1 means frequency, 2 means normal DCS and 3 means inverted DCS. Any
+  /// other value also falls back to the none label. ToneFrequency holds the frequency in tenths; for example,
   /// 670 is shown as 67.0.
   /// </summary>
   public static string FormatTone(SignalKey key) {
 		string text = NoneLabel;
 		
-    if (key.btl != 0) {
-      if (key.btl == 1) {
-        text = (key.btm / 10.0M).ToString(ResourceStrings.Resolve(323535645));
+    if (key.ToneType != 0) {
+      if (key.ToneType == 1) {
+        text = (key.ToneFrequency / 10.0M).ToString(ResourceStrings.Resolve(323535645));
       }
-      else if (key.btl == 2) {
-        text = string.Format(ResourceStrings.Resolve(323535652), key.btn);
+      else if (key.ToneType == 2) {
+        text = string.Format(ResourceStrings.Resolve(323535652), key.ToneCode);
       }
-      else if (key.btl == 3) {
-        text = string.Format(ResourceStrings.Resolve(323535669), key.btn);
+      else if (key.ToneType == 3) {
+        text = string.Format(ResourceStrings.Resolve(323535669), key.ToneCode);
       }
     }
 

@@ -55,7 +55,7 @@ public sealed class NetworkSettingsControl : UserControl
 		this.m_tzList = TimeZoneInfo.GetSystemTimeZones();
 		
 		m_Contr = main;
-		this.m_DR_3000_Info = main.IsLocked().GetInfo();
+		this.m_DR_3000_Info = main.GetDeviceProvider().GetInfo();
 		
 		InitializeComponent();
 	}
@@ -69,7 +69,7 @@ public sealed class NetworkSettingsControl : UserControl
 	{
 		var lst = new List<KeyValuePair<int, string>>();
 		lst.Add(new KeyValuePair<int, string>(0, ResourceText.GetText(6405)));
-		if (m_Contr.IsLocked().GetRecord().GetProperties().IPFunction)
+		if (m_Contr.GetDispatcher().GetProfile().GetCodedItem().IPFunction)
 		{
 			lst.Add(new KeyValuePair<int, string>(1, ResourceText.GetText(3344)));
 			lst.Add(new KeyValuePair<int, string>(2, ResourceText.GetText(3346)));
@@ -185,7 +185,7 @@ public sealed class NetworkSettingsControl : UserControl
 		UpdateConfigValue();
 		// UpdateConfigValue is also handed to the controller as a delegate, after the first fill
 		// above.
-		m_Contr.IsLocked().InvokeDelegate(new MethodInvoker(UpdateConfigValue));
+		m_Contr.GetDispatcher().AddRefreshHandler(new MethodInvoker(UpdateConfigValue));
 	}
 	
 	/// <summary>
@@ -322,7 +322,7 @@ public sealed class NetworkSettingsControl : UserControl
 			}
 			if (this.m_DR_3000_Info.HasNumber())
 			{
-				this.m_RS232C.SetNumber(tbNumber.Text);
+				this.m_RS232C.SetAlias(tbNumber.Text);
 			}
 			if (this.m_DR_3000_Info.HasPlural())
 			{
@@ -380,7 +380,7 @@ public sealed class NetworkSettingsControl : UserControl
 	{
 		// The record is read before the thread check. The call marshalled back to the UI thread
 		// therefore reads it again.
-		this.m_RS232C = m_Contr.IsLocked().GetRecord();
+		this.m_RS232C = m_Contr.GetDispatcher().GetChannelRecord();
 		if (this.m_RS232C != null)
 		{
 			// Controls may only be touched on the UI thread, so the whole refresh is re-run there
@@ -400,7 +400,7 @@ public sealed class NetworkSettingsControl : UserControl
 					OnServerClientModelChanged();
 					if (this.m_DR_3000_Info.IsDhcpEnabled()) this.chkDHCP.Checked = this.m_RS232C.GetDhcp();
 					if (this.m_DR_3000_Info.HasProtocol()) cboProtocol.SelectedValue = this.m_RS232C.GetProtocol();
-					if (this.m_DR_3000_Info.HasNumber()) tbNumber.Text = this.m_RS232C.GetNumber();
+					if (this.m_DR_3000_Info.HasNumber()) tbNumber.Text = this.m_RS232C.GetAlias();
 					if (this.m_DR_3000_Info.HasPlural()) tbPlural.Text = this.m_RS232C.GetPlural();
 					if (this.m_DR_3000_Info.HasRetryCount()) numRetryCount.Value = this.m_RS232C.GetRetryCount();
 					if (this.m_DR_3000_Info.HasName()) tbName.Text = this.m_RS232C.GetName();
@@ -415,7 +415,7 @@ public sealed class NetworkSettingsControl : UserControl
 					
 					// The time-zone checkbox is shown only for supported versions. SetConfigValue
 					// still writes its state even when it is hidden.
-					bool supported = ChannelDirectory.IsSupportedVersion(m_Contr.IsLocked().GetRecord().GetVersion());
+					bool supported = ChannelDirectory.IsSupportedVersion(m_Contr.GetDispatcher().GetProfile().GetVersion());
 					chk_cbTimeZone.Visible = supported;
 					if (supported)
 					{

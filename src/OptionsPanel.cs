@@ -42,7 +42,7 @@ public sealed class OptionsPanel : System.Windows.Forms.UserControl
         LoadOptions();
         // Registering LoadOptions as a refresh handler lets the provider push new options into the
         // panel later, possibly from another thread.
-        factory.GetDeviceProvider().AddRefreshHandler(new System.Windows.Forms.MethodInvoker(LoadOptions));
+        factory.GetDispatcher().AddRefreshHandler(new System.Windows.Forms.MethodInvoker(LoadOptions));
     }
 
     private void OptionsPanel_Validated(object sender, System.EventArgs e)
@@ -85,7 +85,7 @@ public sealed class OptionsPanel : System.Windows.Forms.UserControl
     {
         // Options are fetched before any thread check, so a call from a worker thread fetches them
         // once here and again on the UI thread.
-        options = factory.GetDeviceProvider().GetSessionOptions();
+        options = factory.GetDispatcher().GetSessionOptions();
 
         if (options != null)
         {

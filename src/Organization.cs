@@ -192,4 +192,24 @@ internal sealed partial class ContactImporter {
             }
         }
     }
+
+    public enum ImportResult {
+        OK,
+        Cancel,
+        Fail
+    }
+
+    public class OrganizationList : List<Organization> {
+        /// <summary>
+        ///     The first organization with this DMR ID whose virtual mark matches, or null.
+        /// </summary>
+        public Organization Find(string dmrId, bool isVirtual) {
+            foreach (var org in this)
+                if (org.DmrID == dmrId && org.IsVirtual == isVirtual) return org;
+            return null;
+        }
+    }
+
+    public class DeviceList : List<Device> {
+    }
 }

@@ -16,7 +16,7 @@ public sealed class PackedValueEditor : UserControl
     // Field visibility is read once here and is not refreshed afterwards.
     _sysTimeZones = TimeZoneInfo.GetSystemTimeZones();
     _parts = curParts;
-    _clockParts = curParts.IsLocked().GetFieldVisibility();
+    _clockParts = curParts.GetDeviceProvider().GetFieldVisibility();
     this.InitializeMyComponent();
   }
 
@@ -39,7 +39,7 @@ public sealed class PackedValueEditor : UserControl
 
     // Registered only after the first fill, so later refreshes re-read stored values. These
     // refreshes run with _loading false, so start and end edits re-encode as well.
-    _parts.IsLocked().RegisterRefresh(new MethodInvoker(this.首页UserControlMainPage_Validated));
+    _parts.GetDispatcher().AddRefreshHandler(new MethodInvoker(this.首页UserControlMainPage_Validated));
   }
 
   /// <summary>
@@ -146,7 +146,7 @@ public sealed class PackedValueEditor : UserControl
   /// </summary>
   private void 首页UserControlMainPage_Validated()
   {
-    _userData = _parts.IsLocked().GetLayoutRules();
+    _userData = _parts.GetDispatcher().GetLayoutRules();
     if (_userData != null)
     {
       // The rules are fetched before marshalling, so a call on a worker thread fetches them once

@@ -108,3 +108,21 @@ public sealed class ParameterCatalog
 		return groups;
 	}
 }
+
+/// <summary>
+/// One titled group of calibration settings in ParameterCatalog.
+/// </summary>
+public sealed class ParameterGroup
+{
+	private string name;
+	private ParameterDefinitions.GroupKind kind;
+
+	public ParameterGroup(string name, List<SignalLevelSetting> items, ParameterDefinitions.GroupKind kind)
+	{
+		this.name = name;
+		this.Items = items;
+		this.kind = kind;
+	}
+
+	public List<SignalLevelSetting> Items { get; private set; }
+}

@@ -182,7 +182,7 @@ public sealed class PasswordDialog : Form
 			base.Close();
 			return;
 		}
-		this.documentForm.GetDocument().IsLocked().GetProfile();
+		this.documentForm.GetDocument().GetDispatcher().GetProfile();
 	}
 
 	/// <summary>
@@ -286,7 +286,7 @@ public sealed class PasswordDialog : Form
 		{
 			Logger.LogLine(ResourceStrings.Resolve(323523117));
 			int errorCode;
-			DeviceProfile profile = UsbDeviceProtocol.ReadProfile(this, CommandCode.ReadParam, MessageOwner.OnlyCurrent, out errorCode);
+			DeviceProfile profile = UsbDeviceProtocol.ReadDeviceProfile(this, CommandCode.ReadParam, MessageOwner.OnlyCurrent, out errorCode);
 			if (profile == null)
 			{
 				if (errorCode != 0)
@@ -312,7 +312,7 @@ public sealed class PasswordDialog : Form
 			{
 				// Writing needs both a related serial number and the same code number as the open
 				// document's profile.
-				if (ChannelDirectory.AreRelatedTones(profile.GetOwner().GetSerialNumber(), this.documentForm.GetDocument().IsLocked().GetProfile().GetOwner().GetSerialNumber()) && profile.GetCodedItem().CodeNumber == this.documentForm.GetDocument().IsLocked().GetProfile().GetCodedItem().CodeNumber)
+				if (ChannelDirectory.AreRelatedTones(profile.GetOwner().GetSerialNumber(), this.documentForm.GetDocument().GetDispatcher().GetProfile().GetOwner().GetSerialNumber()) && profile.GetCodedItem().CodeNumber == this.documentForm.GetDocument().GetDispatcher().GetProfile().GetCodedItem().CodeNumber)
 				{
 					A_1.Result = this.WriteToDevice(profile);
 				}
@@ -336,7 +336,7 @@ public sealed class PasswordDialog : Form
 	{
 		try
 		{
-			if (this.documentForm.GetDocument().IsLocked().GetProfile().GetRange().Equals(A_0.GetRange()))
+			if (this.documentForm.GetDocument().GetDispatcher().GetProfile().GetRange().Equals(A_0.GetRange()))
 			{
 				string text = this.passwordBox.Text;
 				UsbDeviceProtocol.SetSessionKey(text);
@@ -390,15 +390,15 @@ public sealed class PasswordDialog : Form
 				{
 					this.createNewDocument = true;
 				}
-				else if (this.IsValidationSkipped() || A_0.GetOwner().GetSerialNumber() != this.documentForm.GetDocument().IsLocked().GetProfile().GetOwner().GetSerialNumber() || A_0.GetCodedItem().CodeNumber != this.documentForm.GetDocument().IsLocked().GetProfile().GetCodedItem().CodeNumber)
+				else if (this.IsValidationSkipped() || A_0.GetOwner().GetSerialNumber() != this.documentForm.GetDocument().GetDispatcher().GetProfile().GetOwner().GetSerialNumber() || A_0.GetCodedItem().CodeNumber != this.documentForm.GetDocument().GetDispatcher().GetProfile().GetCodedItem().CodeNumber)
 				{
 					this.createNewDocument = true;
 					this.SetValidationSkipped(false);
 				}
 				this.viewFactory = ViewFactory.Create(node, A_0.GetRange(), A_0.GetCodedItem(), true);
-				Dispatcher dispatcher = this.viewFactory.IsLocked().CreateDispatcher(node, A_0.GetRange(), A_0.GetCodedItem());
+				Dispatcher dispatcher = this.viewFactory.CreateDispatcher(node, A_0.GetRange(), A_0.GetCodedItem());
 				UsbDeviceProtocol.SetSessionKey(this.passwordBox.Text);
-				return UsbDeviceProtocol.RunDispatcher(this, this.viewFactory, dispatcher);
+				return UsbDeviceProtocol.ReadDevice(this, this.viewFactory, dispatcher);
 			}
 			else
 			{
@@ -446,7 +446,7 @@ public sealed class PasswordDialog : Form
 			else
 			{
 				// Otherwise the data read in is copied into the document that is already open.
-				this.documentForm.GetDocument().IsLocked().CopyFrom(this.viewFactory.IsLocked());
+				this.documentForm.GetDocument().GetDispatcher().CopyFrom(this.viewFactory.GetDispatcher());
 			}
 			base.Close();
 		}

@@ -53,6 +53,12 @@ public class ProbeBase
     public virtual bool Probe16() {
         return false;
     }
+    // SettingsPanel2 asks these by name; each is the unnamed probe that stands where the panel
+    // asks it among the numbered ones.
+    public bool SupportsNetworkName() { return Probe02(); }
+    public bool SupportsBootSpeed() { return Probe06(); }
+    public bool SupportsMaxDataRate() { return Probe08(); }
+    public bool SupportsSecureMode() { return Probe18(); }
     /// <summary>
     /// Checks only probes 17 to 20, in order, and stops at the first true; probes 1 to 16 and 21 to
     /// 23 are not checked here.

@@ -4,9 +4,9 @@
 /// </summary>
 public class ProtocolCapabilities : ActiveCapabilities
 {
-	public virtual bool SupportsEncoding()
+	public virtual ToneSettings SupportsEncoding()
 	{
-		return false;
+		return null;
 	}
 
 	public virtual bool SupportsCompression()
@@ -90,6 +90,16 @@ public class ProtocolCapabilities : ActiveCapabilities
 	}
 
 	public virtual bool SupportsIndexing()
+	{
+		return false;
+	}
+
+	public virtual bool SupportsComposite()
+	{
+		return false;
+	}
+
+	public virtual bool SupportsScanList()
 	{
 		return false;
 	}

@@ -9,7 +9,7 @@ internal sealed partial class ProtocolHost : ViewFactory
 {
     private DeviceProvider mCompParam;
 
-    private ProtocolHost.ChannelBindings mModeParam;
+    private ChannelBindings mModeParam;
 
     private ProtocolHost.HostChannel mParams;
 
@@ -18,17 +18,17 @@ internal sealed partial class ProtocolHost : ViewFactory
     private ILogger mAutoSend;
 
     // Override methods
-    public override DeviceProvider getCompParam()
+    public override DeviceProvider GetDeviceProvider()
     {
         return this.mCompParam;
     }
 
-    public override IChannelBindings getModeParam()
+    public override IChannelBindings GetBindings()
     {
         return this.mModeParam;
     }
 
-    public override Dispatcher getParams()
+    public override Dispatcher GetDispatcher()
     {
         return this.mParams;
     }
@@ -43,14 +43,14 @@ internal sealed partial class ProtocolHost : ViewFactory
 
     }
 
-    public override IEncoder getOptionTableParam()
+    public override IEncoder GetEncoder()
     {
         return this.mOptionTableParam;
     }
 
     // Override methods
 
-    public override ILogger getAutoSend()
+    public override ILogger GetLogger()
     {
         return this.mAutoSend;
     }
@@ -76,7 +76,7 @@ internal sealed partial class ProtocolHost : ViewFactory
         }
         else
         {
-            this.mAutoSend = new ProtocolHost.DefaultTracer();
+            this.mAutoSend = new DefaultLogger();
         }
         if (optionTableParam != null)
         {
@@ -84,20 +84,20 @@ internal sealed partial class ProtocolHost : ViewFactory
         }
         else
         {
-            this.mOptionTableParam = new ProtocolHost.DefaultEncoder();
+            this.mOptionTableParam = new IEncoder();
         }
 
 
         // The mode bindings must exist before HostChannel is built, because HostChannel receives
         // this factory and may read its parts.
-        this.mModeParam = new ProtocolHost.ChannelBindings();
+        this.mModeParam = new ChannelBindings();
         {
             this.mParams = new ProtocolHost.HostChannel(this, usbInfo, mode, option);
             // resetAll runs only after every table in HostChannel has been created, so it can fill
             // the defaults for the chosen mode.
             if (initWithDefaultForThisMode)
             {
-                this.mParams.resetAll();
+                this.mParams.ResetAll();
             }
         }
 
@@ -110,15 +110,15 @@ internal sealed partial class ProtocolHost : ViewFactory
         /// These rule objects are static and shared by every StaticDefaults instance; state stored
         /// in them is seen by all.
         /// </summary>
-        private static ProbeBase probeRules = new StaticDefaults.me();
+        private static ProbeBase probeRules = new ProbeBase();
 
-        private static UpdateContext updateContext = new StaticDefaults.mf();
+        private static UpdateContext updateContext = new UpdateContext();
 
-        private static ProtocolHost.DefaultHandlerSet.TrueRulesSet capabilities = new StaticDefaults.md();
+        private static ProtocolHost.DefaultHandlerSet.TrueRulesSet capabilities = new ProtocolHost.DefaultHandlerSet.TrueRulesSet();
 
-        private static ProtocolHost.DefaultHandlerSet.TrueStateRules cacheSettings = new StaticDefaults.mg();
+        private static ProtocolHost.DefaultHandlerSet.TrueStateRules cacheSettings = new ProtocolHost.DefaultHandlerSet.TrueStateRules();
 
-        public override ProbeBase getProbeRules()
+        public override ProbeBase GetProbe()
         {
             return ProtocolHost.StaticDefaults.probeRules;
         }
@@ -128,12 +128,12 @@ internal sealed partial class ProtocolHost : ViewFactory
             return ProtocolHost.StaticDefaults.updateContext;
         }
 
-        public override DigitalCapabilities getCapabilities()
+        public override DigitalCapabilities GetDigitalCapabilities()
         {
             return ProtocolHost.StaticDefaults.capabilities;
         }
 
-        public override CacheSettings getCacheSettings()
+        public override CacheSettings GetCacheSettings()
         {
             return ProtocolHost.StaticDefaults.cacheSettings;
         }
@@ -143,54 +143,54 @@ internal sealed partial class ProtocolHost : ViewFactory
     private sealed partial class HostChannel : Dispatcher
     {
         // Fields
-        private HostChannel.mk mHeader;
+        private ProductNameBinding mHeader;
 
         private HostChannel.HostChannelBuffers mBuffers;
 
         public HostChannel(ViewFactory compParam, UsbDeviceNode usbInfo, ChannelTone mode, FunctionEntry option)
         {
-            this.setCompParam(compParam);
+            this.SetOwner(compParam);
             // The profile gets its mode and option before the header and tables are built from it.
-            this.setDeviceInfo(new DeviceProfile(usbInfo));
-            this.getDeviceInfo().SetRange(mode);
-            this.getDeviceInfo().SetCodedItem(option);
-            this.setHeaderItem(new HostChannel.mk(usbInfo.ProductNameDisp));
+            this.SetProfile(new DeviceProfile(usbInfo));
+            this.GetProfile().SetRange(mode);
+            this.GetProfile().SetCodedItem(option);
+            this.SetItemRecord(new ProductNameBinding(usbInfo.ProductNameDisp));
             // The number of compensation command rows comes from the factory's provider, which the
             // ProtocolHost constructor sets before creating this channel.
-            this.mBuffers = new HostChannel.HostChannelBuffers(compParam.getCompParam().getCompenCmdCount());
-            this.setPresetParam(new SettingsRecord());
-            this.setTxFrqParams(new List<Signal>());
-            this.setRxFrqParams(new BindingPair(this.getDeviceInfo(), ResourceText.aam(2671), ResourceText.aam(2672)));
-            this.setRxFrqParams_50(new BindingPair(this.getDeviceInfo(), ResourceText.aam(2671), ResourceText.aam(2672)));
-            this.setTxFrqParams_50(new BindingPair(this.getDeviceInfo(), ResourceText.aam(2671), ResourceText.aam(2672)));
-            this.setCalibration(new CalibrationRecord());
-            this.setChannelRecord(new ChannelRecord());
-            this.setServerOptions(new ServerOptions());
-            this.setSessionOptions(new SessionOptions());
-            this.setLayoutRules(new LayoutRules());
-            this.setDeviceCode(new DeviceCodeRecord());
+            this.SetHandlerEntry(this.mBuffers = new HostChannel.HostChannelBuffers(compParam.GetDeviceProvider().GetSlotCount()));
+            this.SetSettings(new SettingsRecord());
+            this.SetSignalList(new List<Signal>());
+            this.SetBindings(new BindingPair(this.GetProfile(), ResourceText.aam(2671), ResourceText.aam(2672)));
+            this.SetBindingsAlt(new BindingPair(this.GetProfile(), ResourceText.aam(2671), ResourceText.aam(2672)));
+            this.SetUserBindings(new BindingPair(this.GetProfile(), ResourceText.aam(2671), ResourceText.aam(2672)));
+            this.SetCalibration(new CalibrationRecord());
+            this.SetChannelRecord(new ChannelRecord());
+            this.SetServerOptions(new ServerOptions());
+            this.SetSessionOptions(new SessionOptions());
+            this.SetLayoutRules(new LayoutRules());
+            this.SetDeviceCode(new DeviceCodeRecord());
             string xmlPath = string.Concat(ResourceText.aam(4395), ResourceStrings.Resolve(323542940));
             // Common compensation: width 32, 10 entries, index range 0 to 31; one empty record is
             // added so the table is never empty.
-            this.setCommonCompen(new EncryptDataCollection(xmlPath, 32, KeyMode.Common, 10, new int[] { 0, 31 }));
+            this.SetEncryptData(new EncryptDataCollection(xmlPath, 32, KeyMode.Common, 10, new int[] { 0, 31 }));
 
             EncryptData b1 = new EncryptData();
 
-            this.getCommonCompen().Add(b1);
+            this.GetEncryptData().Add(b1);
 
 
             string xmlPath2 = ResourceStrings.Resolve(323542947);
             // Two-point and one-point tables use the range 1 to 255; the one-point record holds 64
             // values to match its size argument.
-            this.setTwoPointCompen(new EncryptDataCollection(xmlPath2, 32, KeyMode.TwoPoint, 10, new int[] { 1, 255 }));
-            this.getTwoPointCompen().Add(new EncryptData());
+            this.SetEncryptDataB(new EncryptDataCollection(xmlPath2, 32, KeyMode.TwoPoint, 10, new int[] { 1, 255 }));
+            this.GetEncryptDataB().Add(new EncryptData());
 
             string xmlPath3 = ResourceStrings.Resolve(323542967);
-            this.setOnePointCompen(new EncryptDataCollection(xmlPath3, 32, KeyMode.OnePoint, 64, new int[] { 1, 255 }));
-            this.getOnePointCompen().Add(new EncryptData(64));
+            this.SetEncryptDataC(new EncryptDataCollection(xmlPath3, 32, KeyMode.OnePoint, 64, new int[] { 1, 255 }));
+            this.GetEncryptDataC().Add(new EncryptData(64));
             // Single-index table of capacity 1600, seeded with one empty record.
-            this.setEmptyParamForSingleIndex(new ChannelList(ResourceText.aam(1326), ResourceText.aam(1327), 1600));
-            this.getEmptyParamForSingleIndex().Add(new ItemRecord2());
+            this.SetMachineParameterList(new ChannelList(ResourceText.aam(1326), ResourceText.aam(1327), 1600));
+            this.GetMachineParameterList().Add(new ItemRecord2());
         }
 
         internal sealed class HostChannelHeader : ItemCollection
@@ -199,6 +199,12 @@ internal sealed partial class ProtocolHost : ViewFactory
             {
                 this.SetLabel(label);
                 this.SetLevel(level);
+            }
+
+            // The header holds no part that is written encoded, so both forms list the same items.
+            public override System.Collections.Generic.List<ItemGroup> LoadItems(bool encode)
+            {
+                return this.items;
             }
         }
 
@@ -211,23 +217,23 @@ internal sealed partial class ProtocolHost : ViewFactory
             public HostChannelBuffers(int row)
             {
                 // Every row is created first so the fixed assignments below act on real objects.
-                this.setTimeOut(1000);
-                this.setCompenCmds(new IntPair[row]);
+                this.SetId(1000);
+                this.SetPairs(new IntPair[row]);
                 int i = 0;
                 for (i = 0; i < row; ++i)
                 {
-                    this.getCompenCmds()[i] = new IntPair();
+                    this.GetPairs()[i] = new IntPair();
                 }
 
-                this.getCompenCmds()[0].First(10);
-                this.getCompenCmds()[0].Second(15);
-                this.getCompenCmds()[1].First(11);
-                this.getCompenCmds()[1].Second(14);
-                this.getCompenCmds()[2].First(18);
-                this.getCompenCmds()[2].Second(16);
-                this.getCompenCmds()[3].First(19);
-                this.getCompenCmds()[3].Second(17);
-                this.setDefaultCompenCmd(new IntPair());
+                this.GetPairs()[0].First(10);
+                this.GetPairs()[0].Second(15);
+                this.GetPairs()[1].First(11);
+                this.GetPairs()[1].Second(14);
+                this.GetPairs()[2].First(18);
+                this.GetPairs()[2].Second(16);
+                this.GetPairs()[3].First(19);
+                this.GetPairs()[3].Second(17);
+                this.SetPair(new IntPair());
             }
         }
 
@@ -239,7 +245,7 @@ internal sealed partial class ProtocolHost : ViewFactory
                 this.Frequencies = new FileCache();
                 this.Calls = new CallRecord();
                 // The call record starts with its flag turned off.
-                this.Calls.auv(false);
+                this.Calls.SetEnabled(false);
                 this.Diagnostics = new DataStore();
                 this.Receiver = new SlotCollection();
                 this.Battery = new Options();
@@ -253,7 +259,7 @@ internal sealed partial class ProtocolHost : ViewFactory
         {
             public HostChannelSettings()
             {
-                this.brs(false);
+                this.SetActive(false);
             }
         }
     }
@@ -291,7 +297,7 @@ internal sealed partial class ProtocolHost : ViewFactory
         private static FlagBaseB flagsB = new FlagBaseB();
         private static NetworkBase network = new NetworkBase();
         private static StatusBase status = new StatusBase();
-        private static og extraSettings = new og();
+        private static ModeFlags extraSettings = new ModeFlags();
         private static FeatureFlagsBase featureFlags = new FeatureFlagsBase();
 
         /// <summary>
@@ -636,12 +642,12 @@ internal sealed partial class ProtocolHost : ViewFactory
 
         internal sealed class TrueLinkRules : BoolFlagBase
         {
-            public override bool Flag01()
+            public override bool Toggle01()
             {
                 return true;
             }
 
-            public override bool Flag02()
+            public override bool Toggle02()
             {
                 return true;
             }

@@ -250,7 +250,7 @@ sealed internal class Radio
         case LinkType.USB:
             // The USB device comes from the first entry of SortedChannels, so an empty result
             // would throw here.
-            DeviceInfo deviceInfo = ChannelDirectory.SortedChannels()[0].epz();
+            DeviceInfo deviceInfo = ChannelDirectory.SortedChannels()[0].GetDeviceInfo();
             Radio.ConnectUsb(deviceInfo);
             result = true;
             break;
@@ -607,7 +607,7 @@ sealed internal class Radio
     {
         if (Radio.GetConnectionKind() == LinkType.USB)
         {
-            Radio.GetUsbDevice().Receive(out Radio.ReceivedData);
+            Radio.GetUsbDevice().Receive(ref Radio.ReceivedData);
         }
     }
 }

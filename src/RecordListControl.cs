@@ -23,7 +23,7 @@ public sealed partial class RecordListControl : UserControl
   internal RecordListControl(ref ViewFactory pWindow)
   {
     mainWindow = pWindow;
-    m_pParameterList = pWindow.IsLocked().getMachineParameterList();
+    m_pParameterList = pWindow.GetDispatcher().GetMachineParameterList();
 
     InitializeComponent();
   }
@@ -164,10 +164,10 @@ public sealed partial class RecordListControl : UserControl
     // grid shows that list only while both refer to the same object.
     ItemRecord2 param = m_pParameterList.CreateItem(1);
     EquipmentForm edit = new EquipmentForm(param);
-    edit.SetStore(mainWindow.IsLocked().getMachineParameterList());
+    edit.SetStore(mainWindow.GetDispatcher().GetMachineParameterList());
     if (edit.ShowDialog() == DialogResult.OK)
     {
-      mainWindow.IsLocked().getMachineParameterList().TryAdd(edit.GetEquipment());
+      mainWindow.GetDispatcher().GetMachineParameterList().TryAdd(edit.GetEquipment());
       FillListView();
     }
   }
@@ -212,15 +212,15 @@ public sealed partial class RecordListControl : UserControl
       {
         for (int i = 0; i < iLastPoint; i++)
         {
-          mainWindow.IsLocked().getMachineParameterList().Add(new ItemRecord2());
+          mainWindow.GetDispatcher().GetMachineParameterList().Add(new ItemRecord2());
         }
       }
       else
       {
         for(int i = 0; i < iLastPoint; i++)
         {
-          ItemRecord2 param = mainWindow.IsLocked().getMachineParameterList().CreateItem(2);
-          mainWindow.IsLocked().getMachineParameterList().TryAdd(param);
+          ItemRecord2 param = mainWindow.GetDispatcher().GetMachineParameterList().CreateItem(2);
+          mainWindow.GetDispatcher().GetMachineParameterList().TryAdd(param);
         }
       }
     }
@@ -229,7 +229,7 @@ public sealed partial class RecordListControl : UserControl
   }
   private void EnableButtons(bool bSelected)
   {
-    bool bCanAdd = m_pParameterList.HasRoom();
+    bool bCanAdd = m_pParameterList.HasRoom;
     btnInfo.Enabled = bCanAdd;
     btnRemove.Enabled = bSelected;
     btnEdit.Enabled = bCanAdd;

@@ -136,9 +136,9 @@ public sealed class RowOrderControl : UserControl
                 // with no rows left over from an earlier layout.
                 dataGridView_List.Rows.Clear();
                 // There is one row per possible member slot. Row i stands for member number i + 1.
-                dataGridView_List.RowCount = _page.IsLocked().GetMaximumOfPartyChatNumber();
+                dataGridView_List.RowCount = _page.GetDispatcher().GetMaximumOfPartyChatNumber();
                 // Dragging rows is enabled only when the locked settings allow it.
-                dataGridView_List.AllowDrop = _page.IsLocked().Telephone().DragAndDrop();
+                dataGridView_List.AllowDrop = _page.GetDispatcher().Telephone().DragAndDrop();
 
                 ResumeLayout(false);
                 PerformLayout();
@@ -184,10 +184,11 @@ public sealed class RowOrderControl : UserControl
                         dataGridView_List.Rows[i].DefaultCellStyle.BackColor = Color.White;
                         dataGridView_List.Rows[i].Cells[番号.Name].Value = party.GetNumber();
                         partyChatNumber = party.GetNumber();
-                        // The "D2" format pads to two digits. For example, member 5 shows as "05".
-                        dataGridView_List.Rows[i].Cells[電話番号.Name].Value = partyChatNumber.ToString("D2");
+                        // The "00" format pads to two digits. For example, member 5 shows as "05".
+                        // (It was "D2", which decimal does not accept: it threw FormatException.)
+                        dataGridView_List.Rows[i].Cells[電話番号.Name].Value = partyChatNumber.ToString("00");
                         emergencyNumber = party.GetEmergencyNumber();
-                        dataGridView_List.Rows[i].Cells[英数字帳.Name].Value = emergencyNumber.ToString("D2");
+                        dataGridView_List.Rows[i].Cells[英数字帳.Name].Value = emergencyNumber.ToString("00");
                         continue;
                     }
 
@@ -384,7 +385,7 @@ public sealed class RowOrderControl : UserControl
                     // When this setting is off, the emergency number and display text follow the
                     // new position, and each changed member is reported through the row-added
                     // event.
-                    if (!_page.IsLocked().Telephone().DragAndDropSetting())
+                    if (!_page.GetDispatcher().Telephone().DragAndDropSetting())
                     {
                         afterParty.SetEmergencyNumber(insertNumber);
                         // The display text is the new number formatted with the owner's format
@@ -396,7 +397,7 @@ public sealed class RowOrderControl : UserControl
 
                 insertParty.SetNumber(afterNumber);
 
-                if (!_page.IsLocked().Telephone().DragAndDropSetting())
+                if (!_page.GetDispatcher().Telephone().DragAndDropSetting())
                 {
                     insertParty.SetEmergencyNumber(afterNumber);
                     insertParty.SetDisplayText(afterNumber.ToString(_model.Members().Owner().Settings().FormatString()));
@@ -439,7 +440,7 @@ public sealed class RowOrderControl : UserControl
 
                 // This compares a 0-based row index with MaximumNumber. Delete is hidden on that
                 // row, and its Enabled state is left as it was.
-                if (dataGridView_List.CurrentCell.RowIndex == _page.IsLocked().RelationOfPartyChatList().MaximumNumber())
+                if (dataGridView_List.CurrentCell.RowIndex == _page.GetDispatcher().RelationOfPartyChatList().MaximumNumber())
                 {
                     _deleteItem.Visible = false;
                 }
@@ -507,7 +508,7 @@ public sealed class RowOrderControl : UserControl
     {
         // The delete rule is decided by the locked settings. When it refuses, a message is shown
         // and nothing changes.
-        if (_page.IsLocked().RelationOfPartyChatList().CanDelete(_model))
+        if (_page.GetDispatcher().RelationOfPartyChatList().CanDelete(_model))
         {
             var key = _model.Members().GetSignal(dataGridView_List.CurrentCell.RowIndex + 1);
             

@@ -117,13 +117,13 @@ public sealed class SelectionDialog : Form
         // the dialog stays open.
         if (pnlSettings.GetSelectedKey() != null)
         {
-            _selectedModel = pnlSettings.SelectedProduct;
-            _selectedRange = pnlSettings.SelectedVariant;
+            _selectedModel = pnlSettings.SelectedProduct();
+            _selectedRange = pnlSettings.SelectedVariant();
             _selectedInfo = new CodedItem(pnlSettings.GetFunctionFlags());
             // The saved indexes let the next dialog start from the last model and range chosen.
-            JALBETIX.TR8500.Properties.Settings.Default.LastModel = pnlSettings.SelectedProductIndex;
-            JALBETIX.TR8500.Properties.Settings.Default.LastRange = pnlSettings.SelectedVariantIndex;
-            JALBETIX.TR8500.Properties.Settings.Default.BatchLastModel = pnlSettings.SelectedProductIndex;
+            JALBETIX.TR8500.Properties.Settings.Default.LastModel = pnlSettings.SelectedProductIndex();
+            JALBETIX.TR8500.Properties.Settings.Default.LastRange = pnlSettings.SelectedVariantIndex();
+            JALBETIX.TR8500.Properties.Settings.Default.BatchLastModel = pnlSettings.SelectedProductIndex();
             JALBETIX.TR8500.Properties.Settings.Default.Save();
             DialogResult = DialogResult.OK;
             Close();

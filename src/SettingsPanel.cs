@@ -38,7 +38,7 @@ public sealed class SettingsPanel : UserControl
 	internal SettingsPanel(ref ViewFactory factory)
 	{
 		this.factory = factory;
-		cacheSettings = factory.IsLocked().GetCacheSettings();
+		cacheSettings = factory.GetDeviceProvider().GetCacheSettings();
 		InitializeComponent();
 	}
 
@@ -48,7 +48,7 @@ public sealed class SettingsPanel : UserControl
 		LoadOptions();
 		// Registered after the first load so the fields match the options before any change notice
 		// arrives.
-		factory.IsLocked().AddChangedHandler(new MethodInvoker(LoadOptions));
+		factory.GetDispatcher().AddRefreshHandler(new MethodInvoker(LoadOptions));
 	}
 
 	private void SettingsPanel_Validated(object sender, EventArgs e)
@@ -129,7 +129,7 @@ public sealed class SettingsPanel : UserControl
 
 	private void LoadOptions()
 	{
-		serverOptions = factory.IsLocked().GetServerOptions();
+		serverOptions = factory.GetDispatcher().GetServerOptions();
 		// With no options there is nothing to show, and SaveOptions also stays a no-op until a
 		// later load succeeds.
 		if (serverOptions == null)

@@ -42,7 +42,7 @@ public sealed class SettingsPanel2 : UserControl
         this.owner = owner;
         // The probe is taken once at construction. Each feature check below asks it which controls
         // apply, so show, load and save all follow the same set.
-        this.probe = owner.IsLocked().GetProbe();
+        this.probe = owner.GetDeviceProvider().GetProbe();
 
         // 컨트롤 초기화
         this.InitializeComponent();
@@ -94,9 +94,9 @@ public sealed class SettingsPanel2 : UserControl
 
         // The owner calls back into this panel to reload from, or save to, the record. Both are
         // registered only after the first load.
-        this.owner.IsLocked().RegisterLoadHandler(new MethodInvoker(this.ReloadValues));
+        this.owner.GetDispatcher().AddRefreshHandler(new MethodInvoker(this.ReloadValues));
 
-        this.owner.IsLocked().RegisterSaveHandler(new MethodInvoker(this.SaveValues));
+        this.owner.GetDispatcher().AddSaveHandler(new MethodInvoker(this.SaveValues));
     }
 
     private void OnPanelValidated(object sender, EventArgs e)
@@ -324,7 +324,7 @@ public sealed class SettingsPanel2 : UserControl
     {
         // The record is fetched before the thread check, so a null record returns at once on
         // either thread.
-        this.record = this.owner.IsLocked().GetRecord();
+        this.record = this.owner.GetDispatcher().GetItemRecord();
         if (this.record == null)
         {
             return;
@@ -341,7 +341,7 @@ public sealed class SettingsPanel2 : UserControl
         {
             // This depends on the record's features as well as the probe, so it is set on every
             // load and not in ApplyTexts.
-            this.sleepModeCheckBox.Visible = this.probe.Probe20() && this.owner.IsLocked().GetRecord().GetFeatures().SimulcastFunction;
+            this.sleepModeCheckBox.Visible = this.probe.Probe20() && this.owner.GetDispatcher().GetItemRecord().GetFeatures().SimulcastFunction;
             this.isBinding = true;
 
             if (this.probe.SupportsNetworkName())

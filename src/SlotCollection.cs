@@ -25,10 +25,10 @@ public sealed class SlotCollection : CollectionBase
         int index = 0;
         while (index < _capacity)
         {
-            Slot slot = new Slot();
+            SortableItem slot = new SortableItem();
             // Ids are 0-based. The name is id + 1, formatted with a resource format string.
-            slot.SetId(index);
-            slot.SetName((index + 1).ToString(ResourceText.GetText(8245)));
+            slot.ID = index;
+            slot.Name = (index + 1).ToString(ResourceText.GetText(8245));
             InnerList.Add(slot);
             index++;
         }
@@ -39,12 +39,12 @@ public sealed class SlotCollection : CollectionBase
     /// </summary>
     /// <param name="name">Name to.</param>
     /// <returns>If it exists, the value; does not exist when null.</returns>
-    public Slot FindSlotByName(string name)
+    public SortableItem FindSlotByName(string name)
     {
-        foreach (Slot slot in InnerList)
+        foreach (SortableItem slot in InnerList)
         {
             // This is an ordinal, case-sensitive match. The first slot found wins.
-            if (slot.GetName().Equals(name))
+            if (slot.Name.Equals(name))
             {
                 return slot;
             }
@@ -58,11 +58,11 @@ public sealed class SlotCollection : CollectionBase
     /// </summary>
     /// <param name="id">It is an identifying value.</param>
     /// <returns>If it exists, the value; does not exist when null.</returns>
-    public Slot FindSlotById(int id)
+    public SortableItem FindSlotById(int id)
     {
-        foreach (Slot slot in InnerList)
+        foreach (SortableItem slot in InnerList)
         {
-            if (slot.GetId().Equals(id))
+            if (slot.ID.Equals(id))
             {
                 return slot;
             }
@@ -76,7 +76,7 @@ public sealed class SlotCollection : CollectionBase
     /// </summary>
     /// <param name="slot">Slot to add.</param>
     /// <returns>True:added; false:not added.</returns>
-    public bool TryAddSlot(Slot slot)
+    public bool TryAddSlot(SortableItem slot)
     {
         if (slot == null)
         {
@@ -86,7 +86,7 @@ public sealed class SlotCollection : CollectionBase
         // Once the collection is full, the slot is rejected without being changed.
         if (Count < _capacity)
         {
-            int id = slot.GetId();
+            int id = slot.ID;
 
             if (IsIdTaken(id))
             {
@@ -95,10 +95,10 @@ public sealed class SlotCollection : CollectionBase
                 id = NextFreeId();
             }
 
-            slot.SetId(id);
+            slot.ID = id;
             // The name is always rebuilt from the final id, so any name the caller set is
             // overwritten.
-            slot.SetName((id + 1).ToString(ResourceText.GetText(8245)));
+            slot.Name = (id + 1).ToString(ResourceText.GetText(8245));
             InnerList.Add(slot);
             return true;
         }

@@ -25,14 +25,14 @@ public sealed class TimeZonePickerPanel : UserControl {
     internal TimeZonePickerPanel(ref ViewFactory factory) {
         this.timeZones = TimeZoneInfo.GetSystemTimeZones();
         this.viewFactory = factory;
-        this.features = factory.IsLocked().__nc557d45af23d35a816467f4f();
+        this.features = factory.GetDeviceProvider().GetFeatureFlags();
         this.InitializeComponent();
     }
     private void OnPanelLoad(object sender, EventArgs e) {
         this.ApplyTexts();
         this.LoadValues();
         // Registers LoadValues through ccx so that later reloads refresh the controls.
-        this.viewFactory.IsLocked().ccx(new MethodInvoker(this.LoadValues));
+        this.viewFactory.GetDispatcher().AddRefreshHandler(new MethodInvoker(this.LoadValues));
     }
     private void OnPanelValidated(object sender, EventArgs e) {
         this.SaveValues();
@@ -84,7 +84,7 @@ public sealed class TimeZonePickerPanel : UserControl {
     private void LoadValues() {
         // The record is refetched before the thread check, so the marshalled call fetches it
         // again.
-        this.record = this.viewFactory.IsLocked().__nf68569151cd4c5fe32b813c5();
+        this.record = this.viewFactory.GetDispatcher().GetCalibration();
         if (this.record != null) {
             if (this.InvokeRequired) {
                 MethodInvoker TheMethodInvoker = new MethodInvoker(this.LoadValues);

@@ -208,7 +208,7 @@ public sealed class UpgradeForm : Form
             FileInfo fi = new FileInfo(m_FilePath);
             // In boot-only mode the chosen file is sent as it is, with no unzip. The device id is
             // cast to a byte, so only the low 8 bits of the combo value reach the device.
-            if (!UsbDeviceProtocol.SendUpgradeFile(this, (byte)m_USBDevID, CommandCode.RemoteUpgradeBOOT, fi)) return;
+            if (!UsbDeviceProtocol.SendFile(this, (byte)m_USBDevID, CommandCode.RemoteUpgradeBOOT, fi)) return;
         }
         else
         {
@@ -230,7 +230,7 @@ public sealed class UpgradeForm : Form
                 return;
             }
 
-            if (!UsbDeviceProtocol.SendUpgradeFile(this, (byte)m_USBDevID, CommandCode.RemoteUpgradeApp, fis[0]))
+            if (!UsbDeviceProtocol.SendFile(this, (byte)m_USBDevID, CommandCode.RemoteUpgradeApp, fis[0]))
             {
                 if (Directory.Exists(tempAppUpgradeFileDir))
                     Directory.Delete(tempAppUpgradeFileDir, true);
@@ -246,7 +246,7 @@ public sealed class UpgradeForm : Form
         Logger.LogLine(ResourceStrings.Resolve(323523389));
         // After a successful send the device is told to reset. This step is reached only when
         // every earlier check and send has succeeded.
-        UsbDeviceProtocol.SendCommand(default(MessageOwner), (byte)10);
+        UsbDeviceProtocol.Probe(default(MessageOwner), (byte)10);
         Dialogs.ShowMessage(this, ResourceText.GetText(6211));
 
         // Over TCP the link is released after the reset and the form is put back to the not-found

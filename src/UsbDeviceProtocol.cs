@@ -620,105 +620,105 @@ internal static class UsbDeviceProtocol
         }
         if (type == readData.GetEncoder().StatusCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadStatus();
+            return readData.GetDeviceProvider().GetFeatures().CanReadStatus();
         }
         if (type == readData.GetEncoder().TableCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadTable();
+            return readData.GetDeviceProvider().GetFeatures().CanReadTable();
         }
         if (type == readData.GetEncoder().AuxiliaryCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadAuxiliary();
+            return readData.GetDeviceProvider().GetFeatures().CanReadAuxiliary();
         }
         if (type == readData.GetEncoder().SettingsCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadSettings();
+            return readData.GetDeviceProvider().GetFeatures().CanReadSettings();
         }
         if (type == readData.GetEncoder().DirectoryCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadDirectory();
+            return readData.GetDeviceProvider().GetFeatures().CanReadDirectory();
         }
         if (type == readData.GetEncoder().ExtendedCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadExtended();
+            return readData.GetDeviceProvider().GetFeatures().CanReadExtended();
         }
         if (type == readData.GetEncoder().PositionCode())
         {
-            return readData.GetEncoder().GetFeatures().HasPosition();
+            return readData.GetDeviceProvider().GetFeatures().HasPosition();
         }
         if (type == readData.GetEncoder().ResetCode())
         {
-            return readData.GetEncoder().GetFeatures().HasEncryption();
+            return readData.GetDeviceProvider().GetFeatures().HasEncryption();
         }
         if (type == readData.GetEncoder().ClearBlockCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadClearBlock();
+            return readData.GetDeviceProvider().GetFeatures().CanReadClearBlock();
         }
         if (type == readData.GetEncoder().ReservedCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadReserved();
+            return readData.GetDeviceProvider().GetFeatures().CanReadReserved();
         }
         if (type == readData.GetEncoder().AppendixCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadAppendix();
+            return readData.GetDeviceProvider().GetFeatures().CanReadAppendix();
         }
         if (type == readData.GetEncoder().ChannelCode())
         {
-            return readData.GetEncoder().GetFeatures().HasChannels();
+            return readData.GetDeviceProvider().GetFeatures().HasChannels();
         }
         if (type == readData.GetEncoder().ZoneCode())
         {
-            return readData.GetEncoder().GetFeatures().HasZones();
+            return readData.GetDeviceProvider().GetFeatures().HasZones();
         }
         if (type == readData.GetEncoder().SessionCode())
         {
-            return readData.GetEncoder().GetFeatures().HasSession();
+            return readData.GetDeviceProvider().GetFeatures().HasSession();
         }
         if (type == readData.GetEncoder().TimeCode())
         {
-            return readData.GetEncoder().GetFeatures().HasTime();
+            return readData.GetDeviceProvider().GetFeatures().HasTime();
         }
         if (type == readData.GetEncoder().ModeCode())
         {
-            return readData.GetEncoder().GetFeatures().HasEncryption();
+            return readData.GetDeviceProvider().GetFeatures().HasEncryption();
         }
         if (type == readData.GetEncoder().EncryptCodeA())
         {
-            return readData.GetEncoder().GetFeatures().HasEncryption();
+            return readData.GetDeviceProvider().GetFeatures().HasEncryption();
         }
         if (type == readData.GetEncoder().EncryptCodeC())
         {
-            return readData.GetEncoder().GetFeatures().HasEncryption();
+            return readData.GetDeviceProvider().GetFeatures().HasEncryption();
         }
         if (type == readData.GetEncoder().EncryptCodeB())
         {
-            return readData.GetEncoder().GetFeatures().HasEncryption();
+            return readData.GetDeviceProvider().GetFeatures().HasEncryption();
         }
         if (type == readData.GetEncoder().LargeBlockCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadLargeBlock();
+            return readData.GetDeviceProvider().GetFeatures().CanReadLargeBlock();
         }
         if (type == readData.GetEncoder().TailCode())
         {
-            return readData.GetEncoder().GetFeatures().CanReadTail();
+            return readData.GetDeviceProvider().GetFeatures().CanReadTail();
         }
         if (type == readData.GetEncoder().BindingCode())
         {
-            return readData.GetEncoder().GetBindingFeatures().IsEnabled();
+            return readData.GetDeviceProvider().CreateSource().IsEnabled();
         }
         if (type == readData.GetEncoder().BindingAltCode())
         {
-            return readData.GetEncoder().GetBindingAltFeatures().IsEnabled();
+            return readData.GetDeviceProvider().CreateSink().IsEnabled();
         }
         if (type == readData.GetEncoder().ChannelListCode())
         {
-            return readData.GetEncoder().GetFeatures().IsEnabled();
+            return readData.GetDeviceProvider().GetEnabledFlags().IsEnabled();
         }
         if (type == readData.GetEncoder().EntryCode())
         {
-            return readData.GetEncoder().GetFeatures().IsEnabled();
+            return readData.GetDeviceProvider().GetEnabledFlags().IsEnabled();
         }
-        return type == readData.GetEncoder().OptionalCode() && readData.GetEncoder().GetFeatures().CanReadOptional();
+        return type == readData.GetEncoder().OptionalCode() && readData.GetDeviceProvider().GetFeatures().CanReadOptional();
     }
 
     /// <summary>
@@ -788,7 +788,7 @@ internal static class UsbDeviceProtocol
             }
             string NewHardware = ReadDeviceSerial();
             reader.GetProfile().SetTitle(NewHardware);
-            device.GetEncoder().SetDispatcher(reader);
+            device.Bind(reader);
         }
         else
         {
@@ -828,7 +828,7 @@ internal static class UsbDeviceProtocol
     /// </summary>
     public static bool ApplyResponse(Frame response, Dispatcher currentReader)
     {
-        IEncoder md = currentReader.GetProfile().GetEncoder();
+        IEncoder md = currentReader.GetOwner().GetEncoder();
 
         byte code = response.GetPayload()[0];
         ushort length = ByteConverter.ToUInt16(response.GetPayload(), 4);
@@ -859,56 +859,56 @@ internal static class UsbDeviceProtocol
             currentReader.GetProfile().SetName(flow);
             return true;
         }
-        if (code == currentReader.GetProfile().GetEncoder().StatusCode())
+        if (code == currentReader.GetOwner().GetEncoder().StatusCode())
         {
             if (!PacketDecoder.ParseStatusByVersion(md.StatusVersion(), value, currentReader.GetItemRecord(), currentReader.GetSettings()))
             {
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().TableCode())
+        else if (code == currentReader.GetOwner().GetEncoder().TableCode())
         {
             if (!PacketDecoder.ParseChannelsByVersion(md.TableVersion(), value, currentReader.GetHandlerEntry()))
             {
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().SettingsCode())
+        else if (code == currentReader.GetOwner().GetEncoder().SettingsCode())
         {
             if (!PacketDecoder.ParseSettingsByVersion(md.SettingsVersion(), value, currentReader.GetSettings()))
             {
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().PositionCode())
+        else if (code == currentReader.GetOwner().GetEncoder().PositionCode())
         {
             if (!PacketDecoder.ParseCalibrationByVersion(md.PositionVersion(), value, currentReader.GetCalibration()))
             {
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().ChannelCode())
+        else if (code == currentReader.GetOwner().GetEncoder().ChannelCode())
         {
             if (!PacketDecoder.ParseLabelsByVersion(md.ChannelVersion(), value, currentReader.GetChannelRecord()))
             {
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().ZoneCode())
+        else if (code == currentReader.GetOwner().GetEncoder().ZoneCode())
         {
             if (!PacketDecoder.ParseTextByVersion(md.ZoneVersion(), value, currentReader.GetServerOptions()))
             {
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().TimeCode())
+        else if (code == currentReader.GetOwner().GetEncoder().TimeCode())
         {
             if (!PacketDecoder.ParseRangeLimits(md.TimeVersion(), value, currentReader.GetLayoutRules()))
             {
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().ModeCode())
+        else if (code == currentReader.GetOwner().GetEncoder().ModeCode())
         {
             Logger.LogLine(string.Format(ResourceStrings.Resolve(323522137), code));
             if (!PacketDecoder.ParseDeviceCode(md.ModeVersion(), value, currentReader.GetDeviceCode()))
@@ -916,7 +916,7 @@ internal static class UsbDeviceProtocol
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().EncryptCodeA())
+        else if (code == currentReader.GetOwner().GetEncoder().EncryptCodeA())
         {
             Logger.LogLine(ResourceStrings.Resolve(323522055));
             if (!PacketDecoder.ParseEncryptDataA(md.EncryptVersionA(), value, currentReader.GetEncryptData()))
@@ -924,7 +924,7 @@ internal static class UsbDeviceProtocol
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().EncryptCodeB())
+        else if (code == currentReader.GetOwner().GetEncoder().EncryptCodeB())
         {
             Logger.LogLine(ResourceStrings.Resolve(323522066));
             if (!PacketDecoder.ParseEncryptDataB(md.EncryptVersionB(), value, currentReader.GetEncryptDataB()))
@@ -932,7 +932,7 @@ internal static class UsbDeviceProtocol
                 return false;
             }
         }
-        else if (code == currentReader.GetProfile().GetEncoder().EncryptCodeC())
+        else if (code == currentReader.GetOwner().GetEncoder().EncryptCodeC())
         {
             Logger.LogLine(ResourceStrings.Resolve(323522094));
             if (!PacketDecoder.ParseEncryptDataC(md.EncryptVersionC(), value, currentReader.GetEncryptDataC()))
@@ -940,42 +940,55 @@ internal static class UsbDeviceProtocol
                 return false;
             }
         }
-        else if (code != currentReader.GetProfile().GetEncoder().TailCode() && code != currentReader.GetProfile().GetEncoder().LargeBlockCode())
+        else if (code != currentReader.GetOwner().GetEncoder().TailCode() && code != currentReader.GetOwner().GetEncoder().LargeBlockCode())
         {
-            if (code == currentReader.GetProfile().GetEncoder().BindingCode())
+            if (code == currentReader.GetOwner().GetEncoder().BindingCode())
             {
                 if (!PacketDecoder.ParseGroupA(value, currentReader.GetBindings()))
                 {
                     return false;
                 }
             }
-            else if (code == currentReader.GetProfile().GetEncoder().BindingAltCode())
+            else if (code == currentReader.GetOwner().GetEncoder().BindingAltCode())
             {
                 if (!PacketDecoder.ParseGroupB(value, currentReader.GetBindingsAlt()))
                 {
                     return false;
                 }
             }
-            else if (code == currentReader.GetProfile().GetEncoder().ChannelListCode())
+            else if (code == currentReader.GetOwner().GetEncoder().ChannelListCode())
             {
                 if (!PacketDecoder.ParseSignalsByVersion(md.ChannelListVersion(), value, currentReader.GetUserBindings(), currentReader.GetSignalList()))
                 {
                     return false;
                 }
             }
-            else if (code == currentReader.GetProfile().GetEncoder().EntryCode())
+            else if (code == currentReader.GetOwner().GetEncoder().EntryCode())
             {
-                if (!PacketDecoder.ParseSignalListByVersion(md.EntryVersion(), value, currentReader.GetEntryList()))
+                if (!PacketDecoder.ParseSignalListByVersion(md.EntryVersion(), value, currentReader.GetSignalList()))
                 {
                     return false;
                 }
             }
-            else if (code == currentReader.GetProfile().GetEncoder().SessionCode() && !PacketDecoder.ParseSessionBlock(md.SessionReadVersion(), value, currentReader.GetSessionOptions()))
+            else if (code == currentReader.GetOwner().GetEncoder().SessionCode() && !PacketDecoder.ParseSessionBlock(md.SessionVersion(), value, currentReader.GetSessionOptions()))
             {
                 return false;
             }
         }
         return true;
+    }
+
+    /// <summary>
+    /// 解析文件中的数据块: a frame that failed ParseFrame's marker, length or CRC check comes in as
+    /// null and is refused; any other frame is applied like a device reply.
+    /// </summary>
+    public static bool ApplyFrame(Frame frame, Dispatcher document)
+    {
+        if (frame == null)
+        {
+            return false;
+        }
+        return ApplyResponse(frame, document);
     }
 
     /// <summary>
@@ -1112,7 +1125,7 @@ internal static class UsbDeviceProtocol
             {
                 ViewFactory param = ViewFactory.Create(reTemp.GetOwner(), reTemp.GetRange(), reTemp.GetCodedItem(), true);
 
-                Dispatcher backItem = param.GetEncoder().CreateDispatcher(
+                Dispatcher backItem = param.CreateDispatcher(
                     reTemp.GetOwner(),
                     reTemp.GetRange(),
                     reTemp.GetCodedItem());
@@ -1168,7 +1181,7 @@ internal static class UsbDeviceProtocol
         if (EnterUpdateMode(CommandCode.Update, MessageOwner.Write, protocol, out err))
         {
             //开始提交参数
-            if (!RunStepsForDevice(f, updateData, updateData.GetEncoder().GetProfile(), out err, false))
+            if (!RunStepsForDevice(f, updateData, updateData.GetDispatcher().GetProfile(), out err, false))
             {
                 Logger.LogLine(ResourceStrings.Resolve(323522522));
                 return false;
@@ -1203,7 +1216,7 @@ internal static class UsbDeviceProtocol
     {
         int i, j, k;
         List<BlockRecord> RfParmarJg = new List<BlockRecord>();
-        IList<ParameterRegion> RfRegion = ParameterCatalog.BuildParameterCatalog(null);
+        IList<ParameterGroup> RfRegion = ParameterCatalog.BuildParameterCatalog(null);
         for (i = 0; i < RfRegion.Count; i++)
         {
             for (j = 0; j < RfRegion[i].Items.Count; j++)
@@ -1333,6 +1346,15 @@ internal static class UsbDeviceProtocol
         return sendData;
     }
 
+    /// <summary>
+    /// 文件数据块: the document and backup files wrap each block as a parameter write is wrapped,
+    /// 8 header bytes then the data, so ApplyFrame reads it back like a device reply.
+    /// </summary>
+    public static byte[] WrapBlock(byte command, ParameterKind protocol, byte[] data, int len, int counter)
+    {
+        return BuildCommand(command, protocol, data, len, counter);
+    }
+
     private static bool RequestBlock(byte code)
     {
         byte[] command = BuildCommand(code, ParameterKind.Validation, new byte[4], 1, 0);
@@ -1341,7 +1363,7 @@ internal static class UsbDeviceProtocol
 
     private static bool WriteStatus(ViewFactory ru9SetBack, ItemRecord rwPsd)
     {
-        byte[] defaultByte = Encoder.ToVersionedBytes(ru9SetBack.GetEncoder().StatusVersion(), rwPsd, ru9SetBack.GetEncoder().GetSettings(), true);
+        byte[] defaultByte = Encoder.ToVersionedBytes(ru9SetBack.GetEncoder().StatusVersion(), rwPsd, ru9SetBack.GetDispatcher().GetSettings(), true);
         byte[] data = BuildCommand(ru9SetBack.GetEncoder().StatusCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
@@ -1713,24 +1735,24 @@ internal static class UsbDeviceProtocol
                 if (code == document.GetEncoder().StatusCode())
                 {
                     Logger.LogLine(ResourceStrings.Resolve(323520754));
-                    result = WriteStatus(document, document.GetEncoder().GetItemRecord());
+                    result = WriteStatus(document, document.GetDispatcher().GetItemRecord());
                 }
                 else if (code == document.GetEncoder().TableCode())
                 {
                     Logger.LogLine(ResourceStrings.Resolve(323520659));
-                    result = WriteTable(document, document.GetEncoder().GetHandlerEntry());
+                    result = WriteTable(document, document.GetDispatcher().GetHandlerEntry());
                 }
                 else if (code == document.GetEncoder().SettingsCode())
                 {
                     Logger.LogLine(ResourceStrings.Resolve(323520693));
-                    if (!document.GetEncoder().GetFeatures().SkipSettingsWrite())
+                    if (!document.GetDeviceProvider().GetFeatures().SkipSettingsWrite())
                     {
-                        result = WriteSettings(document, document.GetEncoder().GetSettings());
+                        result = WriteSettings(document, document.GetDispatcher().GetSettings());
                     }
                 }
                 else if (code == document.GetEncoder().ResetCode())
                 {
-                    if (document.GetEncoder().GetFeatures().CanWriteReset())
+                    if (document.GetDeviceProvider().GetFeatures().CanWriteReset())
                     {
                         Logger.LogLine(ResourceStrings.Resolve(323520577));
                         result = WriteReset(document);
@@ -1738,7 +1760,7 @@ internal static class UsbDeviceProtocol
                 }
                 else if (code == document.GetEncoder().ClearBlockCode())
                 {
-                    if (document.GetEncoder().GetFeatures().CanWriteClearBlock())
+                    if (document.GetDeviceProvider().GetFeatures().CanWriteClearBlock())
                     {
                         Logger.LogLine(ResourceStrings.Resolve(323520615));
                         result = WriteClearBlock(document);
@@ -1746,7 +1768,7 @@ internal static class UsbDeviceProtocol
                 }
                 else if (code == document.GetEncoder().ExtendedCode())
                 {
-                    if (document.GetEncoder().GetFeatures().CanWriteExtended())
+                    if (document.GetDeviceProvider().GetFeatures().CanWriteExtended())
                     {
                         Logger.LogLine(ResourceStrings.Resolve(323520624));
                         result = WriteExtended(document);
@@ -1754,7 +1776,7 @@ internal static class UsbDeviceProtocol
                 }
                 else if (code == document.GetEncoder().ReservedCode())
                 {
-                    if (document.GetEncoder().GetFeatures().CanWriteReserved())
+                    if (document.GetDeviceProvider().GetFeatures().CanWriteReserved())
                     {
                         Logger.LogLine(ResourceStrings.Resolve(323520523));
                         result = WriteReserved(document);
@@ -1762,7 +1784,7 @@ internal static class UsbDeviceProtocol
                 }
                 else if (code == document.GetEncoder().AppendixCode())
                 {
-                    if (document.GetEncoder().GetFeatures().CanWriteAppendix())
+                    if (document.GetDeviceProvider().GetFeatures().CanWriteAppendix())
                     {
                         Logger.LogLine(ResourceStrings.Resolve(323520546));
                         result = WriteAppendix(document);
@@ -1772,93 +1794,93 @@ internal static class UsbDeviceProtocol
                 {
                     if (code == document.GetEncoder().ZoneCode())
                     {
-                        if (document.GetEncoder().GetFeatures().HasZones())
+                        if (document.GetDeviceProvider().GetFeatures().HasZones())
                         {
                             Logger.LogLine(ResourceStrings.Resolve(323520569));
-                            result = WriteZone(document, document.GetEncoder().GetServerOptions());
+                            result = WriteZone(document, document.GetDispatcher().GetServerOptions());
                         }
                     }
                     else if (code == document.GetEncoder().TimeCode())
                     {
-                        if (document.GetEncoder().GetFeatures().HasTime())
+                        if (document.GetDeviceProvider().GetFeatures().HasTime())
                         {
                             Logger.LogLine(ResourceStrings.Resolve(323520988));
-                            result = WriteTime(document, document.GetEncoder().GetLayoutRules());
+                            result = WriteTime(document, document.GetDispatcher().GetLayoutRules());
                         }
                     }
                     else if (code == document.GetEncoder().ModeCode())
                     {
-                        if (document.GetEncoder().GetFeatures().HasEncryption())
+                        if (document.GetDeviceProvider().GetFeatures().HasEncryption())
                         {
                             Logger.LogLine(string.Format(ResourceStrings.Resolve(323521022), code));
-                            result = WriteMode(document, document.GetEncoder().GetDeviceCode());
+                            result = WriteMode(document, document.GetDispatcher().GetDeviceCode());
                         }
                     }
                     else if (code == document.GetEncoder().EncryptCodeA())
                     {
-                        if (document.GetEncoder().GetFeatures().HasEncryption())
+                        if (document.GetDeviceProvider().GetFeatures().HasEncryption())
                         {
                             Logger.LogLine(ResourceStrings.Resolve(323520912));
-                            result = WriteEncryptData(document, document.GetEncoder().GetEncryptData());
+                            result = WriteEncryptData(document, document.GetDispatcher().GetEncryptData());
                         }
                     }
                     else if (code == document.GetEncoder().EncryptCodeB())
                     {
-                        if (document.GetEncoder().GetFeatures().HasEncryption())
+                        if (document.GetDeviceProvider().GetFeatures().HasEncryption())
                         {
                             Logger.LogLine(ResourceStrings.Resolve(323520946));
-                            result = WriteEncryptData(document, document.GetEncoder().GetEncryptDataB());
+                            result = WriteEncryptData(document, document.GetDispatcher().GetEncryptDataB());
                         }
                     }
                     else if (code == document.GetEncoder().EncryptCodeC())
                     {
-                        if (document.GetEncoder().GetFeatures().HasEncryption())
+                        if (document.GetDeviceProvider().GetFeatures().HasEncryption())
                         {
                             Logger.LogLine(ResourceStrings.Resolve(323520853));
-                            result = WriteEncryptData(document, document.GetEncoder().GetEncryptDataC());
+                            result = WriteEncryptData(document, document.GetDispatcher().GetEncryptDataC());
                         }
                     }
                     else if (code == document.GetEncoder().BindingCode())
                     {
                         Logger.LogLine(ResourceStrings.Resolve(323520872));
-                        if (document.GetEncoder().GetBindingFeatures().IsEnabled())
+                        if (document.GetDeviceProvider().CreateSource().IsEnabled())
                         {
-                            result = WriteBindings(document, document.GetEncoder().GetBindings());
+                            result = WriteBindings(document, document.GetDispatcher().GetBindings());
                         }
                     }
                     else if (code == document.GetEncoder().BindingAltCode())
                     {
-                        if (document.GetEncoder().GetBindingAltFeatures().IsEnabled())
+                        if (document.GetDeviceProvider().CreateSink().IsEnabled())
                         {
                             Logger.LogLine(ResourceStrings.Resolve(323520782));
-                            result = WriteBindingsAlt(document, document.GetEncoder().GetBindingsAlt());
+                            result = WriteBindingsAlt(document, document.GetDispatcher().GetBindingsAlt());
                         }
                     }
                     else if (code == document.GetEncoder().ChannelListCode())
                     {
                         Logger.LogLine(ResourceStrings.Resolve(323520803));
-                        result = WriteUserBindings(document, document.GetEncoder().GetUserBindings());
+                        result = WriteUserBindings(document, document.GetDispatcher().GetUserBindings());
                     }
                     else if (code == document.GetEncoder().PositionCode())
                     {
-                        if (document.GetEncoder().GetFeatures().HasPosition())
+                        if (document.GetDeviceProvider().GetFeatures().HasPosition())
                         {
                             Logger.LogLine(ResourceStrings.Resolve(323520831));
-                            result = WritePosition(document, document.GetEncoder().GetCalibration());
+                            result = WritePosition(document, document.GetDispatcher().GetCalibration());
                         }
                     }
                     else if (code == document.GetEncoder().ChannelCode())
                     {
-                        if (document.GetEncoder().GetFeatures().HasChannels())
+                        if (document.GetDeviceProvider().GetFeatures().HasChannels())
                         {
                             Logger.LogLine(ResourceStrings.Resolve(323521228));
-                            result = WriteChannel(document, document.GetEncoder().GetChannelRecord());
+                            result = WriteChannel(document, document.GetDispatcher().GetChannelRecord());
                         }
                     }
-                    else if (code == document.GetEncoder().SessionCode() && document.GetEncoder().GetFeatures().HasSession())
+                    else if (code == document.GetEncoder().SessionCode() && document.GetDeviceProvider().GetFeatures().HasSession())
                     {
                         Logger.LogLine(ResourceStrings.Resolve(323521253));
-                        result = WriteSession(document, document.GetEncoder().GetSessionOptions());
+                        result = WriteSession(document, document.GetDispatcher().GetSessionOptions());
                     }
                 }
                 if (result)

@@ -395,7 +395,7 @@ public sealed class DeviceWriteForm : Form
             UsbDeviceProtocol.SetSessionKey( this.textBoxPassword.Text.Trim() );
 
             int errorCode = 0;
-            DeviceProfile profile = UsbDeviceProtocol.RequestProfile( CommandCode.WriteParam, MessageOwner.Window, out errorCode );
+            DeviceProfile profile = UsbDeviceProtocol.ReadDeviceProfile( CommandCode.WriteParam, MessageOwner.Window, out errorCode );
             if ( profile != null )
             {
                 // The keys are sent in a fixed order, first key with code 3 and then second key
@@ -414,7 +414,7 @@ public sealed class DeviceWriteForm : Form
 
                 // When command 10 fails no message is shown here, only the bar is filled; success
                 // alone shows message 6166.
-                if ( UsbDeviceProtocol.SendCommand( MessageOwner.Window, 10 ) == false )
+                if ( UsbDeviceProtocol.Probe( MessageOwner.Window, 10 ) == false )
                 {
                     backgroundWorker.ReportProgress( 100 );
                     return;

@@ -2,7 +2,14 @@ using System.Windows.Forms;
 
 public abstract class ViewFactory
 {
+    public abstract DeviceProvider GetDeviceProvider();
+    public abstract IChannelBindings GetBindings();
+    public abstract Dispatcher GetDispatcher();
     public abstract void Bind(Dispatcher dispatcher);
+    public abstract IEncoder GetEncoder();
+    public abstract ILogger GetLogger();
+    /// <summary>A new, empty document of this factory's kind, e.g. to read a device into.</summary>
+    public abstract Dispatcher CreateDispatcher(UsbDeviceNode device, ChannelTone tone, FunctionEntry function);
     /// <summary>
     /// Picks the handler type by device model, compared by reference against the ChannelDirectory
     /// entries. Returns null if device or tone is null or the model is not listed.
@@ -36,7 +43,7 @@ public abstract class ViewFactory
             {
                 // Only this group gets ProtocolHost with explicit helper objects; the other
                 // ProtocolHost group passes nulls.
-                result = new ProtocolHost(device, tone, function, flag, new ProtocolHost.StaticDefaults(), new ProtocolHost.mq(), new ProtocolHost.mp());
+                result = new ProtocolHost(device, tone, function, flag, new ProtocolHost.StaticDefaults(), new IEncoder(), new DefaultLogger());
             }
 
             else
