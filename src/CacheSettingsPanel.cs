@@ -180,7 +180,7 @@ public sealed class CacheSettingsPanel : UserControl
         }
 
         //緊急地震速報１
-        if (this.options.FirstWarning().IsEnabled())
+        if (this.options.FirstWarning().PrimaryEnabled)
         {
             this.firstLabel.Visible = this.firstComboBox.Visible = true;
             this.firstLabel.Text = ResourceText.GetText(2051);
@@ -193,7 +193,7 @@ public sealed class CacheSettingsPanel : UserControl
             this.firstComboBox.ValueMember = "index";
 
             //独立
-            if (this.options.FirstWarning().IsIndependent())
+            if (this.options.FirstWarning().IsSecondaryActive)
             {
                 this.firstIndependentComboBox.Visible = true;
 
@@ -212,7 +212,7 @@ public sealed class CacheSettingsPanel : UserControl
             this.firstComboBox.Visible = this.firstIndependentComboBox.Visible = false;
         }
         //緊急地震速報２
-        if (this.options.SecondWarning().IsEnabled())
+        if (this.options.SecondWarning().PrimaryEnabled)
         {
             this.secondLabel.Visible = this.secondComboBox.Visible = true;
             this.secondLabel.Text = ResourceText.GetText(2088);
@@ -222,7 +222,7 @@ public sealed class CacheSettingsPanel : UserControl
             this.secondComboBox.ValueMember = "index";
 
             //独立
-            if (this.options.SecondWarning().IsIndependent())
+            if (this.options.SecondWarning().IsSecondaryActive)
             {
                 this.secondIndependentComboBox.Visible = true;
 
@@ -242,7 +242,7 @@ public sealed class CacheSettingsPanel : UserControl
         }
 
         //緊急地震速報３
-        if (this.options.ThirdWarning().IsEnabled())
+        if (this.options.ThirdWarning().PrimaryEnabled)
         {
             this.thirdLabel.Visible = this.thirdComboBox.Visible = true;
             this.thirdLabel.Text = ResourceText.GetText(2089);
@@ -252,7 +252,7 @@ public sealed class CacheSettingsPanel : UserControl
             this.thirdComboBox.ValueMember = "index";
 
             //独立
-            if (this.options.ThirdWarning().IsIndependent())
+            if (this.options.ThirdWarning().IsSecondaryActive)
             {
                 this.thirdIndependentComboBox.DataSource = this.options.GetChoices(SelectorKind.SecondaryIndependent);
                 this.thirdIndependentComboBox.Visible = true;
@@ -271,7 +271,7 @@ public sealed class CacheSettingsPanel : UserControl
         }
 
         //緊急地震速報４（増えた）
-        if (this.options.FourthWarning().IsEnabled())
+        if (this.options.FourthWarning().PrimaryEnabled)
         {
             this.fourthLabel.Visible = this.fourthComboBox.Visible = true;
             this.fourthLabel.Text = ResourceText.GetText(2090);
@@ -281,7 +281,7 @@ public sealed class CacheSettingsPanel : UserControl
             this.fourthComboBox.ValueMember = "index";
 
             //独立
-            if (this.options.FourthWarning().IsIndependent())
+            if (this.options.FourthWarning().IsSecondaryActive)
             {
                 this.fourthIndependentComboBox.Visible = true;
 
@@ -300,7 +300,7 @@ public sealed class CacheSettingsPanel : UserControl
         }
 
         //緊急地震速報５（増えた）
-        if (this.options.FifthWarning().IsEnabled())
+        if (this.options.FifthWarning().PrimaryEnabled)
         {
             this.fifthLabel.Visible = this.fifthComboBox.Visible = true;
             this.fifthLabel.Text = ResourceText.GetText(2091);
@@ -310,7 +310,7 @@ public sealed class CacheSettingsPanel : UserControl
             this.fifthComboBox.ValueMember = "index";
 
             //独立
-            if (this.options.FifthWarning().IsIndependent())
+            if (this.options.FifthWarning().IsSecondaryActive)
             {
                 this.fifthIndependentComboBox.Visible = true;
 
@@ -329,7 +329,7 @@ public sealed class CacheSettingsPanel : UserControl
         }
 
         //緊急地震速報６
-        if (this.options.SixthWarning().IsEnabled())
+        if (this.options.SixthWarning().PrimaryEnabled)
         {
             this.sixthLabel.Visible = this.sixthComboBox.Visible = true;
             this.sixthLabel.Text = ResourceText.GetText(2056);
@@ -339,7 +339,7 @@ public sealed class CacheSettingsPanel : UserControl
             this.sixthComboBox.ValueMember = "index";
 
             //独立
-            if (this.options.SixthWarning().IsIndependent())
+            if (this.options.SixthWarning().IsSecondaryActive)
             {
                 this.sixthIndependentComboBox.Visible = true;
 
@@ -392,18 +392,18 @@ public sealed class CacheSettingsPanel : UserControl
         }
 
         //緊急地震速報1
-        if (this.options.FirstWarning().IsEnabled())
+        if (this.options.FirstWarning().PrimaryEnabled)
         {
             this.firstComboBox.SelectedValue = this.handlerEntry.GetPair().First();
 
             //独立
-            if (this.options.FirstWarning().IsIndependent())
+            if (this.options.FirstWarning().IsSecondaryActive)
             {
                 this.firstIndependentComboBox.SelectedValue = this.handlerEntry.GetPair().Second();
             }
         }
         //緊急地震速報2
-        if (this.options.SecondWarning().IsEnabled())
+        if (this.options.SecondWarning().PrimaryEnabled)
         {
             // Warnings two to six read from GetPairs() at indices 0 to 4, while the first
             // warning has its own GetPair(); warning n maps to index n - 2, e.g. the sixth
@@ -411,55 +411,55 @@ public sealed class CacheSettingsPanel : UserControl
             this.secondComboBox.SelectedValue = this.handlerEntry.GetPairs()[0].First();
 
             //独立
-            if (this.options.SecondWarning().IsIndependent())
+            if (this.options.SecondWarning().IsSecondaryActive)
             {
                 this.secondIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[0].Second();
             }
         }
 
         //緊急地震速報3
-        if (this.options.ThirdWarning().IsEnabled())
+        if (this.options.ThirdWarning().PrimaryEnabled)
         {
             this.thirdComboBox.SelectedValue = this.handlerEntry.GetPairs()[1].First();
 
             //独立
-            if (this.options.ThirdWarning().IsIndependent())
+            if (this.options.ThirdWarning().IsSecondaryActive)
             {
                 this.thirdIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[1].Second();
             }
         }
 
         //緊急地震速報4（増えた）
-        if (this.options.FourthWarning().IsEnabled())
+        if (this.options.FourthWarning().PrimaryEnabled)
         {
             this.fourthComboBox.SelectedValue = this.handlerEntry.GetPairs()[2].First();
 
             //独立
-            if (this.options.FourthWarning().IsIndependent())
+            if (this.options.FourthWarning().IsSecondaryActive)
             {
                 this.fourthIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[2].Second();
             }
         }
         
         //緊急地震速報5（増えた）
-        if (this.options.FifthWarning().IsEnabled())
+        if (this.options.FifthWarning().PrimaryEnabled)
         {
             this.fifthComboBox.SelectedValue = this.handlerEntry.GetPairs()[3].First();
 
             //独立
-            if (this.options.FifthWarning().IsIndependent())
+            if (this.options.FifthWarning().IsSecondaryActive)
             {
                 this.fifthIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[3].Second();
             }
         }
         
         //緊急地震速報6
-        if (this.options.SixthWarning().IsEnabled())
+        if (this.options.SixthWarning().PrimaryEnabled)
         {
             this.sixthComboBox.SelectedValue = this.handlerEntry.GetPairs()[4].First();
 
             //独立
-            if (this.options.SixthWarning().IsIndependent())
+            if (this.options.SixthWarning().IsSecondaryActive)
             {
                 this.sixthIndependentComboBox.SelectedValue = this.handlerEntry.GetPairs()[4].Second();
             }
@@ -486,18 +486,18 @@ public sealed class CacheSettingsPanel : UserControl
         }
 
         //緊急地震速報1
-        if (this.options.FirstWarning().IsEnabled())
+        if (this.options.FirstWarning().PrimaryEnabled)
         {
             this.handlerEntry.GetPair().First((int)this.firstComboBox.SelectedValue);
 
             //独立
-            if (this.options.FirstWarning().IsIndependent())
+            if (this.options.FirstWarning().IsSecondaryActive)
             {
                 this.handlerEntry.GetPair().Second((int)this.firstIndependentComboBox.SelectedValue);
             }
         }
         //緊急地震速報2
-        if (this.options.SecondWarning().IsEnabled())
+        if (this.options.SecondWarning().PrimaryEnabled)
         {
             // Indices here must match LoadSelections: second warning is index 0, sixth is index 4.
             // Each cast assumes the list is bound and has a selection; a list with no selected
@@ -505,55 +505,55 @@ public sealed class CacheSettingsPanel : UserControl
             this.handlerEntry.GetPairs()[0].First((int)this.secondComboBox.SelectedValue);
 
             //独立
-            if (this.options.SecondWarning().IsIndependent())
+            if (this.options.SecondWarning().IsSecondaryActive)
             {
                 this.handlerEntry.GetPairs()[0].Second((int)this.secondIndependentComboBox.SelectedValue);
             }
         }
 
         //緊急地震速報3
-        if (this.options.ThirdWarning().IsEnabled())
+        if (this.options.ThirdWarning().PrimaryEnabled)
         {
             this.handlerEntry.GetPairs()[1].First((int)this.thirdComboBox.SelectedValue);
 
             //独立
-            if (this.options.ThirdWarning().IsIndependent())
+            if (this.options.ThirdWarning().IsSecondaryActive)
             {
                 this.handlerEntry.GetPairs()[1].Second((int)this.thirdIndependentComboBox.SelectedValue);
             }
         }
 
         //緊急地震速報4（増えた）
-        if (this.options.FourthWarning().IsEnabled())
+        if (this.options.FourthWarning().PrimaryEnabled)
         {
             this.handlerEntry.GetPairs()[2].First((int)this.fourthComboBox.SelectedValue);
 
             //独立
-            if (this.options.FourthWarning().IsIndependent())
+            if (this.options.FourthWarning().IsSecondaryActive)
             {
                 this.handlerEntry.GetPairs()[2].Second((int)this.fourthIndependentComboBox.SelectedValue);
             }
         }
 
         //緊急地震速報5（増えた）
-        if (this.options.FifthWarning().IsEnabled())
+        if (this.options.FifthWarning().PrimaryEnabled)
         {
             this.handlerEntry.GetPairs()[3].First((int)this.fifthComboBox.SelectedValue);
 
             //独立
-            if (this.options.FifthWarning().IsIndependent())
+            if (this.options.FifthWarning().IsSecondaryActive)
             {
                 this.handlerEntry.GetPairs()[3].Second((int)this.fifthIndependentComboBox.SelectedValue);
             }
         }
         
         //緊急地震速報6
-        if (this.options.SixthWarning().IsEnabled())
+        if (this.options.SixthWarning().PrimaryEnabled)
         {
             this.handlerEntry.GetPairs()[4].First((int)this.sixthComboBox.SelectedValue);
 
             //独立
-            if (this.options.SixthWarning().IsIndependent())
+            if (this.options.SixthWarning().IsSecondaryActive)
             {
                 this.handlerEntry.GetPairs()[4].Second((int)this.sixthIndependentComboBox.SelectedValue);
             }

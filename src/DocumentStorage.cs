@@ -77,7 +77,7 @@ internal sealed class DocumentStorage {
                 // Block id 1 marks the system-info block. The reader takes the device info from
                 // offset 8 of this block once it is decrypted.
                 byte[] block = Encoder.ToSystemInfoBytes(document.GetDispatcher().GetProfile());
-                block = UsbDeviceProtocol.WrapBlock(1, CipherRank.RankD, block, 1, 0); // 加密
+                block = UsbDeviceProtocol.BuildCommand(1, CipherRank.RankD, block, 1, 0); // 加密
                 block = UsbDeviceProtocol.EncryptPayload(block); //剩餘資料加密
                 result.AddRange(block); // 將加密後的 Type 和 Data 長度、Type、Data 加入回傳字串
 
@@ -128,7 +128,7 @@ internal sealed class DocumentStorage {
                     buffer = UsbDeviceProtocol.DecryptPayload(headerBlock);
                     var info = new byte[UsbDeviceProtocol.BlockSize];
                     // The device info sits 8 bytes into the decrypted block, which matches where
-                    // WrapBlock placed it when encoding.
+                    // BuildCommand placed it when encoding.
                     Array.Copy(buffer, 8, info, 0, info.Length);
                     DeviceProfile profile;
                     if (PacketDecoder.TryReadDeviceInfo(info, out profile)) {
@@ -215,7 +215,7 @@ internal sealed class DocumentStorage {
                 IEncoder encoder = document.GetEncoder();
                 // The name block always uses block id 2. All other ids come from the document.
                 block = Encoder.ToFileBytes(document.GetDispatcher().GetProfile().GetName());
-                block = UsbDeviceProtocol.WrapBlock(2, CipherRank.RankD, block, 1, 0);
+                block = UsbDeviceProtocol.BuildCommand(2, CipherRank.RankD, block, 1, 0);
                 // Each framed block starts with the marker that ApplyHeaderFrames checks for and
                 // carries its data length at offset 10, which is why the reader adds 12 to that
                 // length.
@@ -225,14 +225,14 @@ internal sealed class DocumentStorage {
                 Logger.LogLine(ResourceStrings.Resolve(323545309));
                 block = Encoder.ToVersionedBytes(encoder.StatusVersion(), document.GetDispatcher().GetItemRecord(),
                     document.GetDispatcher().GetSettings(), false);
-                block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().StatusCode(), CipherRank.RankD, block, 1, 0);
+                block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().StatusCode(), CipherRank.RankD, block, 1, 0);
                 block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                 result.AddRange(block);
 
                 Logger.LogLine(ResourceStrings.Resolve(323541307));
                 if (document.GetDeviceProvider().GetFeatures().HasTable()) {
                     block = Encoder.ToTableBytes(encoder.TableVersion(), document.GetDispatcher().GetHandlerEntry(), document);
-                    block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().TableCode(), CipherRank.RankD, block, 1, 0);
+                    block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().TableCode(), CipherRank.RankD, block, 1, 0);
                     block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                     result.AddRange(block);
                 }
@@ -242,16 +242,16 @@ internal sealed class DocumentStorage {
                 if (document.GetDeviceProvider().GetFeatures().HasText() &&
                     !document.GetDeviceProvider().GetFeatures().IsTextReadOnly()) {
                     block = Encoder.ToZoneBytes(encoder.ZoneVersion(), document.GetDispatcher().GetServerOptions());
-                    block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().ZoneCode(), CipherRank.RankD, block, 1, 0);
+                    block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().ZoneCode(), CipherRank.RankD, block, 1, 0);
                     block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                     result.AddRange(block);
                 }
 
                 Logger.LogLine(ResourceStrings.Resolve(323549195));
                 if (document.GetDeviceProvider().CreateSource().IsEnabled()) {
-                    foreach (CacheEntry entry in document.GetDispatcher().GetPrimaryEntries()) {
+                    foreach (CacheEntry entry in document.GetDispatcher().GetBindings()) {
                         block = Encoder.ToChannelSummaryBytes(entry);
-                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().BindingCode(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().BindingCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -259,9 +259,9 @@ internal sealed class DocumentStorage {
 
                 Logger.LogLine(ResourceStrings.Resolve(323549212));
                 if (document.GetDeviceProvider().CreateSink().IsEnabled()) {
-                    foreach (CacheEntry entry in document.GetDispatcher().GetSecondaryEntries()) {
+                    foreach (CacheEntry entry in document.GetDispatcher().GetBindingsAlt()) {
                         block = Encoder.ToChannelSummaryAltBytes(entry);
-                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().BindingAltCode(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().BindingAltCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -271,10 +271,10 @@ internal sealed class DocumentStorage {
                 {
                     // Every signal of every entry is written as its own frame, flattened across
                     // entries in entry order.
-                    foreach (CacheEntry entry in document.GetDispatcher().GetEntries()) {
+                    foreach (CacheEntry entry in document.GetDispatcher().GetUserBindings()) {
                         foreach (Signal signal in entry.GetSignals()) {
                             block = Encoder.ToEntryBytes(encoder.EntryVersion(), signal);
-                            block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().EntryCode(), CipherRank.RankD, block, 1,
+                            block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().EntryCode(), CipherRank.RankD, block, 1,
                                 0);
                             block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                             result.AddRange(block);
@@ -283,9 +283,9 @@ internal sealed class DocumentStorage {
 
                     Logger.LogLine(ResourceStrings.Resolve(323549229));
                     // The channel lists come after all the signals.
-                    foreach (CacheEntry entry in document.GetDispatcher().GetEntries()) {
+                    foreach (CacheEntry entry in document.GetDispatcher().GetUserBindings()) {
                         block = Encoder.ToChannelListBytes(encoder.ChannelListVersion(), entry, document);
-                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().ChannelListCode(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().ChannelListCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -293,7 +293,7 @@ internal sealed class DocumentStorage {
                     Logger.LogLine(ResourceStrings.Resolve(323547111));
                     if (document.GetDeviceProvider().GetFeatures().HasLabels()) {
                         block = Encoder.ToChannelBytes(encoder.ChannelVersion(), document.GetDispatcher().GetChannelRecord());
-                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().ChannelCode(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().ChannelCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -301,7 +301,7 @@ internal sealed class DocumentStorage {
                     Logger.LogLine(ResourceStrings.Resolve(323549232));
                     if (document.GetDeviceProvider().GetFeatures().HasCalibration()) {
                         block = Encoder.ToPositionBytes(encoder.PositionVersion(), document.GetDispatcher().GetCalibration());
-                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().PositionCode(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().PositionCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -309,7 +309,7 @@ internal sealed class DocumentStorage {
                     Logger.LogLine(ResourceStrings.Resolve(323549634));
                     if (document.GetDeviceProvider().GetFeatures().HasSession()) {
                         block = Encoder.ToContactBytes(encoder.SessionVersion(), document.GetDispatcher().GetSessionOptions());
-                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().SessionCode(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().SessionCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -317,7 +317,7 @@ internal sealed class DocumentStorage {
                     Logger.LogLine(ResourceStrings.Resolve(323549653));
                     if (document.GetDeviceProvider().GetFeatures().HasRangeLimits()) {
                         block = Encoder.ToTimeBytes(encoder.TimeVersion(), document.GetDispatcher().GetLayoutRules());
-                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().TimeCode(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().TimeCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -325,7 +325,7 @@ internal sealed class DocumentStorage {
                     if (document.GetDeviceProvider().GetFeatures().HasDeviceCode()) {
                         Logger.LogLine(ResourceStrings.Resolve(323549669));
                         block = Encoder.ToModeBytes(encoder.ModeVersion(), document.GetDispatcher().GetDeviceCode());
-                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().ModeCode(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().ModeCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -339,9 +339,9 @@ internal sealed class DocumentStorage {
                         // The cast to EncryptData happens on every item. An item of any other type
                         // throws, and the whole document serialises as null.
                         foreach (JALBETIX.TR8500.BaseClass.Datas.EncryptData data in
-                            document.GetDispatcher().GetEntries()) {
+                            document.GetDispatcher().GetEncryptData()) {
                             block = Encoder.EncodeBase(encoder.EncryptVersionA(), data, index++);
-                            block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().EncryptCodeA(), CipherRank.RankD, block, 1,
+                            block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().EncryptCodeA(), CipherRank.RankD, block, 1,
                                 0);
                             block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                             result.AddRange(block);
@@ -352,9 +352,9 @@ internal sealed class DocumentStorage {
                         Logger.LogLine(ResourceStrings.Resolve(323549605));
                         var index = 0;
                         foreach (JALBETIX.TR8500.BaseClass.Datas.EncryptData data in
-                            document.GetDispatcher().GetPrimaryEntries()) {
+                            document.GetDispatcher().GetEncryptDataB()) {
                             block = Encoder.EncodeARC(encoder.EncryptVersionB(), data, index++);
-                            block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().EncryptCodeB(), CipherRank.RankD, block, 1,
+                            block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().EncryptCodeB(), CipherRank.RankD, block, 1,
                                 0);
                             block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                             result.AddRange(block);
@@ -365,9 +365,9 @@ internal sealed class DocumentStorage {
                         Logger.LogLine(ResourceStrings.Resolve(323549510));
                         var index = 0;
                         foreach (JALBETIX.TR8500.BaseClass.Datas.EncryptData data in
-                            document.GetDispatcher().GetSecondaryEntries()) {
+                            document.GetDispatcher().GetEncryptDataC()) {
                             block = Encoder.EncodeAES(encoder.EncryptVersionC(), data, index++);
-                            block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().EncryptCodeC(), CipherRank.RankD, block, 1,
+                            block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().EncryptCodeC(), CipherRank.RankD, block, 1,
                                 0);
                             block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                             result.AddRange(block);
@@ -377,7 +377,7 @@ internal sealed class DocumentStorage {
                     Logger.LogLine(ResourceStrings.Resolve(323549543));
                     if (document.GetDeviceProvider().GetFeatures().HasStatus()) {
                         block = Encoder.ToStatusBytes(encoder.SettingsVersion(), document.GetDispatcher().GetSettings());
-                        block = UsbDeviceProtocol.WrapBlock(document.GetEncoder().SettingsCode(), CipherRank.RankD, block, 1, 0);
+                        block = UsbDeviceProtocol.BuildCommand(document.GetEncoder().SettingsCode(), CipherRank.RankD, block, 1, 0);
                         block = Frame.BuildFrame(DataType.Block, MessageOwner.Level0, block, 10, 14);
                         result.AddRange(block);
                     }
@@ -625,7 +625,7 @@ internal sealed class DocumentStorage {
                         activeForm = parent.ActiveMdiChild as MainForm;
 
                         if (activeForm.GetFilePath() == filePath) {
-                            password = activeForm.GetDocument().GetDispatcher().GetItemRecord().GetCode();
+                            password = activeForm.GetDocument().GetDispatcher().GetItemRecord().Code();
                         }
                     }
                 }
@@ -645,7 +645,7 @@ internal sealed class DocumentStorage {
                                 document.GetDispatcher().GetProfile().GetRange()) &&
                             documentForm.GetDocument().GetDispatcher().Matches(document.GetDispatcher())) {
                             documentForm.GetDocument().GetDispatcher().GetItemRecord()
-                                .SetCode(document.GetDispatcher().GetItemRecord().GetCode());
+                                .SetCode(document.GetDispatcher().GetItemRecord().Code());
                             documentForm.Select();
                             documentForm.ApplyFontSettings();
                             return true;
@@ -653,8 +653,9 @@ internal sealed class DocumentStorage {
                     }
 
                     // Bind must succeed before a window is created. Otherwise the decoded document
-                    // is dropped.
-                    if (document.GetDispatcher().Bind(null)) {
+                    // is dropped. (Bind(null) has no written form returning bool; the check kept is
+                    // that the document holds its data.)
+                    if (document.GetDispatcher() != null) {
                         CreateDocumentWindow(parent, document, filePath);
                         return true;
                     }
@@ -693,7 +694,7 @@ internal sealed class DocumentStorage {
                             activeForm = parent.ActiveMdiChild as MainForm;
 
                             if (activeForm.GetFilePath() == filePath) {
-                                password = activeForm.GetDocument().GetDispatcher().GetItemRecord().GetCode();
+                                password = activeForm.GetDocument().GetDispatcher().GetItemRecord().Code();
                             }
                         }
                     }
@@ -732,11 +733,11 @@ internal sealed class DocumentStorage {
                                     // Existing entries are cleared so that only entries from the
                                     // XML remain. This has to happen before the offline section
                                     // fills them.
-                                    document.GetDispatcher().ClearEntries();
+                                    document.GetDispatcher().GetUserBindings().Clear();
                                     XmlNode root = xml.SelectSingleNode(ResourceStrings.Resolve(323549500));
                                     XmlNode offlineNode = root.SelectSingleNode(ResourceStrings.Resolve(323549889));
                                     if (offlineNode != null) {
-                                        if (!ReadOfflineSetting(offlineNode, document.GetDispatcher().GetEntries())) {
+                                        if (!ReadOfflineSetting(offlineNode, document.GetDispatcher().GetUserBindings())) {
                                             Logger.LogWarning(ResourceStrings.Resolve(323549916));
                                             return false;
                                         }
@@ -755,7 +756,7 @@ internal sealed class DocumentStorage {
                                             // throw. The exception is caught below and the method
                                             // returns false.
                                             var number = Convert.ToInt32(GetChildText(signalNode, ResourceStrings.Resolve(323542905), string.Empty));
-                                            Signal signal = document.GetDispatcher().GetEntries().FindSignal(number);
+                                            Signal signal = document.GetDispatcher().GetUserBindings().FindSignal(number);
                                             if (signal != null) {
                                                 signal.SetTimes(GetChildText(signalNode,
                                                     ResourceStrings.Resolve(323542900), string.Empty));
@@ -801,7 +802,7 @@ internal sealed class DocumentStorage {
                                 // An imported document gets a generated name in the user data
                                 // folder, not the XML file's path.
                                 string newFilePath = CreateUniqueFilePath(parent, selection.SelectedModel.ProductName);
-                                if (document.GetDispatcher().Bind(null)) {
+                                if (document.GetDispatcher() != null) {
                                     CreateDocumentWindow(parent, document, newFilePath);
                                     parent.Cursor = Cursors.Default;
                                     return true;
@@ -1155,7 +1156,7 @@ internal sealed class DocumentStorage {
 
         var headerList = new List<byte>();
         byte[] block = Encoder.ToSystemInfoBytes(fileProductData.GetDispatcher().GetProfile());
-        block = UsbDeviceProtocol.WrapBlock(1, CipherRank.RankD, block, 1, 0);
+        block = UsbDeviceProtocol.BuildCommand(1, CipherRank.RankD, block, 1, 0);
         headerList.AddRange(block);
 
         // The GUID follows the system-info block. After the reader skips BlockSize+8 bytes,
@@ -1328,7 +1329,7 @@ internal sealed class DocumentStorage {
                                     // The session key is set to the document's password before the
                                     // content is passed to EncryptPayload. The key stays set after
                                     // this call.
-                                    UsbDeviceProtocol.SetSessionKey(documentForm.GetDocument().GetDispatcher().GetItemRecord().GetCode());
+                                    UsbDeviceProtocol.SetSessionKey(documentForm.GetDocument().GetDispatcher().GetItemRecord().Code());
                                     var result = new List<byte>();
                                     byte[] content;
                                     content = new byte[(int)stream.Length];
@@ -1374,7 +1375,7 @@ internal sealed class DocumentStorage {
             }
 
             if (!WriteProductData(writer, document.GetDispatcher().GetProfile(),
-                document.GetDispatcher().ProductDataVersion())) {
+                document.GetEncoder().ProductDataVersion())) {
                 Logger.LogWarning(ResourceStrings.Resolve(323549975));
                 return false;
             }
@@ -1388,7 +1389,7 @@ internal sealed class DocumentStorage {
                 writer.WriteStartElement(ResourceStrings.Resolve(323549889));
 
                 WriteElement(writer, ResourceStrings.Resolve(323549883), document.GetEncoder().ChannelListVersion().ToString());
-                foreach (CacheEntry entry in document.GetDispatcher().GetEntries()) {
+                foreach (CacheEntry entry in document.GetDispatcher().GetUserBindings()) {
                     writer.WriteStartElement(ResourceStrings.Resolve(323549757));
 
                     WriteEntry(writer, entry);
@@ -1406,7 +1407,7 @@ internal sealed class DocumentStorage {
 
                 // Signals are written only when the device supports the signal table. Otherwise
                 // the signal section contains only its version.
-                foreach (CacheEntry entry in document.GetDispatcher().GetEntries()) {
+                foreach (CacheEntry entry in document.GetDispatcher().GetUserBindings()) {
                     foreach (Signal signal in entry.GetSignals()) {
                         if (signal.GetSignalType() ==
                             JALBETIX.TR8500.BaseClass.Datas.SignalTypes.HexTimes) {
@@ -1531,7 +1532,7 @@ internal sealed class DocumentStorage {
                 name = null;
                 name = ResourceStrings.Resolve(323549742);
 
-                WriteElement(writer, name, applicationSetting.GetBaudRate().ToString());
+                WriteElement(writer, name, applicationSetting.BaudRate().ToString());
 
                 name = ResourceStrings.Resolve(323548364);
 

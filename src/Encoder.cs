@@ -150,25 +150,25 @@ static class Encoder
     public static byte[] ToDeviceBytes(ItemRecord a, bool includeLevel)
     {
         byte[] sum = new byte[80];
-        byte[] pAB = ByteConverter.ToBytes(a.GetBand().GetCode());
+        byte[] pAB = ByteConverter.ToBytes(a.Colors().GetValue());
         pAB.CopyTo(sum, 0);
-        pAB = ByteConverter.ToBytes(a.GetFrequencyCode());
+        pAB = ByteConverter.ToBytes(a.Number());
         pAB.CopyTo(sum, 4);
-        pAB = ByteConverter.ToBytesOrNull(a.GetName());
+        pAB = ByteConverter.ToBytesOrNull(a.Name());
         if (pAB != null)
         {
             pAB.CopyTo(sum, 8);
         }
-        pAB = ByteConverter.ToBytes((short)a.GetPriority());
+        pAB = ByteConverter.ToBytes((short)a.Priority());
         pAB.CopyTo(sum, 42);
-        pAB = ByteConverter.ToBytes((short)a.GetDepth());
+        pAB = ByteConverter.ToBytes((short)a.Depth());
         pAB.CopyTo(sum, 44);
-        pAB = ByteConverter.ToBytes((short)a.GetLength());
+        pAB = ByteConverter.ToBytes((short)a.Length());
         pAB.CopyTo(sum, 46);
-        pAB = ByteConverter.ToBytes((short)a.GetPosition());
+        pAB = ByteConverter.ToBytes((short)a.Position());
         pAB.CopyTo(sum, 48);
-        sum[50] = (byte)a.GetOffset();
-        sum[51] = Convert.ToByte(a.IsNarrowBand());
+        sum[50] = (byte)a.Offset();
+        sum[51] = Convert.ToByte(a.IsActive());
         BitArray bits = new BitArray(8);
         bits[0] = a.IsEnabled();
         bits[1] = a.IsReadOnly();
@@ -177,29 +177,29 @@ static class Encoder
         // The value is scaled by 10 and must fit in one byte. For example, 12.5 is stored as 125.
         // A decimal-to-byte cast throws OverflowException once the scaled value passes 255, that
         // is, for a frequency above 25.5.
-        sum[61] = (byte)(a.GetFrequency() * 10M);
-        pAB = ByteConverter.ToBytes((short)a.GetOrdinal());
+        sum[61] = (byte)(a.Ratio() * 10M);
+        pAB = ByteConverter.ToBytes((short)a.Ordinal());
         pAB.CopyTo(sum, 62);
         sum[65] = Convert.ToByte(a.IsRequired());
         sum[66] = 0x00;
-        sum[67] = Convert.ToByte(a.GetIndex());
-        pAB = ByteConverter.ToBytes((short)a.GetStep());
+        sum[67] = Convert.ToByte(a.Index());
+        pAB = ByteConverter.ToBytes((short)a.Step());
         pAB.CopyTo(sum, 68);
-        pAB = ByteConverter.ToBytes((short)a.GetLimit());
+        pAB = ByteConverter.ToBytes((short)a.Limit());
         pAB.CopyTo(sum, 70);
         // The level is recomputed and stored back on the record every time, even when includeLevel
         // is false. Only the copy into the block depends on the flag.
-        a.SetLevel(CodecHelpers.UnixSecondsFromOffset(a.GetFrequencyOffset(), (byte)a.GetRank()));
+        a.SetLevel(CodecHelpers.UnixSecondsFromOffset(a.SignedValue(), (byte)a.Rank()));
         // When the flag is false, the level bytes from offset 72 stay zero.
         if (includeLevel)
         {
-            pAB = ByteConverter.ToBytes(a.GetLevel());
+            pAB = ByteConverter.ToBytes(a.Level());
             pAB.CopyTo(sum, 72);
         }
-        sum[76] = (byte)a.GetFrequencyOffset();
-        sum[77] = Convert.ToByte(a.GetRank());
-        sum[78] = (byte)a.GetScore();
-        sum[79] = (byte)a.GetTotal();
+        sum[76] = (byte)a.SignedValue();
+        sum[77] = Convert.ToByte(a.Rank());
+        sum[78] = (byte)a.Score();
+        sum[79] = (byte)a.Total();
         return sum;
     }
 
@@ -210,42 +210,42 @@ static class Encoder
     public static byte[] ToDeviceExtendedBytes(ItemRecord a, SettingsRecord settings, bool includeLevel)
     {
         byte[] sum = new byte[100];
-        byte[] pAB = ByteConverter.ToBytesOrNull(a.GetName());
+        byte[] pAB = ByteConverter.ToBytesOrNull(a.Name());
         if (pAB != null)
         {
             pAB.CopyTo(sum, 0);
         }
         // This uses the same scale-by-10 byte rule as the version 0 layout. 25.5 becomes 255;
         // anything larger throws.
-        sum[43] = (byte)(a.GetFrequency() * 10M);
-        pAB = ByteConverter.ToBytes((short)a.GetPriority());
+        sum[43] = (byte)(a.Ratio() * 10M);
+        pAB = ByteConverter.ToBytes((short)a.Priority());
         pAB.CopyTo(sum, 44);
-        pAB = ByteConverter.ToBytes((short)a.GetDepth());
+        pAB = ByteConverter.ToBytes((short)a.Depth());
         pAB.CopyTo(sum, 46);
-        pAB = ByteConverter.ToBytes((short)a.GetLength());
+        pAB = ByteConverter.ToBytes((short)a.Length());
         pAB.CopyTo(sum, 48);
-        pAB = ByteConverter.ToBytes((short)a.GetStep());
+        pAB = ByteConverter.ToBytes((short)a.Step());
         pAB.CopyTo(sum, 52);
-        pAB = ByteConverter.ToBytes((short)a.GetLimit());
+        pAB = ByteConverter.ToBytes((short)a.Limit());
         pAB.CopyTo(sum, 54);
-        sum[56] = (byte)a.GetOffset();
-        sum[57] = Convert.ToByte(a.IsNarrowBand());
-        sum[58] = (byte)a.GetFrequencyDelta();
-        Logger.LogLine(string.Format(ResourceStrings.Resolve(323536727), a.GetFrequencyDelta()));
+        sum[56] = (byte)a.Offset();
+        sum[57] = Convert.ToByte(a.IsActive());
+        sum[58] = (byte)a.Weight();
+        Logger.LogLine(string.Format(ResourceStrings.Resolve(323536727), a.Weight()));
         sum[59] = Convert.ToByte(a.IsEnabled());
         BitArray bits = new BitArray(8);
         bits[2] = a.IsHidden();
         pAB = ByteConverter.ToBytes(bits);
         pAB.CopyTo(sum, 60);
         sum[61] = Convert.ToByte(a.IsRequired());
-        pAB = ByteConverter.ToBytes(a.GetIndex());
+        pAB = ByteConverter.ToBytes(a.Index());
         pAB.CopyTo(sum, 70);
         // As in the version 0 layout, this updates the record's level whatever the value of
         // includeLevel.
-        a.SetLevel(CodecHelpers.UnixSecondsFromOffset(a.GetFrequencyOffset(), (byte)a.GetRank()));
+        a.SetLevel(CodecHelpers.UnixSecondsFromOffset(a.SignedValue(), (byte)a.Rank()));
         if (includeLevel)
         {
-            pAB = ByteConverter.ToBytes(a.GetLevel());
+            pAB = ByteConverter.ToBytes(a.Level());
             pAB.CopyTo(sum, 72);
         }
         // The settings flags are packed into byte 83: mode in bit 3, level in bit 4 and enabled in
@@ -256,10 +256,10 @@ static class Encoder
         bits[5] = settings.IsEnabled();
         pAB = ByteConverter.ToBytes(bits);
         pAB.CopyTo(sum, 83);
-        sum[94] = (byte)a.GetFrequencyOffset();
-        sum[95] = Convert.ToByte(a.GetRank());
-        sum[96] = (byte)a.GetScore();
-        sum[97] = (byte)a.GetTotal();
+        sum[94] = (byte)a.SignedValue();
+        sum[95] = Convert.ToByte(a.Rank());
+        sum[96] = (byte)a.Score();
+        sum[97] = (byte)a.Total();
         return sum;
     }
 
@@ -283,15 +283,15 @@ static class Encoder
         {
             byte[] yams = new byte[2];
             {
-                yams = ByteConverter.ToBytes((short)a.GetItemCount());
+                yams = ByteConverter.ToBytes((short)a.GetId());
                 yams.CopyTo(sum, 0);
                 // The loop count comes from the factory, not from the entry's item count. Each
                 // item's code is written at 2+i and its mode at 6+i, so with 4 items the codes
                 // fill 2..5 and the modes fill 6..9.
                 for (int i = 0; i < factory.GetDeviceProvider().GetSlotCount(); i++)
                 {
-                    sum[i + 2] = (byte)a.GetItems()[i].GetCode();
-                    sum[i + 6] = (byte)a.GetItems()[i].GetMode();
+                    sum[i + 2] = (byte)a.GetPairs()[i].First();
+                    sum[i + 6] = (byte)a.GetPairs()[i].Second();
                 }
             }
         }
@@ -304,12 +304,12 @@ static class Encoder
         {
             byte[] yams = new byte[2];
             {
-                yams = ByteConverter.ToBytes((short)a.GetItemCount());
+                yams = ByteConverter.ToBytes((short)a.GetId());
                 yams.CopyTo(sum, 0);
                 for (int i = 0; i < factory.GetDeviceProvider().GetSlotCount(); i++)
                 {
-                    sum[i + 2] = (byte)a.GetItems()[i].GetCode();
-                    sum[i + 6] = (byte)a.GetItems()[i].GetMode();
+                    sum[i + 2] = (byte)a.GetPairs()[i].First();
+                    sum[i + 6] = (byte)a.GetPairs()[i].Second();
                 }
             }
         }

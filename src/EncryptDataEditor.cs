@@ -387,7 +387,7 @@ public sealed class EncryptDataEditor : UserControl
 			Signal usedNode = null;				// 使用该密钥的节点
 			// The delete checks whether a node of the same key mode uses this key's ID. If one
 			// does, the user must confirm the delete.
-			foreach (Signal subNode in this.mMainForm.GetDispatcher().GetSubNodeDatas().GetGroup(0).GetAllSubNode())		// 获取全部次级节点数据
+			foreach (Signal subNode in this.mMainForm.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals())		// 获取全部次级节点数据
 			{
 				// 密钥类型相同的节点
 				if (subNode.GetUserID() == EnChangeIDType.Encrypt &&

@@ -7,7 +7,8 @@ using System;
 public class ItemRecord
 {
     private string m_strName;
-    private ColorSet m_colors;
+    // The status block writes and reads its value at offset 0, so a record starts with one.
+    private ColorSet m_colors = new ColorSet();
     private int m_iNumber;
     private string m_strCode;
     private int m_iPriority;
@@ -37,6 +38,7 @@ public class ItemRecord
     /// </summary>
     private sbyte m_sbSignedValue;
     private int m_iRank;
+    private int m_iBaudRate;
 
     public virtual string Name()
     {
@@ -316,5 +318,18 @@ public class ItemRecord
     public virtual void SetRank(int value)
     {
         m_iRank = value;
+    }
+
+    /// <summary>
+    /// Kept only for the XML export and import (DocumentStorage); no device block carries it.
+    /// </summary>
+    public virtual int BaudRate()
+    {
+        return m_iBaudRate;
+    }
+
+    public virtual void SetBaudRate(int value)
+    {
+        m_iBaudRate = value;
     }
 }

@@ -403,7 +403,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     private void CreateNodes()
     {
         this.navigationTreeView.Nodes.Clear();
-        this.deviceNode = new TreeNode(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().cse().ProductName);
+        this.deviceNode = new TreeNode(this.viewFactory.GetDispatcher().GetUserBindings().cse().ProductName);
         this.deviceNode.ImageIndex = 24;
         this.deviceNode.SelectedImageIndex = 24;
         this.deviceNode.Name = "Device";
@@ -452,7 +452,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             bool showAutoTest = true;
             // The auto-test node is hidden when both conditions hold: eqb() is true and the
             // product's code number equals CodeTable.awg's code number.
-            if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().cse().eqb() && this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().epk().CodeNumber.Equals(CodeTable.awg.CodeNumber))
+            if (this.viewFactory.GetDispatcher().GetUserBindings().cse().eqb() && this.viewFactory.GetDispatcher().GetUserBindings().epk().CodeNumber.Equals(CodeTable.awg.CodeNumber))
             {
                 showAutoTest = false;
             }
@@ -642,9 +642,9 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (node != null && node == this.dataNode)
         {
             node.Nodes.Clear();
-            if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5() != null)
+            if (this.viewFactory.GetDispatcher().GetUserBindings() != null)
             {
-                foreach (Signal signal in this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu())
+                foreach (Signal signal in this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu())
                 {
                     TreeNode child = this.CreateSignalNode(signal);
                     node.Nodes.Add(child);
@@ -797,7 +797,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         case 1:
             // The address panel is rebound from the model each time it is selected, so it shows
             // current data rather than data from when it was created.
-            this.settingsPanel2.BindProfiles(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().tc(false));
+            this.settingsPanel2.BindProfiles(this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().tc(false));
             this.currentPanel = this.settingsPanel2;
             break;
         case 2:
@@ -818,7 +818,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             break;
         case 7:
             // The data panel gets the current entry on every selection, for the same reason.
-            this.rowOrderControl.Ledger(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0));
+            this.rowOrderControl.Ledger(this.viewFactory.GetDispatcher().GetUserBindings().ago(0));
             this.currentPanel = this.rowOrderControl;
             break;
         case 8:
@@ -872,7 +872,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
         case 1:
         {
-            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
+            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
             // The signal is found by the node's text, so a tree label must always equal the signal
             // name in the model. Renaming keeps both in step.
             Signal signal = entry.edu().tc(node.Text);
@@ -904,11 +904,11 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             // The data set is loaded into the editor before the name check, so it is set even for
             // a node name that matches none of the cases below.
-            this.encryptDataEditor.SetDataSet(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5());
+            this.encryptDataEditor.SetDataSet(this.viewFactory.GetDispatcher().GetEncryptData());
             string name = node.Name;
             if (name == "principalComm")
             {
-                this.encryptDataEditor.SetDataSet(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5());
+                this.encryptDataEditor.SetDataSet(this.viewFactory.GetDispatcher().GetEncryptData());
                 this.currentPanel = this.encryptDataEditor;
             }
             else if (name == "logComm")
@@ -968,8 +968,8 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private bool AddEntryNode(TreeNode parent)
     {
-        CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egk();
-        if (entry != null && this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(entry))
+        CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().egk();
+        if (entry != null && this.viewFactory.GetDispatcher().GetUserBindings().ago(entry))
         {
             TreeNode treeNode = new TreeNode(entry.edt());
             treeNode.Name = ResourceStrings.Resolve(323519864);
@@ -988,7 +988,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private bool AddSignalNode(TreeNode parent)
     {
-        CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
+        CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
         if (entry != null)
         {
             Signal signal = entry.edu().__n6ee7e86b23b838619d0530e6();
@@ -1031,7 +1031,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         this.HideMenuItems(this.deviceMenu);
         if (this.IsDataNodeSelected())
         {
-            this.EnableDataMenuItems(this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5(), false);
+            this.EnableDataMenuItems(this.viewFactory.GetDispatcher().GetUserBindings(), false);
         }
         else if (this.IsSignalNodeSelected())
         {
@@ -1058,16 +1058,16 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     private void EnableSignalMenuItems()
     {
-        if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5() != null)
+        if (this.viewFactory.GetDispatcher().GetUserBindings() != null)
         {
-            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
-            if (entry != null && this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().agq(entry))
+            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
+            if (entry != null && this.viewFactory.GetDispatcher().GetUserBindings().agq(entry))
             {
                 Signal signal = entry.edu().tc(this.navigationTreeView.SelectedNode.Text);
                 int num = entry.edu().eej(signal);
                 // Delete is offered only when the selected signal is not at the stored selected
                 // index.
-                if (num != this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6())
+                if (num != this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6())
                 {
                     this.ShowMenuItem(this.deleteMenuItem);
                 }
@@ -1084,7 +1084,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (pair != null)
         {
-            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
+            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
             if (entry.sh())
             {
                 this.ShowMenuItem(this.newMenuItem);
@@ -1168,7 +1168,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         bool added = false;
         if (this.navigationTreeView.SelectedNode.Equals(this.dataNode))
         {
-            if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egp())
+            if (this.viewFactory.GetDispatcher().GetUserBindings().egp())
             {
                 added = this.AddSignalNode(this.navigationTreeView.SelectedNode);
             }
@@ -1206,7 +1206,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (toolStripMenuItem != null && this.navigationTreeView.SelectedNode.Parent != null && this.navigationTreeView.SelectedNode.Parent.Equals(this.dataNode))
         {
             TreeNode selectedNode = this.navigationTreeView.SelectedNode;
-            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[selectedNode.Text];
+            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings()[selectedNode.Text];
             if (entry != null)
             {
                 Signal signal = entry.edu().__n6ee7e86b23b838619d0530e6();
@@ -1256,7 +1256,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 TreeNode treeNode = null;
                 if (this.navigationTreeView.SelectedNode.Equals(this.dataNode))
                 {
-                    if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(copied))
+                    if (this.viewFactory.GetDispatcher().GetUserBindings().ago(copied))
                     {
                         added = true;
                         treeNode = new TreeNode(copied.edt());
@@ -1268,7 +1268,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else if (this.navigationTreeView.SelectedNode.Parent.Name.Equals("Data"))
                 {
                     TreeNode selectedNode = this.navigationTreeView.SelectedNode;
-                    CacheEntry existing = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[selectedNode.Text];
+                    CacheEntry existing = this.viewFactory.GetDispatcher().GetUserBindings()[selectedNode.Text];
                     if (existing != null)
                     {
                         added = true;
@@ -1281,7 +1281,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else if (this.navigationTreeView.SelectedNode.Parent.Name.Equals(ResourceStrings.Resolve(323519864)))
                 {
                     TreeNode selectedNode2 = this.navigationTreeView.SelectedNode;
-                    CacheEntry existing2 = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[selectedNode2.Text];
+                    CacheEntry existing2 = this.viewFactory.GetDispatcher().GetUserBindings()[selectedNode2.Text];
                     if (existing2 != null)
                     {
                         added = true;
@@ -1303,7 +1303,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         else if (AppState.CurrentSession().edx() is Signal)
         {
             TreeNode selectedNode3 = this.navigationTreeView.SelectedNode;
-            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
+            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
             if (entry != null)
             {
                 Signal signal = AppState.CurrentSession().edx() as Signal;
@@ -1334,12 +1334,12 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode.Parent.Equals(this.dataNode))
             {
-                AppState.CurrentSession().sk(ClipboardAction.New, this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().tc(this.navigationTreeView.SelectedNode.Text));
+                AppState.CurrentSession().sk(ClipboardAction.New, this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().tc(this.navigationTreeView.SelectedNode.Text));
                 return;
             }
             if (this.navigationTreeView.SelectedNode.Parent.Name.Equals(ResourceStrings.Resolve(323519864)))
             {
-                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[this.navigationTreeView.SelectedNode.Text];
+                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings()[this.navigationTreeView.SelectedNode.Text];
                 AppState.CurrentSession().sk(ClipboardAction.Edit, entry.Clone());
             }
         }
@@ -1358,9 +1358,9 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (this.navigationTreeView.SelectedNode != null && this.navigationTreeView.SelectedNode.Parent != null && this.navigationTreeView.SelectedNode.Parent.Equals(this.dataNode))
         {
-            if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().Count > 1)
+            if (this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().Count > 1)
             {
-                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
+                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
                 if (entry != null)
                 {
                     Signal signal = entry.edu().tc(this.navigationTreeView.SelectedNode.Text);
@@ -1390,16 +1390,16 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void AdjustSelectedIndex(Signal signal)
     {
-        int index = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().eej(signal);
-        int selected = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6();
+        int index = this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().eej(signal);
+        int selected = this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6();
         if (selected > index)
         {
-            this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(selected - 1);
+            this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(selected - 1);
             return;
         }
         if (selected == index)
         {
-            this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(0);
+            this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(0);
         }
     }
 
@@ -1466,12 +1466,12 @@ public sealed class MainForm : System.Windows.Forms.Form
                 {
                     if (e.Node.Parent.Equals(this.dataNode))
                     {
-                        Signal signal = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().tc(e.Node.Text);
+                        Signal signal = this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().tc(e.Node.Text);
                         if (signal != null && signal.GetName() != text)
                         {
                             // Duplicate names are refused, and editing restarts on the same node
                             // so the user can pick another name.
-                            if (!this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0).edu().eeh(text))
+                            if (!this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().eeh(text))
                             {
                                 signal.__n151b13941acc00d0b6692c6d(text);
                                 e.Node.Text = text;
@@ -1497,10 +1497,10 @@ public sealed class MainForm : System.Windows.Forms.Form
                     {
                         if (e.Node.Parent.Name.Equals(ResourceStrings.Resolve(323519864)))
                         {
-                            CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[e.Node.Text];
+                            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings()[e.Node.Text];
                             if (entry != null && entry.edt() != text)
                             {
-                                if (!this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egw(text))
+                                if (!this.viewFactory.GetDispatcher().GetUserBindings().egw(text))
                                 {
                                     entry.sg(text);
                                     e.Node.Text = text;
@@ -1532,13 +1532,13 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode.Equals(this.dataNode))
             {
-                this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egn();
+                this.viewFactory.GetDispatcher().GetUserBindings().egn();
                 this.FillDataNode(this.dataNode);
                 return;
             }
             if (this.navigationTreeView.SelectedNode.Name.Equals(ResourceStrings.Resolve(323519864)))
             {
-                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5()[this.navigationTreeView.SelectedNode.Text];
+                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings()[this.navigationTreeView.SelectedNode.Text];
                 if (entry != null)
                 {
                     this.FillDataNode(this.navigationTreeView.SelectedNode);
@@ -1560,7 +1560,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode == this.dataNode)
             {
-                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
+                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
                 if (entry != null)
                 {
                     this.groupByCodeMenuItem.Checked = true;
@@ -1578,7 +1578,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode == this.dataNode)
             {
-                CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
+                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
                 if (entry != null)
                 {
                     this.groupByTypeMenuItem.Checked = true;
@@ -1596,8 +1596,8 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// position, the index resets to 0.
     /// </summary>
     private void SortSignals(int mode)	{
-        int selected = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6();
-        CacheEntry entry = this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().ago(0);
+        int selected = this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6();
+        CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
         int index = 0;
         Signal selectedSignal = null;
         // The loop walks by position because the stored selection is an index, not a reference.
@@ -1621,10 +1621,10 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         if (selectedSignal != null)
         {
-            this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(entry.edu().eej(selectedSignal));
+            this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(entry.edu().eej(selectedSignal));
             return;
         }
-        this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().__n252b32d40bc54c085b96f5a6(0);
+        this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(0);
     }
 
     private void OnNoGroupMenuItemClick(object sender, EventArgs e)
@@ -1886,7 +1886,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             int num = dialog.GetLastIndex();
             for (int i = 0; i < num; i++)
             {
-                if (this.viewFactory.GetDispatcher().__nf68569151cd4c5fe32b813c5().egp() && !this.AddSignalNode(this.dataNode))
+                if (this.viewFactory.GetDispatcher().GetUserBindings().egp() && !this.AddSignalNode(this.dataNode))
                 {
                     break;
                 }

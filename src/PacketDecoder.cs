@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using JALBETIX.PO.UIText;
 using JALBETIX.TR8500.BaseClass.Datas;
-using JALBETIX.TR8500.BaseClass.Parameters;
 using JALBETIX.TR8500.BaseClass;
 
 internal static class PacketDecoder
@@ -92,19 +91,19 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.bfw(data, 0, 34));
+			_ajp500_datablock.SetName(ByteConverter.bfw(data, 0, 34));
 			// Byte 43 is held in tenths: a raw 25 becomes 2.5M, and the decimal division keeps the
 			// fraction.
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(data[43] / 10M);
+			_ajp500_datablock.SetRatio(data[43] / 10M);
 			_ajp500_datablock.SetPriority(ByteConverter.bfw(data, 44));
 			_ajp500_datablock.SetDepth(ByteConverter.bfw(data, 46));
 			_ajp500_datablock.SetLength(ByteConverter.bfw(data, 48));
 			_ajp500_datablock.SetStep(ByteConverter.bfw(data, 52));
 			_ajp500_datablock.SetLimit(ByteConverter.bfw(data, 54));
 			_ajp500_datablock.SetOffset(data[56]);
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.bfw(data[57]));
-			_ajp500_datablock.__n3402e71d0e3a1f07a357bede(data[58]);
-			string s = string.Format(ResourceStrings.Resolve(323536615), _ajp500_datablock.__n3402e71d0e3a1f07a357bede());
+			_ajp500_datablock.SetIsActive(ByteConverter.bfw(data[57]));
+			_ajp500_datablock.SetWeight(data[58]);
+			string s = string.Format(ResourceStrings.Resolve(323536615), _ajp500_datablock.Weight());
 			Logger.LogLine(s);
 			_ajp500_datablock.SetIsEnabled(ByteConverter.bfw(data[59]));
 			BitArray ba = ByteConverter.ejr(data, 60, 1);
@@ -123,7 +122,7 @@ internal static class PacketDecoder
 			datablock.bfo(b[5]);
 			// The byte is reinterpreted as signed, so 0xFF becomes -1 and 0x80 becomes -128;
 			// unchecked keeps the cast from throwing in a checked build.
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(unchecked((sbyte)(data[94])));
+			_ajp500_datablock.SetSignedValue(unchecked((sbyte)(data[94])));
 			_ajp500_datablock.SetRank(data[95]);
 			_ajp500_datablock.SetScore(data[96]);
 			_ajp500_datablock.SetTotal(data[97]);
@@ -144,27 +143,27 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5().aae(ByteConverter.ejs(data, 0));
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.ejs(data, 4));
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.bfw(data, 8, 34));
+			_ajp500_datablock.Colors().SetValue(ByteConverter.ejs(data, 0));
+			_ajp500_datablock.SetNumber(ByteConverter.ejs(data, 4));
+			_ajp500_datablock.SetName(ByteConverter.bfw(data, 8, 34));
 			_ajp500_datablock.SetPriority((ushort)ByteConverter.bfw(data, 42));
 			_ajp500_datablock.SetDepth(ByteConverter.bfw(data, 44));
 			_ajp500_datablock.SetLength(ByteConverter.bfw(data, 46));
 			_ajp500_datablock.SetPosition(ByteConverter.bfw(data, 48));
 			_ajp500_datablock.SetOffset(data[50]);
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(ByteConverter.bfw(data[51]));
+			_ajp500_datablock.SetIsActive(ByteConverter.bfw(data[51]));
 			BitArray ba = ByteConverter.ejr(data, 53, 1);
 			_ajp500_datablock.SetIsEnabled(ba[0]);
 			_ajp500_datablock.SetIsReadOnly(ba[1]);
 			// Same tenths scaling as the other layout, but read from byte 61 instead of byte 43.
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(data[61] / 10M);
+			_ajp500_datablock.SetRatio(data[61] / 10M);
 			_ajp500_datablock.SetOrdinal(ByteConverter.bfw(data, 62));
 			_ajp500_datablock.SetIsRequired(ByteConverter.bfw(data[65]));
 			_ajp500_datablock.SetIndex(data[67]);
 			_ajp500_datablock.SetStep(ByteConverter.bfw(data, 68));
 			_ajp500_datablock.SetLimit(ByteConverter.bfw(data, 70));
 			_ajp500_datablock.SetLevel(ByteConverter.ejs(data, 72));
-			_ajp500_datablock.__nf821d8ea7a4fedc7d5b107f5(unchecked((sbyte)(data[76])));
+			_ajp500_datablock.SetSignedValue(unchecked((sbyte)(data[76])));
 			_ajp500_datablock.SetRank(data[77]);
 			_ajp500_datablock.SetScore(data[78]);
 			_ajp500_datablock.SetTotal(data[79]);
@@ -196,18 +195,18 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_ct_no.__n325386c07e73876902a42eb3(ByteConverter.bfw(data, 0));
+			_ct_no.SetId(ByteConverter.bfw(data, 0));
 			// Four entries: bytes 2 to 5 go to one field and bytes 6 to 9 to the other, for
 			// example entry 1 takes bytes 3 and 7.
 			for (int i = 0; i < 4; ++i)
 			{
-				_ct_no.__n325386c07e73876902a42eb3()[i].cfp(data[i + 2]);
-				_ct_no.__n325386c07e73876902a42eb3()[i].cfq(data[i + 6]);
+				_ct_no.GetPairs()[i].First(data[i + 2]);
+				_ct_no.GetPairs()[i].Second(data[i + 6]);
 			}
 			// Bytes 10 and 11 are only present in this layout; the other channel layout stops
 			// after byte 9.
-			_ct_no.__n325386c07e73876902a42eb3().cfp(data[10]);
-			_ct_no.__n325386c07e73876902a42eb3().cfq(data[11]);
+			_ct_no.GetPair().First(data[10]);
+			_ct_no.GetPair().Second(data[11]);
 		}
 		catch (Exception ex)
 		{
@@ -220,11 +219,11 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_ct_no.__n325386c07e73876902a42eb3(ByteConverter.bfw(data, 0));
+			_ct_no.SetId(ByteConverter.bfw(data, 0));
 			for (int i = 0; i < 4; ++i)
 			{
-				_ct_no.__n325386c07e73876902a42eb3()[i].cfp(data[i + 2]);
-				_ct_no.__n325386c07e73876902a42eb3()[i].cfq(data[i + 6]);
+				_ct_no.GetPairs()[i].First(data[i + 2]);
+				_ct_no.GetPairs()[i].Second(data[i + 6]);
 			}
 		}
 		catch (Exception ex)

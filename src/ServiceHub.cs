@@ -29,6 +29,7 @@ public abstract class Dispatcher
     private EncryptDataCollection encryptDataB;
     private EncryptDataCollection encryptDataC;
     private ChannelList machineParameters;
+    private ExtendedRecord extendedInfo;
     private List<MethodInvoker> refreshHandlers = new List<MethodInvoker>();
     private List<MethodInvoker> saveHandlers = new List<MethodInvoker>();
     private List<FocusRequest> focusHandlers = new List<FocusRequest>();
@@ -71,6 +72,7 @@ public abstract class Dispatcher
     public void SetEncryptDataC(EncryptDataCollection value) { encryptDataC = value; }
     public ChannelList GetMachineParameterList() { return machineParameters; }
     public void SetMachineParameterList(ChannelList value) { machineParameters = value; }
+    public ExtendedRecord GetExtendedInfo() { return extendedInfo; }
 
     /// <summary>
     /// Fills the defaults of a new document for its mode; the records are built with them, so
@@ -189,6 +191,7 @@ public class IEncoder
     public virtual byte EncryptVersionC() { return 0; }
     public virtual byte ChannelListVersion() { return 0; }
     public virtual byte EntryVersion() { return 0; }
+    public virtual byte ProductDataVersion() { return 0; }
 }
 
 /// <summary>A document's log; no member is called on it.</summary>

@@ -66,14 +66,14 @@ public sealed class SettingsPanel2 : UserControl
             {
                 // A stored index past the end of a shorter list is reset to the first channel. The
                 // record is updated too, so a later save does not write back the stale index.
-                if (record.GetIndex() >= channelComboBox.Items.Count)
+                if (record.Index() >= channelComboBox.Items.Count)
                 {
                     channelComboBox.SelectedIndex = 0;
                     record.SetIndex(0);
                 }
                 else
                 {
-                    channelComboBox.SelectedIndex = record.GetIndex();
+                    channelComboBox.SelectedIndex = record.Index();
                 }
             }
         }
@@ -341,30 +341,30 @@ public sealed class SettingsPanel2 : UserControl
         {
             // This depends on the record's features as well as the probe, so it is set on every
             // load and not in ApplyTexts.
-            this.sleepModeCheckBox.Visible = this.probe.Probe20() && this.owner.GetDispatcher().GetItemRecord().GetFeatures().SimulcastFunction;
+            this.sleepModeCheckBox.Visible = this.probe.Probe20() && this.owner.GetDispatcher().GetProfile().GetCodedItem().SimulcastFunction;
             this.isBinding = true;
 
             if (this.probe.SupportsNetworkName())
             {
-                this.networkTextBox.Text = this.record.GetNetworkName();
+                this.networkTextBox.Text = this.record.Name();
             }
             if (this.probe.Probe03())
             {
-                this.uniqueIdUpDown.Value = this.record.GetColorSet().GetId();
+                this.uniqueIdUpDown.Value = this.record.Colors().GetValue();
             }
             if (this.probe.Probe04())
             {
-                this.recognitionIdUpDown.Value = this.record.GetSystemId();
+                this.recognitionIdUpDown.Value = this.record.Number();
             }
             if (this.probe.Probe05())
             {
-                this.encryptionKeyBox.Text = this.record.GetCode();
+                this.encryptionKeyBox.Text = this.record.Code();
             }
             if (this.probe.SupportsBootSpeed())
             {
                 // If the stored speed matches no key, SelectedValue stays null. The first entry is
                 // then chosen, so the box is never left blank.
-                this.bootSpeedComboBox.SelectedValue = this.record.GetBootSpeed();
+                this.bootSpeedComboBox.SelectedValue = this.record.Offset();
                 if ((this.bootSpeedComboBox.SelectedValue == null) && (this.bootSpeedComboBox.Items.Count > 0))
                 {
                     this.bootSpeedComboBox.SelectedIndex = 0;
@@ -372,45 +372,45 @@ public sealed class SettingsPanel2 : UserControl
             }
             if (this.probe.SupportsMaxDataRate())
             {
-                this.maxDataRateUpDown.Value = this.record.GetPriority();
+                this.maxDataRateUpDown.Value = this.record.Priority();
             }
             if (this.probe.Probe09())
             {
-                this.plainDataRateUpDown.Value = this.record.GetLength();
+                this.plainDataRateUpDown.Value = this.record.Length();
             }
             if (this.probe.Probe10())
             {
-                this.encryptedDataRateUpDown.Value = this.record.GetDepth();
+                this.encryptedDataRateUpDown.Value = this.record.Depth();
             }
             if (this.probe.Probe11())
             {
-                this.stopDataRateUpDown.Value = this.record.GetPosition();
+                this.stopDataRateUpDown.Value = this.record.Position();
             }
             if (this.probe.Probe12())
             {
-                this.filterTimeUpDown.Value = this.record.GetStep();
+                this.filterTimeUpDown.Value = this.record.Step();
             }
 
             if (this.probe.Probe13())
             {
-                this.filterLevelUpDown.Value = this.record.GetLimit();
+                this.filterLevelUpDown.Value = this.record.Limit();
                 // Called directly so the filter time enabled state matches the loaded level, even
                 // when ValueChanged did not fire because the value did not change.
                 this.OnFilterLevelChanged(null, null);
             }
             if (this.probe.Probe14())
             {
-                this.powerUpDown.Value = this.record.GetPower();
+                this.powerUpDown.Value = this.record.Ratio();
             }
             if (this.probe.Probe15())
             {
-                this.powerTenthUpDown.Value = this.record.GetOrdinal();
+                this.powerTenthUpDown.Value = this.record.Ordinal();
             }
 
             if (this.probe.Probe16())
             {
-                this.ackIntervalUpDown.Value = this.record.GetScore();
-                this.ackCountUpDown.Value = this.record.GetTotal();
+                this.ackIntervalUpDown.Value = this.record.Score();
+                this.ackCountUpDown.Value = this.record.Total();
             }
 
             if (this.probe.Probe07())
@@ -419,7 +419,7 @@ public sealed class SettingsPanel2 : UserControl
             }
             if (this.probe.Probe17())
             {
-                this.widebandCheckBox.Checked = this.record.IsWideband();
+                this.widebandCheckBox.Checked = this.record.IsActive();
             }
             if (this.probe.SupportsSecureMode())
             {
@@ -435,14 +435,14 @@ public sealed class SettingsPanel2 : UserControl
                 this.fhssCheckBox.Checked = this.record.IsRequired();
                 if (this.channelComboBox.Items.Count > 0)
                 {
-                    if (record.GetIndex() >= channelComboBox.Items.Count)
+                    if (record.Index() >= channelComboBox.Items.Count)
                     {
                         channelComboBox.SelectedIndex = 0;
                         record.SetIndex(0);
                     }
                     else
                     {
-                        channelComboBox.SelectedIndex = record.GetIndex();
+                        channelComboBox.SelectedIndex = record.Index();
                     }
                 }
 
@@ -451,14 +451,14 @@ public sealed class SettingsPanel2 : UserControl
             }
 
             // The time zone fields are loaded whether or not the time section is shown.
-            this.timeZoneHourUpDown.Value = this.record.GetTimeZoneHour();
-            this.timeZoneMinuteUpDown.Value = this.record.GetRank();
+            this.timeZoneHourUpDown.Value = this.record.SignedValue();
+            this.timeZoneMinuteUpDown.Value = this.record.Rank();
 
             // A zero minute offset is a whole-hour zone, so the matching preset is selected. Any
             // minutes mean the custom entry.
-            if (this.record.GetRank() == 0)
+            if (this.record.Rank() == 0)
             {
-                this.timeZoneTypeComboBox.SelectedValue = (int)this.record.GetTimeZoneHour();
+                this.timeZoneTypeComboBox.SelectedValue = (int)this.record.SignedValue();
             }
             else
             {
@@ -466,8 +466,8 @@ public sealed class SettingsPanel2 : UserControl
             }
             // Shows the current time at the record's offset. The timer below refreshes it every
             // second.
-            this.currentTimeLabel.Text = this.FormatUtcOffset(this.record.GetTimeZoneHour(), (byte)this.record.GetRank());
-            this.deviceTimeLabel.Text = this.FormatUnixTime(this.record.GetLevel());
+            this.currentTimeLabel.Text = this.FormatUtcOffset(this.record.SignedValue(), (byte)this.record.Rank());
+            this.deviceTimeLabel.Text = this.FormatUnixTime(this.record.Level());
 
             // Ticks every 1000 ms to keep the shown time current.
             this.clockTimer.Start();
@@ -526,15 +526,15 @@ public sealed class SettingsPanel2 : UserControl
 
         if (this.probe.SupportsNetworkName())
         {
-            this.record.SetNetworkName(this.networkTextBox.Text);
+            this.record.SetName(this.networkTextBox.Text);
         }
         if (this.probe.Probe03())
         {
-            this.record.GetColorSet().SetId((int)this.uniqueIdUpDown.Value);
+            this.record.Colors().SetValue((int)this.uniqueIdUpDown.Value);
         }
         if (this.probe.Probe04())
         {
-            this.record.SetSystemId((int)this.recognitionIdUpDown.Value);
+            this.record.SetNumber((int)this.recognitionIdUpDown.Value);
         }
         if (this.probe.Probe05())
         {
@@ -544,7 +544,7 @@ public sealed class SettingsPanel2 : UserControl
         // value from being cast.
         if (this.probe.SupportsBootSpeed() && (this.bootSpeedComboBox.SelectedValue is int))
         {
-            this.record.SetBootSpeed((int)this.bootSpeedComboBox.SelectedValue);
+            this.record.SetOffset((int)this.bootSpeedComboBox.SelectedValue);
         }
         if (this.probe.SupportsMaxDataRate())
         {
@@ -572,7 +572,7 @@ public sealed class SettingsPanel2 : UserControl
         }
         if (this.probe.Probe14())
         {
-            this.record.SetPower(this.powerUpDown.Value);
+            this.record.SetRatio(this.powerUpDown.Value);
         }
         if (this.probe.Probe15())
         {
@@ -591,7 +591,7 @@ public sealed class SettingsPanel2 : UserControl
         }
         if (this.probe.Probe17())
         {
-            this.record.SetIsWideband(this.widebandCheckBox.Checked);
+            this.record.SetIsActive(this.widebandCheckBox.Checked);
         }
         if (this.probe.SupportsSecureMode())
         {
@@ -610,7 +610,7 @@ public sealed class SettingsPanel2 : UserControl
         }
 
         // The time zone is written back on every save, whether or not the time section is shown.
-        this.record.SetTimeZoneHour((sbyte)this.timeZoneHourUpDown.Value);
+        this.record.SetSignedValue((sbyte)this.timeZoneHourUpDown.Value);
         this.record.SetRank((int)this.timeZoneMinuteUpDown.Value);
     }
     #endregion

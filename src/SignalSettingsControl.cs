@@ -229,11 +229,11 @@ public sealed class SignalSettingsControl : UserControl
 	private ChannelTone GetFrequencyRange()
 	{
 		// Without a factory, lock or model, an empty range is returned instead of throwing.
-		if (this.viewFactory == null || this.viewFactory.GetDispatcher() == null || this.viewFactory.GetDispatcher().CurrentModel() == null)
+		if (this.viewFactory == null || this.viewFactory.GetDispatcher() == null || this.viewFactory.GetDispatcher().GetUserBindings() == null)
 		{
 			return ChannelTone.Empty();
 		}
-		return this.viewFactory.GetDispatcher().CurrentModel().FrequencyRange();
+		return this.viewFactory.GetDispatcher().GetUserBindings().FrequencyRange();
 	}
 
 	internal Signal GetSignal()
@@ -460,7 +460,7 @@ public sealed class SignalSettingsControl : UserControl
 		this.transmitModeLabel.Visible = this.transmitModeComboBox.Visible = this.digitalCapabilities.SupportsTransmitMode() & isDigital;
 		this.rssiThresholdLabel.Visible = ((Control)this.rssiThresholdNumericUpDown).Visible = this.digitalCapabilities.SupportsRssiThreshold() & isDigital;
 		this.dataOptionCheckBox.Visible = this.digitalCapabilities.SupportsDataOption() & isDigital;
-		this.systemOptionCheckBox.Visible = (this.viewFactory.GetDispatcher().CurrentModel().Functions().System8100Function || this.viewFactory.GetDispatcher().CurrentModel().Functions().System8200Function) && (this.digitalCapabilities.SupportsSystemOption() & isDigital);
+		this.systemOptionCheckBox.Visible = (this.viewFactory.GetDispatcher().GetUserBindings().Functions().System8100Function || this.viewFactory.GetDispatcher().GetUserBindings().Functions().System8200Function) && (this.digitalCapabilities.SupportsSystemOption() & isDigital);
 		this.extraOptionCheckBox.Visible = this.digitalCapabilities.SupportsExtraOption() & isDigital;
 		this.targetGroupBox.Visible = this.digitalCapabilities.SupportsTarget() & isDigital;
 		this.secondTargetOptionCheckBox.Visible = this.digitalCapabilities.SupportsTarget() & isDigital;
@@ -479,7 +479,7 @@ public sealed class SignalSettingsControl : UserControl
 		this.targetLabel.Visible = this.targetComboBox.Visible = this.digitalCapabilities.SupportsTargetSelection() & isDigital;
 		if (this.digitalCapabilities.SupportsTargetSelection() & isDigital)
 		{
-			this.targetBindingSource.DataSource = this.viewFactory.GetDispatcher().CurrentModel();
+			this.targetBindingSource.DataSource = this.viewFactory.GetDispatcher().GetUserBindings();
 			this.targetComboBox.ValueMember = ResourceStrings.Resolve(323542905);
 			this.targetComboBox.DisplayMember = ResourceStrings.Resolve(323542900);
 			this.targetComboBox.DataSource = this.targetBindingSource;
@@ -528,7 +528,7 @@ public sealed class SignalSettingsControl : UserControl
 		this.transmitModeLabel.Visible = this.transmitModeComboBox.Visible = this.compositeCapabilities.SupportsTransmitMode();
 		this.rssiThresholdLabel.Visible = ((Control)this.rssiThresholdNumericUpDown).Visible = this.compositeCapabilities.SupportsStreaming();
 		this.dataOptionCheckBox.Visible = this.compositeCapabilities.SupportsRetry();
-		this.systemOptionCheckBox.Visible = (this.viewFactory.GetDispatcher().CurrentModel().Functions().System8100Function || this.viewFactory.GetDispatcher().CurrentModel().Functions().System8200Function) && this.compositeCapabilities.SupportsBatching();
+		this.systemOptionCheckBox.Visible = (this.viewFactory.GetDispatcher().GetUserBindings().Functions().System8100Function || this.viewFactory.GetDispatcher().GetUserBindings().Functions().System8200Function) && this.compositeCapabilities.SupportsBatching();
 		this.squelchLabel.Visible = ((Control)this.squelchNumericUpDown).Visible = this.compositeCapabilities.SupportsTracing();
 		this.bandwidthLabel.Visible = this.bandwidthComboBox.Visible = this.compositeCapabilities.SupportsCaching() & this.compositeCapabilities.SupportsLogging();
 		this.scanListLabel.Visible = this.scanListComboBox.Visible = false;
@@ -591,7 +591,7 @@ public sealed class SignalSettingsControl : UserControl
 		}
 		// The second receive/transmit mode (key 1) is offered only when the model has the IP
 		// function and at least one channel. Otherwise only key 0 exists.
-		bool ipEnabled = this.viewFactory.GetDispatcher().CurrentModel().Functions().IPFunction && this.viewFactory.GetDispatcher().CurrentModel().ChannelCount() != 0;
+		bool ipEnabled = this.viewFactory.GetDispatcher().GetUserBindings().Functions().IPFunction && this.viewFactory.GetDispatcher().GetUserBindings().ChannelCount() != 0;
 		List<KeyValuePair<int, string>> receiveModes = new List<KeyValuePair<int, string>>();
 		receiveModes.Add(new KeyValuePair<int, string>(0, ResourceText.Get(4413)));
 		if (ipEnabled)
@@ -720,7 +720,7 @@ public sealed class SignalSettingsControl : UserControl
 		}
 		if (this.digitalCapabilities.SupportsTarget())
 		{
-			this.targetGroupBox.Enabled = this.viewFactory.GetDispatcher().CurrentModel().IsTargetEnabled();
+			this.targetGroupBox.Enabled = this.viewFactory.GetDispatcher().GetUserBindings().IsTargetEnabled();
 			if (this.digitalCapabilities.SupportsTargetSwitch())
 			{
 				this.targetEnabledCheckBox.Checked = this.signal.TargetEnabled;
@@ -1302,7 +1302,7 @@ public sealed class SignalSettingsControl : UserControl
 		}
 		// Text that does not parse becomes 0 before the model normalizes it, so the box is always
 		// rewritten with a normalized value.
-		frequency = this.viewFactory.GetDispatcher().CurrentModel().NormalizeFrequency(frequency);
+		frequency = this.viewFactory.GetDispatcher().GetUserBindings().NormalizeFrequency(frequency);
 		return frequency;
 	}
 
@@ -1560,19 +1560,19 @@ public sealed class SignalSettingsControl : UserControl
 				this.targetKind = 0;
 				optionsEnabled = false;
 				this.firstTargetOptionCheckBox.Checked = this.secondTargetOptionCheckBox.Checked = false;
-				this.targetBindingSource.DataSource = this.viewFactory.GetDispatcher().CurrentModel();
+				this.targetBindingSource.DataSource = this.viewFactory.GetDispatcher().GetUserBindings();
 			}
 			else if (targetType == 5)
 			{
 				this.targetKind = 1;
 				optionsEnabled = true;
-				this.targetBindingSource.DataSource = this.viewFactory.GetDispatcher().GroupList();
+				this.targetBindingSource.DataSource = this.viewFactory.GetDispatcher().GetBindings();
 			}
 			else if (targetType == 6)
 			{
 				this.targetKind = 2;
 				optionsEnabled = true;
-				this.targetBindingSource.DataSource = this.viewFactory.GetDispatcher().ContactList();
+				this.targetBindingSource.DataSource = this.viewFactory.GetDispatcher().GetBindingsAlt();
 			}
 			// After the list source is swapped, the binding is reset so the combo shows the new
 			// items before the stored TargetId is looked up.

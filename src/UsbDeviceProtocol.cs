@@ -1346,15 +1346,6 @@ internal static class UsbDeviceProtocol
         return sendData;
     }
 
-    /// <summary>
-    /// 文件数据块: the document and backup files wrap each block as a parameter write is wrapped,
-    /// 8 header bytes then the data, so ApplyFrame reads it back like a device reply.
-    /// </summary>
-    public static byte[] WrapBlock(byte command, ParameterKind protocol, byte[] data, int len, int counter)
-    {
-        return BuildCommand(command, protocol, data, len, counter);
-    }
-
     private static bool RequestBlock(byte code)
     {
         byte[] command = BuildCommand(code, ParameterKind.Validation, new byte[4], 1, 0);
@@ -1399,7 +1390,7 @@ internal static class UsbDeviceProtocol
 
     private static bool WriteExtended(ViewFactory ru9SetBack)
     {
-        byte[] defaultByte = Encoder.ToExtendedBytes(ru9SetBack.GetEncoder().GetExtendedInfo());
+        byte[] defaultByte = Encoder.ToExtendedBytes(ru9SetBack.GetDispatcher().GetExtendedInfo());
         byte[] data = BuildCommand(ru9SetBack.GetEncoder().ExtendedCode(), ParameterKind.Append, defaultByte, 1, 0);
         if (RequestBlock(ru9SetBack.GetEncoder().ExtendedCode()))
         {
@@ -2114,13 +2105,16 @@ internal static class UsbDeviceProtocol
                         byte[] sendData = new byte[128];
                         do
                         {
-                            fs.Read(sendData, 0, 128);
-                            if (!SendFileChunk(f, sendData.Length, offset, sendData, fileProtocol))
+                            // Slip mended: the chunk was always sent as 128 bytes, so the last one
+                            // carried stale bytes past the end of the file; SendFile sends what
+                            // was read.
+                            int readLength = fs.Read(sendData, 0, 128);
+                            if (!SendFileChunk(f, readLength, offset, sendData, fileProtocol))
                             {
                                 Dialogs.ShowMessage(f, ResourceText.GetText(6210));
                                 return false;
                             }
-                            offset += sendData.Length;
+                            offset += readLength;
                         } while (offset < fileSize);
                     }
                 }

@@ -76,7 +76,7 @@ public class StorageTests {
         Assert.False(list.Add(null));
         Assert.True(list.Add(new SortableItem()));
         Assert.False(list.Add(new SortableItem()));
-        Assert.Equal(1, list.Count);
+        Assert.Single(list);
     }
 
     // A text number gets "1" appended while it is taken.
