@@ -277,6 +277,69 @@ public sealed class BindingPair : CollectionBase
         return this[name] != null;
     }
 
+    // Members the document window (MainForm) and the signal page call, known only by these names.
+    private int selectedIndex;
+
+    /// <summary>
+    /// True when the list is one of these lists.
+    /// </summary>
+    public bool agq(CacheEntry entry)
+    {
+        return this.InnerList.Contains(entry);
+    }
+
+    /// <summary>
+    /// True while a signal position is free in the lists, so one more signal can be added.
+    /// </summary>
+    public bool egp()
+    {
+        for (int index = 0; index < MaxSlots; index++)
+        {
+            if (!this.IsIndexUsed(index))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Puts the lists in number order.
+    /// </summary>
+    public void egn()
+    {
+        this.InnerList.Sort(new NumberOrder());
+    }
+
+    /// <summary>
+    /// Position of the selected signal in the first list.
+    /// </summary>
+    public int __n252b32d40bc54c085b96f5a6()
+    {
+        return this.selectedIndex;
+    }
+
+    public void __n252b32d40bc54c085b96f5a6(int value)
+    {
+        this.selectedIndex = value;
+    }
+
+    /// <summary>
+    /// True when there is a list a signal can be pointed at.
+    /// </summary>
+    public bool IsTargetEnabled()
+    {
+        return this.Count > 0;
+    }
+
+    private sealed class NumberOrder : IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            return ((CacheEntry)x).GetNumber().CompareTo(((CacheEntry)y).GetNumber());
+        }
+    }
+
     /// <summary>
     /// Adds a list; one whose number is taken gets the next free number.
     /// </summary>

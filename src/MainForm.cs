@@ -403,7 +403,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     private void CreateNodes()
     {
         this.navigationTreeView.Nodes.Clear();
-        this.deviceNode = new TreeNode(this.viewFactory.GetDispatcher().GetUserBindings().cse().ProductName);
+        this.deviceNode = new TreeNode(this.viewFactory.GetDispatcher().GetProfile().GetOwner().ProductName);
         this.deviceNode.ImageIndex = 24;
         this.deviceNode.SelectedImageIndex = 24;
         this.deviceNode.Name = "Device";
@@ -452,7 +452,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             bool showAutoTest = true;
             // The auto-test node is hidden when both conditions hold: eqb() is true and the
             // product's code number equals CodeTable.awg's code number.
-            if (this.viewFactory.GetDispatcher().GetUserBindings().cse().eqb() && this.viewFactory.GetDispatcher().GetUserBindings().epk().CodeNumber.Equals(CodeTable.awg.CodeNumber))
+            if (this.viewFactory.GetDispatcher().GetProfile().GetOwner().GetIsEnabled() && this.viewFactory.GetDispatcher().GetProfile().GetCodedItem().CodeNumber.Equals(CodeTable.awg.CodeNumber))
             {
                 showAutoTest = false;
             }
@@ -913,12 +913,12 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             else if (name == "logComm")
             {
-                this.encryptDataEditor.SetSession(this.viewFactory.GetDispatcher().__n326a94f7639caaf54fd0aa29());
+                this.encryptDataEditor.SetSession(this.viewFactory.GetDispatcher().GetDeviceCode());
                 this.currentPanel = this.encryptDataEditor;
             }
             else if (name == "beroMAMBusComm")
             {
-                this.encryptDataEditor.SetSession(this.viewFactory.GetDispatcher().__n8939649cf12e6de15ef45f37());
+                this.encryptDataEditor.SetSession(this.viewFactory.GetDispatcher().GetDeviceCode());
                 this.currentPanel = this.encryptDataEditor;
             }
             break;

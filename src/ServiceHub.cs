@@ -72,6 +72,10 @@ public abstract class Dispatcher
     public void SetEncryptDataC(EncryptDataCollection value) { encryptDataC = value; }
     public ChannelList GetMachineParameterList() { return machineParameters; }
     public void SetMachineParameterList(ChannelList value) { machineParameters = value; }
+    // RowOrderControl's member list: one row per signal number, and its rules (MemberListRules).
+    public int GetMaximumOfPartyChatNumber() { return GetUserBindings().GetMaxNumber(); }
+    public MemberListRules Telephone() { return new MemberListRules(GetUserBindings()); }
+    public MemberListRules RelationOfPartyChatList() { return new MemberListRules(GetUserBindings()); }
     public ExtendedRecord GetExtendedInfo() { return extendedInfo; }
 
     /// <summary>

@@ -233,7 +233,7 @@ public sealed class SignalSettingsControl : UserControl
 		{
 			return ChannelTone.Empty();
 		}
-		return this.viewFactory.GetDispatcher().GetUserBindings().FrequencyRange();
+		return this.viewFactory.GetDispatcher().GetProfile().GetRange();
 	}
 
 	internal Signal GetSignal()
@@ -460,7 +460,7 @@ public sealed class SignalSettingsControl : UserControl
 		this.transmitModeLabel.Visible = this.transmitModeComboBox.Visible = this.digitalCapabilities.SupportsTransmitMode() & isDigital;
 		this.rssiThresholdLabel.Visible = ((Control)this.rssiThresholdNumericUpDown).Visible = this.digitalCapabilities.SupportsRssiThreshold() & isDigital;
 		this.dataOptionCheckBox.Visible = this.digitalCapabilities.SupportsDataOption() & isDigital;
-		this.systemOptionCheckBox.Visible = (this.viewFactory.GetDispatcher().GetUserBindings().Functions().System8100Function || this.viewFactory.GetDispatcher().GetUserBindings().Functions().System8200Function) && (this.digitalCapabilities.SupportsSystemOption() & isDigital);
+		this.systemOptionCheckBox.Visible = (this.viewFactory.GetDispatcher().GetProfile().GetCodedItem().System8100Function || this.viewFactory.GetDispatcher().GetProfile().GetCodedItem().System8200Function) && (this.digitalCapabilities.SupportsSystemOption() & isDigital);
 		this.extraOptionCheckBox.Visible = this.digitalCapabilities.SupportsExtraOption() & isDigital;
 		this.targetGroupBox.Visible = this.digitalCapabilities.SupportsTarget() & isDigital;
 		this.secondTargetOptionCheckBox.Visible = this.digitalCapabilities.SupportsTarget() & isDigital;
@@ -528,7 +528,7 @@ public sealed class SignalSettingsControl : UserControl
 		this.transmitModeLabel.Visible = this.transmitModeComboBox.Visible = this.compositeCapabilities.SupportsTransmitMode();
 		this.rssiThresholdLabel.Visible = ((Control)this.rssiThresholdNumericUpDown).Visible = this.compositeCapabilities.SupportsStreaming();
 		this.dataOptionCheckBox.Visible = this.compositeCapabilities.SupportsRetry();
-		this.systemOptionCheckBox.Visible = (this.viewFactory.GetDispatcher().GetUserBindings().Functions().System8100Function || this.viewFactory.GetDispatcher().GetUserBindings().Functions().System8200Function) && this.compositeCapabilities.SupportsBatching();
+		this.systemOptionCheckBox.Visible = (this.viewFactory.GetDispatcher().GetProfile().GetCodedItem().System8100Function || this.viewFactory.GetDispatcher().GetProfile().GetCodedItem().System8200Function) && this.compositeCapabilities.SupportsBatching();
 		this.squelchLabel.Visible = ((Control)this.squelchNumericUpDown).Visible = this.compositeCapabilities.SupportsTracing();
 		this.bandwidthLabel.Visible = this.bandwidthComboBox.Visible = this.compositeCapabilities.SupportsCaching() & this.compositeCapabilities.SupportsLogging();
 		this.scanListLabel.Visible = this.scanListComboBox.Visible = false;
@@ -591,7 +591,7 @@ public sealed class SignalSettingsControl : UserControl
 		}
 		// The second receive/transmit mode (key 1) is offered only when the model has the IP
 		// function and at least one channel. Otherwise only key 0 exists.
-		bool ipEnabled = this.viewFactory.GetDispatcher().GetUserBindings().Functions().IPFunction && this.viewFactory.GetDispatcher().GetUserBindings().ChannelCount() != 0;
+		bool ipEnabled = this.viewFactory.GetDispatcher().GetProfile().GetCodedItem().IPFunction && this.viewFactory.GetDispatcher().GetUserBindings().Count != 0;
 		List<KeyValuePair<int, string>> receiveModes = new List<KeyValuePair<int, string>>();
 		receiveModes.Add(new KeyValuePair<int, string>(0, ResourceText.Get(4413)));
 		if (ipEnabled)
@@ -1302,7 +1302,7 @@ public sealed class SignalSettingsControl : UserControl
 		}
 		// Text that does not parse becomes 0 before the model normalizes it, so the box is always
 		// rewritten with a normalized value.
-		frequency = this.viewFactory.GetDispatcher().GetUserBindings().NormalizeFrequency(frequency);
+		frequency = this.viewFactory.GetDispatcher().GetProfile().ClampToRange(frequency);
 		return frequency;
 	}
 

@@ -123,4 +123,28 @@ public class DialogTests
             Settings.Default.Save();
         }
     }
+
+    [Fact]
+    public void BackupStopsAtTheLicenceCheck()
+    {
+        using (var form = new BackupForm(CommandCode.Backup))
+        {
+            form.Show();
+            Field<TextBox>(form, "filePathBox").Text = "device.bf";
+            Assert.Equal(new[] { "T6180" }, Click(form, "updateButton"));
+        }
+    }
+
+    [Fact]
+    public void ReadFromDeviceStopsAtTheLicenceCheck()
+    {
+        using (var main = new MainForm2())
+        using (var dialog = new PasswordDialog())
+        {
+            dialog.SetMode(DisplayMode.Import);
+            dialog.AddSessionReadyHandler(document => DocumentStorage.ShowChildWindow(main, document));
+            dialog.Show(main);
+            Assert.Equal(new[] { "T5662" }, Click(dialog, "okButton"));
+        }
+    }
 }
