@@ -2,6 +2,8 @@
 // it builds the window's menus, status strip and their hookups, calling the program's own classes.
 // The menu captions are this stand-in's own; the hidden code's texts are not in the source.
 using System;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 internal static class MainWindowHost
@@ -10,8 +12,7 @@ internal static class MainWindowHost
     {
         MenuStrip menu = new MenuStrip();
         StatusStrip status = new StatusStrip();
-        ToolStripStatusLabel link = new ToolStripStatusLabel();
-        status.Items.Add(link);
+        status.Items.Add(new ToolStripStatusLabel());
         ToolStripMenuItem windows = new ToolStripMenuItem("Window");
         menu.MdiWindowListItem = windows;
         menu.Items.Add(Menu("File",
@@ -38,13 +39,25 @@ internal static class MainWindowHost
         form.MainMenuStrip = menu;
         form.Controls.Add(status);
         form.Controls.Add(menu);
-        Radio.AddStatusListener((kind, connected) => form.BeginInvoke((Action)(() => link.Text = kind + (connected ? " connected" : " not connected"))));
+        form.Text = Application.ProductName;
+        form.Size = new Size(1024, 720);
         form.Load += (sender, e) =>
         {
             Logger.InitLogFile();
-            Radio.Start(form, true);
+            StartLink(form);
         };
         form.FormClosed += (sender, e) => Radio.Stop();
+    }
+
+    /// <summary>
+    /// Opens the settings' link and shows its state; Start drops every status listener, so the
+    /// status strip's one is set after it.
+    /// </summary>
+    private static void StartLink(Form form)
+    {
+        Radio.Start(form, true);
+        ToolStripItem link = form.MainMenuStrip.Parent.Controls.OfType<StatusStrip>().First().Items[0];
+        Radio.ReportStatus((kind, connected) => form.BeginInvoke((Action)(() => link.Text = kind + (connected ? " connected" : " not connected"))));
     }
 
     private static ToolStripMenuItem Menu(string text, params ToolStripItem[] items)
@@ -99,7 +112,7 @@ internal static class MainWindowHost
         if (new UdpSettingsDialog().ShowDialog(form) == DialogResult.OK)
         {
             Radio.Stop();
-            Radio.Start(form, true);
+            StartLink(form);
         }
     }
 
