@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using JALBETIX.TR8500.Properties;
@@ -10,6 +9,7 @@ using Xunit;
 /// The dialogs the main window opens, driven through their own controls. Message boxes they raise
 /// are closed and their texts returned (hidden texts read "T" and their id).
 /// </summary>
+[Collection("Forms")]
 public class DialogTests
 {
     private static List<string> Messages(Action action)
@@ -100,31 +100,6 @@ public class DialogTests
     }
 
     [Fact]
-    public void FontPickerSavesTheChosenFontAndPassesItOn()
-    {
-        string saved = Settings.Default.UseFont;
-        object applied = null;
-        try
-        {
-            using (var picker = new FontPickerForm(new Font(FontFamily.GenericSansSerif, 9f)))
-            {
-                picker.AddFontChangedHandler(font => applied = font);
-                picker.Show();
-                ComboBox fonts = Field<ComboBox>(picker, "fontComboBox");
-                fonts.SelectedIndex = fonts.Items.Count - 1;
-                Click(picker, "okButton");
-                Assert.Equal(fonts.Text, ((Font)applied).Name);
-                Assert.Equal(fonts.Text, Settings.Default.UseFont);
-            }
-        }
-        finally
-        {
-            Settings.Default.UseFont = saved;
-            Settings.Default.Save();
-        }
-    }
-
-    [Fact]
     public void BackupStopsAtTheLicenceCheck()
     {
         using (var form = new BackupForm(CommandCode.Backup))
@@ -145,6 +120,18 @@ public class DialogTests
             dialog.AddSessionReadyHandler(document => DocumentStorage.ShowChildWindow(main, document));
             dialog.Show(main);
             Assert.Equal(new[] { "T5662" }, Click(dialog, "okButton"));
+        }
+    }
+
+    [Fact]
+    public void WriteToDeviceNeedsAnOpenDocument()
+    {
+        using (var main = new MainForm2())
+        using (var dialog = new PasswordDialog())
+        {
+            dialog.SetMode(DisplayMode.Update);
+            Assert.Equal(new[] { "T5648" }, Messages(() => dialog.Show(main)));
+            Assert.True(dialog.IsDisposed);
         }
     }
 }

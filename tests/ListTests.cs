@@ -10,7 +10,9 @@ using Xunit;
 /// The document window's list panels (machine parameters, member order, network settings) and
 /// the dialogs they open, driven through their own controls. Documents are built with the host
 /// constructors ViewFactory.Create calls (see ViewFactoryTests).
+/// Its modal dialogs must not run beside another class's, hence the shared "Forms" collection.
 /// </summary>
+[Collection("Forms")]
 public class ListTests
 {
     private static ViewFactory Session()

@@ -7,6 +7,7 @@ using Xunit;
 /// The document window's panels, each shown in a form so its Load runs, edited through its own
 /// controls and written back through its Validated event, as when focus leaves it.
 /// </summary>
+[Collection("Forms")]
 public class PanelTests
 {
     private static UsbDeviceNode Model()
