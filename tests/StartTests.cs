@@ -1,0 +1,20 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[Collection("Forms")]
+public class StartTests {
+    [Fact]
+    public void MainWindowOpensAsAnMdiShellWithItsLinkStarted() {
+        Assert.NotNull(ResourceText.aam(0));
+        using (var window = new MainForm2()) {
+            window.Show();
+            Application.DoEvents();
+            Assert.True(window.IsMdiContainer);
+            Assert.NotNull(window.MainMenuStrip.MdiWindowListItem);
+            var status = window.Controls.OfType<StatusStrip>().Single();
+            Assert.Equal("UDP connected", status.Items[0].Text);
+            window.Close();
+        }
+    }
+}
