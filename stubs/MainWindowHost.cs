@@ -3,7 +3,6 @@
 // The menu captions are this stand-in's own; the hidden code's texts are not in the source.
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 internal static class MainWindowHost
@@ -12,7 +11,8 @@ internal static class MainWindowHost
     {
         MenuStrip menu = new MenuStrip();
         StatusStrip status = new StatusStrip();
-        status.Items.Add(new ToolStripStatusLabel());
+        ToolStripStatusLabel link = new ToolStripStatusLabel();
+        status.Items.Add(link);
         ToolStripMenuItem windows = new ToolStripMenuItem("Window");
         menu.MdiWindowListItem = windows;
         menu.Items.Add(Menu("File",
@@ -32,7 +32,7 @@ internal static class MainWindowHost
             Item("Firmware update", () => new FirmwareUpdateForm(DisplayMode.Firmware).ShowDialog(form)),
             Item("Upgrade", () => ShowUpgrade(form)),
             Item("Key write", () => new DeviceWriteForm().ShowDialog(form)),
-            Item("Connection settings", () => ShowConnectionSettings(form))));
+            Item("Connection settings", () => ShowConnectionSettings(form, link))));
         menu.Items.Add(Menu("Options", Item("Font", () => ShowFontPicker(form))));
         menu.Items.Add(windows);
         form.IsMdiContainer = true;
@@ -44,7 +44,7 @@ internal static class MainWindowHost
         form.Load += (sender, e) =>
         {
             Logger.InitLogFile();
-            StartLink(form);
+            StartLink(form, link);
         };
         form.FormClosed += (sender, e) => Radio.Stop();
     }
@@ -53,10 +53,9 @@ internal static class MainWindowHost
     /// Opens the settings' link and shows its state; Start drops every status listener, so the
     /// status strip's one is set after it.
     /// </summary>
-    private static void StartLink(Form form)
+    private static void StartLink(Form form, ToolStripStatusLabel link)
     {
         Radio.Start(form, true);
-        ToolStripItem link = form.MainMenuStrip.Parent.Controls.OfType<StatusStrip>().First().Items[0];
         Radio.ReportStatus((kind, connected) => form.BeginInvoke((Action)(() => link.Text = kind + (connected ? " connected" : " not connected"))));
     }
 
@@ -107,12 +106,12 @@ internal static class MainWindowHost
         }
     }
 
-    private static void ShowConnectionSettings(Form form)
+    private static void ShowConnectionSettings(Form form, ToolStripStatusLabel link)
     {
         if (new UdpSettingsDialog().ShowDialog(form) == DialogResult.OK)
         {
             Radio.Stop();
-            StartLink(form);
+            StartLink(form, link);
         }
     }
 

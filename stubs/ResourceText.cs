@@ -28,7 +28,7 @@ internal static class ResourceText
     /// </summary>
     internal static string FitLength(string text, int maxLength)
     {
-        if (maxLength <= 0 || text == null)
+        if (maxLength <= 0)
         {
             return string.Empty;
         }
