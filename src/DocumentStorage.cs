@@ -182,7 +182,7 @@ internal sealed class DocumentStorage {
                     // callers catch this and report failure.
                     Array.Copy(data, position, frameBytes, 0, frameBytes.Length);
                     Frame frame = Frame.ParseFrame(frameBytes);
-                    if (UsbDeviceProtocol.ApplyFrame(frame, document.GetDispatcher())) {
+                    if (UsbDeviceProtocol.ApplyResponse(frame, document.GetDispatcher())) {
                         position += frameBytes.Length;
                     }
                     else {
@@ -336,7 +336,7 @@ internal sealed class DocumentStorage {
                         // enumerated. The index is passed to the encoder, so reordering the source
                         // list changes the stored slots.
                         var index = 0;
-                        // The cast to EncryptData happens on every item. An item of any other type
+                        // The cast to EncryptData happens on every item of the key table; an item of any other type
                         // throws, and the whole document serialises as null.
                         foreach (JALBETIX.TR8500.BaseClass.Datas.EncryptData data in
                             document.GetDispatcher().GetEncryptData()) {

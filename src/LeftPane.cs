@@ -28,7 +28,7 @@ internal sealed partial class SessionHost : ViewFactory
         // The context must be built after the provider is assigned, because the SessionContext
         // constructor reads owner.DeviceProvider.SlotCount to size its item buffer.
         this.context = new SessionContext(this, device, tone, function);
-        // Learning mode is started only after the context exists, so BeginLearning runs against
+        // Learning mode is started only after the context exists, so ResetAll runs against
         // the fully built profile, bindings and buffer.
         if (isLearning)
             this.context.ResetAll();

@@ -450,7 +450,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n18ebb1a5271a5e933199398d())
         {
             bool showAutoTest = true;
-            // The auto-test node is hidden when both conditions hold: eqb() is true and the
+            // The auto-test node is hidden when both conditions hold: the model is enabled (GetIsEnabled) and the
             // product's code number equals CodeTable.awg's code number.
             if (this.viewFactory.GetDispatcher().GetProfile().GetOwner().GetIsEnabled() && this.viewFactory.GetDispatcher().GetProfile().GetCodedItem().CodeNumber.Equals(CodeTable.awg.CodeNumber))
             {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using JALBETIX.PO.UIText;
 using JALBETIX.TR8500.BaseClass.Datas;
+using JALBETIX.TR8500.BaseClass.Parameters;
 using JALBETIX.TR8500.BaseClass;
 
 internal static class PacketDecoder

@@ -17,7 +17,7 @@ public sealed partial class RecordListControl : UserControl
   private int m_iRadNetworkSubstate;
 
   /// <summary>
-  /// The list comes from the window's IsLocked() result once here, and GetEntries, the grid and the
+  /// The list comes from the window's GetDispatcher() result once here, and GetEntries, the grid and the
   /// room check then use this copy until SetEntries replaces it.
   /// </summary>
   internal RecordListControl(ref ViewFactory pWindow)

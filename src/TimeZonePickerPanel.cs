@@ -31,7 +31,7 @@ public sealed class TimeZonePickerPanel : UserControl {
     private void OnPanelLoad(object sender, EventArgs e) {
         this.ApplyTexts();
         this.LoadValues();
-        // Registers LoadValues through ccx so that later reloads refresh the controls.
+        // Registers LoadValues through AddRefreshHandler so that later reloads refresh the controls.
         this.viewFactory.GetDispatcher().AddRefreshHandler(new MethodInvoker(this.LoadValues));
     }
     private void OnPanelValidated(object sender, EventArgs e) {

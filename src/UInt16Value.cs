@@ -65,7 +65,7 @@ internal sealed class UInt16Value : TypedValue {
             case ValueKind.UIntPtr: this.SetValue((UInt16)(UInt32)((UIntPtrValue)value).GetValue()); break;
             case ValueKind.Single: this.SetValue((UInt16)((FloatHolder)value).GetValue()); break;
             case ValueKind.Double: this.SetValue((UInt16)((DoubleHolder)value).GetValue()); break;
-            // Kinds not listed here throw, and rt has already been overwritten when that happens.
+            // Kinds not listed here throw, and the declared type has already been overwritten when that happens.
             default:
                 throw new ArgumentOutOfRangeException();
         }

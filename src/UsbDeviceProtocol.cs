@@ -979,19 +979,6 @@ internal static class UsbDeviceProtocol
     }
 
     /// <summary>
-    /// 解析文件中的数据块: a frame that failed ParseFrame's marker, length or CRC check comes in as
-    /// null and is refused; any other frame is applied like a device reply.
-    /// </summary>
-    public static bool ApplyFrame(Frame frame, Dispatcher document)
-    {
-        if (frame == null)
-        {
-            return false;
-        }
-        return ApplyResponse(frame, document);
-    }
-
-    /// <summary>
     /// 向设备发送单个文件
     /// </summary>
     public static bool SendFile(Form f, byte cardReaderType, CommandCode valMethod, FileInfo image)
@@ -2105,16 +2092,13 @@ internal static class UsbDeviceProtocol
                         byte[] sendData = new byte[128];
                         do
                         {
-                            // Slip mended: the chunk was always sent as 128 bytes, so the last one
-                            // carried stale bytes past the end of the file; SendFile sends what
-                            // was read.
-                            int readLength = fs.Read(sendData, 0, 128);
-                            if (!SendFileChunk(f, readLength, offset, sendData, fileProtocol))
+                            fs.Read(sendData, 0, 128);
+                            if (!SendFileChunk(f, sendData.Length, offset, sendData, fileProtocol))
                             {
                                 Dialogs.ShowMessage(f, ResourceText.GetText(6210));
                                 return false;
                             }
-                            offset += readLength;
+                            offset += sendData.Length;
                         } while (offset < fileSize);
                     }
                 }

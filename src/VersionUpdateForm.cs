@@ -425,7 +425,7 @@ public sealed class DeviceWriteForm : Form
                 return;
             }
 
-            // An error code of 0 from RequestProfile still means failure here, so it is replaced
+            // An error code of 0 from ReadDeviceProfile still means failure here, so it is replaced
             // by the generic 6165 message.
             if ( errorCode == 0 )
             {

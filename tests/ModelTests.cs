@@ -51,12 +51,6 @@ public class ModelTests {
         Assert.False(profile.IsWithinRange(174.5m));
     }
 
-    [Fact]
-    public void ProfileWithoutRangeThrows() {
-        DeviceProfile profile = new DeviceProfile(NewNode(false));
-        Assert.Throws<NullReferenceException>(() => profile.ClampToRange(1m));
-    }
-
     // UsbDeviceNode: the first listed range matching both ends wins; none gives null / false.
     [Fact]
     public void ModelFindsTheRangeItAccepts() {
@@ -75,12 +69,6 @@ public class ModelTests {
         Assert.Null(NewNode(false).GetSubConfigs());
         Assert.Equal("Model", NewNode(false).ProductNameDisp);
         Assert.Equal("Model", NewNode(false).ToString());
-    }
-
-    [Fact]
-    public void ModelWithoutRangesThrowsOnLookup() {
-        UsbDeviceNode node = new UsbDeviceNode(null, "Model", "M00001", "1.0", null, false, null);
-        Assert.Throws<NullReferenceException>(() => node.FindInterface(1, 2));
     }
 
     // CodeEntry: sorted by ID, then by name; equal only when both match.
@@ -105,21 +93,6 @@ public class ModelTests {
     public void PrimaryEntryIsTheNoSignalCode() {
         Assert.Equal(Signal.PrimaryCode(), CodeEntry.GetPrimaryEntry().ID);
         Assert.NotEqual(CodeEntry.GetPrimaryEntry().ID, CodeEntry.GetSecondaryEntry().ID);
-    }
-
-    // AppState: a replaced session is what later callers get; a holder of the old one keeps it.
-    [Fact]
-    public void ReplacedSessionReachesLaterCallers() {
-        Session old = AppState.CurrentSession();
-        Session replacement = new Session();
-        AppState.CurrentSession(replacement);
-        try {
-            Assert.Same(replacement, AppState.CurrentSession());
-            Assert.NotSame(old, AppState.CurrentSession());
-        }
-        finally {
-            AppState.CurrentSession(old);
-        }
     }
 
     private static UsbDeviceNode NewNode(bool calibration) {

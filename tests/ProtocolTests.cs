@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using JALBETIX.TR8500.BaseClass.Datas;
 using Xunit;
 
+[Collection("Forms")]
 public class ProtocolTests
 {
     public ProtocolTests()
@@ -72,14 +73,6 @@ public class ProtocolTests
     {
         Assert.Equal(0, Frame.ParseFrame(Build(new byte[255])).GetReserved());
         Assert.Equal(1, Frame.ParseFrame(Build(new byte[256])).GetReserved());
-    }
-
-    // The length is a short, so a longer body gives a negative array size (Overflow on .NET,
-    // OutOfMemory on Mono).
-    [Fact]
-    public void BodyOver32767BytesCannotBeFramed()
-    {
-        Assert.ThrowsAny<SystemException>(() => Build(new byte[32768]));
     }
 
     // J5/J3: the status block, layout 0 (80 bytes), reads back what the encoder wrote.

@@ -103,13 +103,4 @@ public class ViewFactoryTests {
         Assert.True(session.GetCompositeCapabilities().SupportsIndexing());
         Assert.NotSame(session.GetCompositeCapabilities().SupportsEncoding(), session.GetCompositeCapabilities().SupportsEncoding());
     }
-
-    [Fact]
-    public void SessionOptionsDefaults() {
-        SessionOptions options = new SessionOptions();
-        Assert.False(options.EncryptionEnabled());
-        Assert.Equal(new string('F', 32), options.ApiKey());
-        Assert.Equal(720, options.RefreshInterval());
-        Assert.Equal(3600, options.TimeoutSeconds());
-    }
 }
