@@ -64,8 +64,8 @@ public class DigitalCapabilities : ActiveCapabilities
     public bool SupportsTargetType() { return Digital07(); }
     public bool SupportsTargetSelection() { return Digital08(); }
     public bool SupportsFirstTargetOption() { return Digital09(); }
-    public virtual bool SupportsSecondTargetOption() { return false; }
-    public virtual bool SupportsTargetSwitch() { return false; }
+    public bool SupportsSecondTargetOption() { return false; }
+    public bool SupportsTargetSwitch() { return false; }
     public virtual bool IsAvailable() { return false; }
 }
 
@@ -115,8 +115,8 @@ public class CacheSettings
     public bool ShowPort() { return Cache02(); }
     public bool ShowTimeout() { return Cache03(); }
     public bool ShowUserName() { return Cache04(); }
-    public virtual bool ShowRetryCount() { return false; }
-    public virtual bool UseAlternateTexts() { return false; }
+    public bool ShowRetryCount() { return false; }
+    public bool UseAlternateTexts() { return false; }
 }
 
 /// <summary>
@@ -156,32 +156,32 @@ public class FeatureFlags2
     public virtual bool Feature02() { return false; }
     public virtual bool Feature03() { return false; }
     // TimeZonePickerPanel's schedule switch, known only by this name; no model turns it on.
-    public virtual bool __nf0141518db7f5d1ab2fea0d9() { return false; }
+    public bool __nf0141518db7f5d1ab2fea0d9() { return false; }
     // MainForm's node and panel switches, in the order it asks them, known only by these names;
     // no model turns one on.
-    public virtual bool __n67aeea01bc02151bf1dc7c2b() { return false; }
-    public virtual bool __n836061a085c182a08171f595() { return false; }
-    public virtual bool __n7777e59bb2d9dbdd5738a261() { return false; }
-    public virtual bool __n65765fd2ad43ead96e9b300d() { return false; }
-    public virtual bool __n7b2a5575814b1c2cfc77d6a5() { return false; }
-    public virtual bool __n18ebb1a5271a5e933199398d() { return false; }
-    public virtual bool __n705c46a632c21043f09e258e() { return false; }
-    public virtual bool __nb50e2901ce584a1a816873e2() { return false; }
-    public virtual bool __n24a86b6a30004c8bca49d117() { return false; }
-    public virtual bool __nd08c0e483742a0d9f3810440() { return false; }
-    public virtual bool __n60e36e2a10fc5e0ce347c651() { return false; }
-    public virtual bool __n9a21843e0e3598ee5b4464be() { return false; }
-    public virtual bool __n2535dfea1004f8b62f9ba506() { return false; }
-    public virtual bool __n48c9cb464ba0d6269d75ea4a() { return false; }
-    public virtual bool __nbaec5c5bc0973a365c6c7aa4() { return false; }
-    public virtual bool __nf530897dff1442150e7f4ffe() { return false; }
-    public virtual bool __ndeb5e3b0507d79d9edb9d06f() { return false; }
-    public virtual bool __ndae3496d94f0d9ebb9f0ed1c() { return false; }
-    public virtual bool __n44abaee1b8d344177417b540() { return false; }
-    public virtual bool __n99cead685ac1fe4dac21170a() { return false; }
-    public virtual bool bly() { return false; }
-    public virtual bool __nb0fe2a977b830c6c6c1783b0() { return false; }
-    public virtual bool __n1ab7038ac795f5739e2632b3() { return false; }
+    public bool __n67aeea01bc02151bf1dc7c2b() { return false; }
+    public bool __n836061a085c182a08171f595() { return false; }
+    public bool __n7777e59bb2d9dbdd5738a261() { return false; }
+    public bool __n65765fd2ad43ead96e9b300d() { return false; }
+    public bool __n7b2a5575814b1c2cfc77d6a5() { return false; }
+    public bool __n18ebb1a5271a5e933199398d() { return false; }
+    public bool __n705c46a632c21043f09e258e() { return false; }
+    public bool __nb50e2901ce584a1a816873e2() { return false; }
+    public bool __n24a86b6a30004c8bca49d117() { return false; }
+    public bool __nd08c0e483742a0d9f3810440() { return false; }
+    public bool __n60e36e2a10fc5e0ce347c651() { return false; }
+    public bool __n9a21843e0e3598ee5b4464be() { return false; }
+    public bool __n2535dfea1004f8b62f9ba506() { return false; }
+    public bool __n48c9cb464ba0d6269d75ea4a() { return false; }
+    public bool __nbaec5c5bc0973a365c6c7aa4() { return false; }
+    public bool __nf530897dff1442150e7f4ffe() { return false; }
+    public bool __ndeb5e3b0507d79d9edb9d06f() { return false; }
+    public bool __ndae3496d94f0d9ebb9f0ed1c() { return false; }
+    public bool __n44abaee1b8d344177417b540() { return false; }
+    public bool __n99cead685ac1fe4dac21170a() { return false; }
+    public bool bly() { return false; }
+    public bool __nb0fe2a977b830c6c6c1783b0() { return false; }
+    public bool __n1ab7038ac795f5739e2632b3() { return false; }
 }
 
 public class FlagBaseA
@@ -333,15 +333,15 @@ public abstract class OptionsBase2
         public string name { get; private set; }
     }
 
-    public virtual bool UsesIndependentColumns() { return false; }
-    public virtual FlagPair FirstWarning() { return new FlagPair(); }
-    public virtual FlagPair SecondWarning() { return new FlagPair(); }
-    public virtual FlagPair ThirdWarning() { return new FlagPair(); }
-    public virtual FlagPair FourthWarning() { return new FlagPair(); }
-    public virtual FlagPair FifthWarning() { return new FlagPair(); }
-    public virtual FlagPair SixthWarning() { return new FlagPair(); }
-    public virtual System.Collections.Generic.List<Choice> GetChoices(SelectorKind kind) { return new System.Collections.Generic.List<Choice>(); }
-    public virtual int EmptyValue() { return 0; }
-    public virtual int ValueTwo() { return 2; }
-    public virtual int ValueThree() { return 3; }
+    public bool UsesIndependentColumns() { return false; }
+    public FlagPair FirstWarning() { return new FlagPair(); }
+    public FlagPair SecondWarning() { return new FlagPair(); }
+    public FlagPair ThirdWarning() { return new FlagPair(); }
+    public FlagPair FourthWarning() { return new FlagPair(); }
+    public FlagPair FifthWarning() { return new FlagPair(); }
+    public FlagPair SixthWarning() { return new FlagPair(); }
+    public System.Collections.Generic.List<Choice> GetChoices(SelectorKind kind) { return new System.Collections.Generic.List<Choice>(); }
+    public int EmptyValue() { return 0; }
+    public int ValueTwo() { return 2; }
+    public int ValueThree() { return 3; }
 }

@@ -14,7 +14,7 @@ public sealed class ChoiceItem : IComparable<ChoiceItem>, IEquatable<ChoiceItem>
 	{
 		// The default item uses the shared default ID and resource text 6405, is active, and is
 		// built once for the whole process.
-		defaultItem = new ChoiceItem( CacheEntry.GetDefaultId(), ResourceText.GetString( 6405 ), true );
+		defaultItem = new ChoiceItem( ItemGroup.GetDefaultId(), ResourceText.GetString( 6405 ), true );
 	}
 
 	/// <summary>

@@ -109,19 +109,19 @@ public sealed class DeviceProfile
 	/// </summary>
 	public decimal ClampToRange(decimal value)
 	{
-		if (value < (decimal)this.GetRange().GetMinimum())
+		if (value < (decimal)this.GetRange().MinFrequency())
 		{
-			return (decimal)this.GetRange().GetMinimum();
+			return (decimal)this.GetRange().MinFrequency();
 		}
-		if (value > (decimal)this.GetRange().GetMaximum())
+		if (value > (decimal)this.GetRange().MaxFrequency())
 		{
-			return (decimal)this.GetRange().GetMaximum();
+			return (decimal)this.GetRange().MaxFrequency();
 		}
 		return value;
 	}
 
 	public bool IsWithinRange(decimal value)
 	{
-		return value >= (decimal)this.GetRange().GetMinimum() && value <= (decimal)this.GetRange().GetMaximum();
+		return value >= (decimal)this.GetRange().MinFrequency() && value <= (decimal)this.GetRange().MaxFrequency();
 	}
 }

@@ -22,12 +22,6 @@ public sealed class ChannelTone
         return new ChannelTone(0, 0);
     }
 
-    public int GetPrimary() { return this.low; }
-    public int GetSecondary() { return this.high; }
-    public int GetLowerBound() { return this.low; }
-    public int GetUpperBound() { return this.high; }
-    public int GetMinimum() { return this.low; }
-    public int GetMaximum() { return this.high; }
     public int MinFrequency() { return this.low; }
     public int MaxFrequency() { return this.high; }
 
@@ -77,11 +71,10 @@ public sealed class ChannelTone
 /// </summary>
 public static class ToneFactory
 {
-    public static ChannelTone avi() { return new ChannelTone(136, 174); }
+    public static ChannelTone CreateDefault() { return new ChannelTone(136, 174); }
     public static ChannelTone avl() { return new ChannelTone(350, 400); }
     public static ChannelTone avm() { return new ChannelTone(400, 470); }
     public static ChannelTone avn() { return new ChannelTone(450, 520); }
-    public static ChannelTone CreateDefault() { return avi(); }
 }
 
 /// <summary>
@@ -90,7 +83,7 @@ public static class ToneFactory
 /// </summary>
 public static class CodeTable
 {
-    public static readonly FunctionEntry Default = Create(0);
+    public static readonly FunctionEntry DefaultEntry = Create(0);
     public static readonly FunctionEntry awg = Create(1);
     public static readonly FunctionEntry awh = Create(2);
     public static readonly FunctionEntry awi = Create(3);
@@ -106,11 +99,6 @@ public static class CodeTable
     /// The preset entries a batch setting can pick.
     /// </summary>
     public static readonly IEnumerable<FunctionEntry> awn = new FunctionEntry[] { awg, awh, awi, awj, awk, awl, awm };
-
-    public static FunctionEntry DefaultEntry
-    {
-        get { return Default; }
-    }
 
     private static FunctionEntry Create(int codeNumber)
     {
@@ -137,29 +125,14 @@ public sealed class CacheEntry : ICloneable
         this.signals = new EntryList(this);
     }
 
-    /// <summary>
-    /// Id of the "none" choice, the same unassigned id 65535 as the item groups use.
-    /// </summary>
-    public static int GetDefaultId()
-    {
-        return 65535;
-    }
-
     public int GetNumber() { return this.number; }
     public void SetNumber(int value) { this.number = value; }
-    public int GetIndex() { return this.number; }
-    public void sg(int value) { this.number = value; }
     public string GetName() { return this.name; }
-    public string edt() { return this.name; }
     public void sg(string value) { this.name = value; }
     public string GetTimes() { return this.times; }
     public void SetTimes(string value) { this.times = value; }
     public EntryList GetSignals() { return this.signals; }
-    public EntryList GetEntries() { return this.signals; }
-    public EntryList edu() { return this.signals; }
-    public EntryList Members() { return this.signals; }
     public BindingPair GetBinding() { return this.binding; }
-    public BindingPair Settings() { return this.binding; }
 
     internal void SetBinding(BindingPair value)
     {
@@ -172,11 +145,6 @@ public sealed class CacheEntry : ICloneable
     public bool IsBackupMode()
     {
         return this.binding != null;
-    }
-
-    public bool sh()
-    {
-        return this.IsBackupMode();
     }
 
     /// <summary>
@@ -220,7 +188,6 @@ public sealed class BindingPair : CollectionBase
     }
 
     public string GetNumberFormat() { return this.numberFormat; }
-    public string FormatString() { return this.numberFormat; }
     public int GetMaxCount() { return MaxSlots; }
     public int GetMaxNumber() { return MaxSlots; }
 
@@ -247,11 +214,6 @@ public sealed class BindingPair : CollectionBase
             }
         }
         return null;
-    }
-
-    public CacheEntry ago(int number)
-    {
-        return this.FindEntry(number);
     }
 
     /// <summary>
@@ -358,11 +320,6 @@ public sealed class BindingPair : CollectionBase
         return true;
     }
 
-    public bool ago(CacheEntry entry)
-    {
-        return this.AddEntry(entry);
-    }
-
     /// <summary>
     /// A new list with the next free number, named from it; it is not added yet.
     /// </summary>
@@ -443,11 +400,8 @@ public sealed class CalibrationRecord
     public int GetMode() { return this.mode; }
     public bool IsEnabled() { return this.enabled; }
     public int GetLevel() { return this.level; }
-    public bool enl() { return this.enabled; }
-    public int ckc() { return this.mode; }
     public void ckc(int value) { this.mode = value; }
     public void ckc(bool value) { this.enabled = value; }
-    public int ckd() { return this.level; }
     public void ckd(int value) { this.level = value; }
 }
 
@@ -560,9 +514,7 @@ public sealed class DeviceCodeRecord
 {
     private bool loginControl;
 
-    public bool GetCellCount() { return this.loginControl; }
     public bool EnabledLoginControl() { return this.loginControl; }
-    public bool dir() { return this.loginControl; }
     public void dir(bool value) { this.loginControl = value; }
 }
 
@@ -579,10 +531,6 @@ public sealed class LayoutRules
     private int lowPart;
     private int highPart;
 
-    public int GetStart() { return this.packedValue; }
-    public int GetEnd() { return this.combinedValue; }
-    public void dfh(int value) { this.packedValue = value; }
-    public void dfl(int value) { this.combinedValue = value; }
     public int PackedValue() { return this.packedValue; }
     public void PackedValue(int value) { this.packedValue = value; }
     public int CombinedValue() { return this.combinedValue; }
@@ -596,14 +544,14 @@ public sealed class LayoutRules
 }
 
 /// <summary>
-/// Which fields of the packed value editor a model shows; a model that shows them overrides these.
+/// Which fields of the packed value editor a model shows; no model here shows them.
 /// </summary>
 public class FieldVisibility
 {
-    public virtual bool IsPackedVisible() { return false; }
-    public virtual bool IsStartVisible() { return false; }
-    public virtual bool IsEndVisible() { return false; }
-    public virtual bool IsSecondPackedVisible() { return false; }
+    public bool IsPackedVisible() { return false; }
+    public bool IsStartVisible() { return false; }
+    public bool IsEndVisible() { return false; }
+    public bool IsSecondPackedVisible() { return false; }
 }
 
 /// <summary>
@@ -644,16 +592,9 @@ public struct ShortRecord
 /// </summary>
 public class ExtendedRecord
 {
-    private bool active;
-
     public void SetActive(bool value)
     {
-        this.active = value;
-    }
-
-    public void brs(bool value)
-    {
-        this.SetActive(value);
+        // Nothing reads the flag: the block is written as zeros.
     }
 }
 

@@ -920,8 +920,8 @@ internal sealed class DocumentStorage {
             string code = element.InnerText;
 
             // The code table is always the default one, whatever the file contains.
-            node = ChannelDirectory.FindChannel(code, CodeTable.Default.CodeNumber, true);
-            entry = CodeTable.Default;
+            node = ChannelDirectory.FindChannel(code, CodeTable.DefaultEntry.CodeNumber, true);
+            entry = CodeTable.DefaultEntry;
 
             childNode = productNode.SelectSingleNode(ResourceStrings.Resolve(323549797));
             element = childNode[ResourceStrings.Resolve(323549808)];
@@ -1009,7 +1009,7 @@ internal sealed class DocumentStorage {
                     if (signal == null) {
                         signal = new Signal();
                         signal.SetNumber(Convert.ToInt32(text));
-                        entry.GetSignals().Append(signal);
+                        entry.GetSignals().AddEntry(signal);
                     }
                 }
             }
@@ -1180,7 +1180,7 @@ internal sealed class DocumentStorage {
             int headerLength = encryptedHeader.Length;
             // The length prefix uses ByteConverter's byte order. The reader must decode it with
             // ByteConverter.ToInt32.
-            byte[] lengthBytes = ByteConverter.GetBytes(headerLength);
+            byte[] lengthBytes = ByteConverter.ToBytes(headerLength);
             Logger.LogLine(string.Format(ResourceStrings.Resolve(323550096), headerLength, lengthBytes[0],
                 lengthBytes[1], lengthBytes[2], lengthBytes[3]));
             stream.Write(lengthBytes, 0, 4);
@@ -1496,9 +1496,9 @@ internal sealed class DocumentStorage {
                 writer.WriteEndElement();
                 writer.WriteStartElement(ResourceStrings.Resolve(323549797));
 
-                WriteElement(writer, ResourceStrings.Resolve(323549808), profile.GetRange().GetPrimary().ToString());
+                WriteElement(writer, ResourceStrings.Resolve(323549808), profile.GetRange().MinFrequency().ToString());
 
-                WriteElement(writer, ResourceStrings.Resolve(323549698), profile.GetRange().GetSecondary().ToString());
+                WriteElement(writer, ResourceStrings.Resolve(323549698), profile.GetRange().MaxFrequency().ToString());
 
                 writer.WriteEndElement();
             }

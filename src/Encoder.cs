@@ -568,9 +568,9 @@ static class Encoder
         byte[] sum = new byte[20];
         {
             byte[] qg;
-            qg = ByteConverter.ToBytes(a.GetStart());
+            qg = ByteConverter.ToBytes(a.PackedValue());
             qg.CopyTo(sum, 0);
-            qg = ByteConverter.ToBytes(a.GetEnd());
+            qg = ByteConverter.ToBytes(a.CombinedValue());
             qg.CopyTo(sum, 8);
         }
         return sum;
@@ -583,8 +583,8 @@ static class Encoder
     {
         byte[] WanPlag = new byte[4];
         {
-            WanPlag[0] = ByteConverter.ToByte(a.GetCellCount());
-            Logger.LogLine(string.Format(ResourceStrings.Resolve(323535030), a.GetCellCount()));
+            WanPlag[0] = ByteConverter.ToByte(a.EnabledLoginControl());
+            Logger.LogLine(string.Format(ResourceStrings.Resolve(323535030), a.EnabledLoginControl()));
         }
         return WanPlag;
     }
@@ -707,7 +707,7 @@ static class Encoder
     {
         byte[] sum = new byte[234];
         {
-            sum[0] = (byte)a.GetIndex();
+            sum[0] = (byte)a.GetNumber();
             byte[] ww;
             int i;
             int count = a.GetSignals().Count;
@@ -744,7 +744,7 @@ static class Encoder
         byte[] sum = new byte[238];
         {
             byte[] yt;
-            yt = ByteConverter.ToBytes(a.GetIndex());
+            yt = ByteConverter.ToBytes(a.GetNumber());
             yt.CopyTo(sum, 0);
             yt = ByteConverter.ToBytesOrNull(a.GetName());
             if (yt != null)
@@ -774,7 +774,7 @@ static class Encoder
     public static byte[] ToChannelSummaryBytes(CacheEntry a)
     {
         byte[] sum = new byte[36];
-        byte[] qg = ByteConverter.ToBytes((short)a.GetIndex());
+        byte[] qg = ByteConverter.ToBytes((short)a.GetNumber());
         qg.CopyTo(sum, 0);
         qg = ByteConverter.ToBytesOrNull(a.GetName());
         if (qg != null)
@@ -787,7 +787,7 @@ static class Encoder
     public static byte[] ToChannelSummaryAltBytes(CacheEntry a)
     {
         byte[] sum = new byte[40];
-        byte[] qg = ByteConverter.ToBytes((short)a.GetIndex());
+        byte[] qg = ByteConverter.ToBytes((short)a.GetNumber());
         qg.CopyTo(sum, 0);
         qg = ByteConverter.ToBytesOrNull(a.GetName());
         if (qg != null)
@@ -825,20 +825,20 @@ static class Encoder
         {
             buffer = ByteConverter.ToBytes(a.GetNumber());
             buffer.CopyTo(sum, 0);
-            sum[2] = (byte)(int)a.GetMode();
-            sum[3] = (byte)a.GetColorCode();
+            sum[2] = (byte)(int)a.GetSignalType();
+            sum[3] = (byte)a.ColorCode;
             sum[4] = (byte)a.GetTimeSlot();
-            sum[5] = (byte)a.GetPower();
-            sum[6] = (byte)a.GetSquelch();
+            sum[5] = (byte)a.Power;
+            sum[6] = (byte)a.Squelch;
             // Byte 7 holds bandwidth in bits 0..1, the wide flag in bit 2 and the tone in bits
             // 3..5.
             BitArray bits = new BitArray(8);
-            ByteConverter.SetBits(a.GetBandwidth(), 0, 2, ref bits);
+            ByteConverter.SetBits(a.Bandwidth, 0, 2, ref bits);
             bits[2] = a.IsWideBand();
-            ByteConverter.SetBits(a.GetTone(), 3, 3, ref bits);
+            ByteConverter.SetBits(a.ToneMode, 3, 3, ref bits);
             buffer = ByteConverter.ToBytes(bits);
             buffer.CopyTo(sum, 7);
-            buffer = ByteConverter.ToBytes((short)a.GetGroupId());
+            buffer = ByteConverter.ToBytes((short)a.ScanList);
             buffer.CopyTo(sum, 8);
             buffer = ByteConverter.ToBytesOrNull(a.GetName());
             if (buffer != null)
@@ -847,13 +847,13 @@ static class Encoder
             }
             // Frequencies are scaled by 1,000,000 into an int. For example, 438.5 becomes
             // 438500000.
-            buffer = ByteConverter.ToBytes((int)(a.GetReceiveFrequency() * 1000000));
+            buffer = ByteConverter.ToBytes((int)(a.ReceiveFrequency * 1000000));
             buffer.CopyTo(sum, 44);
-            buffer = ByteConverter.ToBytes((int)(a.GetTransmitFrequency() * 1000000));
+            buffer = ByteConverter.ToBytes((int)(a.TransmitFrequency * 1000000));
             buffer.CopyTo(sum, 48);
             // Mode 0 fills offsets 52..61 and mode 1 fills offsets 64..83. Any other mode writes
             // both sets, which works because the ranges do not overlap.
-            switch ((int)a.GetMode())
+            switch ((int)a.GetSignalType())
             {
                 case 0:
                     WriteModeZeroFields(a, ref sum);
@@ -873,19 +873,19 @@ static class Encoder
     private static void WriteModeZeroFields(Signal a, ref byte[] sum)
     {
         {
-            byte[] buffer = ByteConverter.ToBytes((short)a.GetContactId());
+            byte[] buffer = ByteConverter.ToBytes((short)a.TargetId);
             buffer.CopyTo(sum, 52);
             sum[54] = (byte)a.GetSignalMode();
             // Byte 55 packs the receive code in the low 4 bits and the transmit code in the high 4
             // bits.
             BitArray bits = new BitArray(8);
-            ByteConverter.SetBits(a.GetRxCode(), 0, 4, ref bits);
-            ByteConverter.SetBits(a.GetTxCode(), 4, 4, ref bits);
+            ByteConverter.SetBits(a.ReceiveMode, 0, 4, ref bits);
+            ByteConverter.SetBits(a.TransmitMode, 4, 4, ref bits);
             buffer = ByteConverter.ToBytes(bits);
             buffer.CopyTo(sum, 55);
             // The threshold is stored with an offset of 130 so that negative values fit in a byte.
             // For example, -120 is stored as 10.
-            sum[57] = (byte)(a.GetThreshold() + 130);
+            sum[57] = (byte)(a.RssiThreshold + 130);
             sum[58] = (byte)a.GetHangTime();
             // Byte 59 holds reverse in bit 0, priority in bits 1..3, primary in bit 4 and
             // talk-around in bit 5.
@@ -893,7 +893,7 @@ static class Encoder
             bits[0] = a.IsReverse();
             ByteConverter.SetBits(a.GetPriority(), 1, 3, ref bits);
             bits[4] = a.IsPrimary();
-            bits[5] = a.IsTalkAround();
+            bits[5] = a.Talkaround;
             buffer = ByteConverter.ToBytes(bits);
             buffer.CopyTo(sum, 59);
             sum[61] = ByteConverter.ToByte(a.IsColorCodeEnabled());
@@ -907,19 +907,19 @@ static class Encoder
             sum[65] = (byte)a.GetTimeout();
             sum[66] = (byte)a.GetRekeyDelay();
             sum[67] = ByteConverter.ToByte(a.IsSquelchEnabled());
-            sum[68] = Convert.ToByte(a.GetBandwidth());
-            Logger.LogLine(string.Format(ResourceStrings.Resolve(323535329), a.GetEmphasis(), a.GetRxTone(), a.GetTxTone()));
-            sum[69] = (byte)a.GetEmphasis();
+            sum[68] = Convert.ToByte(a.Bandwidth);
+            Logger.LogLine(string.Format(ResourceStrings.Resolve(323535329), a.ReceiveToneType, a.GetRxTone(), a.ReceiveToneCode));
+            sum[69] = (byte)a.ReceiveToneType;
             byte[] buffer = ByteConverter.ToBytes((short)a.GetRxTone());
             buffer.CopyTo(sum, 70);
-            buffer = ByteConverter.ToBytes((short)a.GetTxTone());
+            buffer = ByteConverter.ToBytes((short)a.ReceiveToneCode);
             buffer.CopyTo(sum, 72);
             sum[74] = (byte)a.GetCompander();
             sum[75] = (byte)a.GetScrambler();
-            sum[77] = (byte)a.GetSignaling();
+            sum[77] = (byte)a.TransmitToneType;
             buffer = ByteConverter.ToBytes((short)a.GetRxCodeValue());
             buffer.CopyTo(sum, 78);
-            buffer = ByteConverter.ToBytes((short)a.GetTxCodeValue());
+            buffer = ByteConverter.ToBytes((short)a.TransmitToneCode);
             buffer.CopyTo(sum, 80);
             sum[82] = ByteConverter.ToByte(a.IsToneEnabled());
             sum[83] = (byte)a.GetTailTone();
@@ -941,12 +941,12 @@ static class Encoder
             byte[] zach;
             zach = ByteConverter.ToBytes(a.GetNumber());
             zach.CopyTo(sum, 0);
-            sum[2] = (byte)(int)a.GetMode();
+            sum[2] = (byte)(int)a.GetSignalType();
             sum[3] = (byte)a.GetTimeSlot();
-            sum[4] = (byte)a.GetColorCode();
+            sum[4] = (byte)a.ColorCode;
             BitArray bits = new BitArray(8);
-            ByteConverter.SetBits(a.GetSquelch(), 0, 1, ref bits);
-            ByteConverter.SetBits(a.GetTone(), 3, 3, ref bits);
+            ByteConverter.SetBits(a.Squelch, 0, 1, ref bits);
+            ByteConverter.SetBits(a.ToneMode, 3, 3, ref bits);
             zach = ByteConverter.ToBytes(bits);
             zach.CopyTo(sum, 6);
             zach = ByteConverter.ToBytesOrNull(a.GetName());
@@ -954,13 +954,13 @@ static class Encoder
             {
                 zach.CopyTo(sum, 10);
             }
-            zach = ByteConverter.ToBytes((int)(a.GetReceiveFrequency() * 1000000));
+            zach = ByteConverter.ToBytes((int)(a.ReceiveFrequency * 1000000));
             zach.CopyTo(sum, 44);
-            zach = ByteConverter.ToBytes((int)(a.GetTransmitFrequency() * 1000000));
+            zach = ByteConverter.ToBytes((int)(a.TransmitFrequency * 1000000));
             zach.CopyTo(sum, 48);
             // Mode 0 fills offsets 54..63 and mode 1 fills offsets 64..75. Any other mode writes
             // both.
-            switch ((int)a.GetMode())
+            switch ((int)a.GetSignalType())
             {
                 case 0:
                     WriteAltModeZeroFields(a, ref sum);
@@ -987,7 +987,7 @@ static class Encoder
             zach = ByteConverter.ToBytes(bits);
             zach.CopyTo(sum, 55);
             // Uses the same +130 offset as version 0, so -120 is stored as 10.
-            sum[57] = (byte)(signal.GetThreshold() + 130);
+            sum[57] = (byte)(signal.RssiThreshold + 130);
             bits = new BitArray(8);
             bits[0] = signal.IsReverse();
             ByteConverter.SetBits(signal.GetPriority(), 1, 3, ref bits);
@@ -998,7 +998,7 @@ static class Encoder
             // Byte 63 holds primary in bit 2, talk-around in bit 3 and high power in bit 4.
             bits = new BitArray(8);
             bits[2] = signal.IsPrimary();
-            bits[3] = signal.IsTalkAround();
+            bits[3] = signal.Talkaround;
             bits[4] = signal.IsHighPower();
             zach = ByteConverter.ToBytes(bits);
             zach.CopyTo(sum, 63);
@@ -1021,21 +1021,21 @@ static class Encoder
             ByteConverter.SetBits(signal.GetCompander(), 2, 2, ref bits);
             ByteConverter.SetBits(signal.GetScrambler(), 4, 1, ref bits);
             bits[5] = signal.IsToneEnabled();
-            ByteConverter.SetBits(signal.GetEmphasis(), 6, 2, ref bits);
+            ByteConverter.SetBits(signal.ReceiveToneType, 6, 2, ref bits);
             zach = ByteConverter.ToBytes(bits);
             zach.CopyTo(sum, 65);
             bits = new BitArray(8);
-            ByteConverter.SetBits(signal.GetSignaling(), 0, 2, ref bits);
+            ByteConverter.SetBits(signal.TransmitToneType, 0, 2, ref bits);
             ByteConverter.SetBits(signal.GetTailTone(), 2, 1, ref bits);
             zach = ByteConverter.ToBytes(bits);
             zach.CopyTo(sum, 66);
             zach = ByteConverter.ToBytes((short)signal.GetRxTone());
             zach.CopyTo(sum, 68);
-            zach = ByteConverter.ToBytes((short)signal.GetTxTone());
+            zach = ByteConverter.ToBytes((short)signal.ReceiveToneCode);
             zach.CopyTo(sum, 70);
             zach = ByteConverter.ToBytes((short)signal.GetRxCodeValue());
             zach.CopyTo(sum, 72);
-            zach = ByteConverter.ToBytes((short)signal.GetTxCodeValue());
+            zach = ByteConverter.ToBytes((short)signal.TransmitToneCode);
             zach.CopyTo(sum, 74);
         }
     }

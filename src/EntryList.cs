@@ -327,23 +327,6 @@ public sealed class EntryList : System.Collections.CollectionBase {
         }
     }
 
-    // The names other files call these members by.
-    public CacheEntry Owner() { return GetOwner(); }
-    public bool tc(Signal item) { return AddEntry(item); }
-    public bool Append(Signal item) { return AddEntry(item); }
-    public bool AddSignal(Signal item) { return AddEntry(item); }
-    public Signal tc(string name) { return GetByName(name); }
-    public List<CodeEntry> tc(bool bNull) { return ExportRows(bNull); }
-    public Signal __n6ee7e86b23b838619d0530e6() { return CreateEntry(); }
-    public Signal CreateSignal() { return CreateEntry(); }
-    public Signal GetSignal(int number) { return GetByNumber(number); }
-    public bool ContainsSignal(int number) { return ContainsId(number); }
-    public bool eeh(string name) { return ContainsName(name); }
-    public int eej(Signal item) { return IndexOfEntry(item); }
-    public void eek(Signal item) { RemoveEntry(item); }
-    public void eed() { SortByName(); }
-    public void eei() { SortByLabel(); }
-
     /// <summary>
     /// Non-Signal items sort before Signals; two non-Signal items also give -1.
     /// </summary>

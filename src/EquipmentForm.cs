@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Edits a new machine parameter record (name, SysID, NumberID) before RecordListControl stores it
-/// with TryAdd, which checks nothing; so OK refuses an empty name, a name the store already holds
+/// with TryAdd, which checks only for null and room; so OK refuses a name the store already holds
 /// and an equipment ID (SysID and NumberID packed) already used by a record of the same type.
 /// </summary>
 public sealed class EquipmentForm : Form
@@ -54,11 +54,6 @@ public sealed class EquipmentForm : Form
         int sysId = (int)nudSysId.Value;
         int numberId = (int)nudNumberId.Value;
         int equId = CodecHelpers.PackFields(sysId, numberId);
-        if (name.Length == 0)
-        {
-            MessageBox.Show(this, ResourceText.GetText(5658));
-            return;
-        }
         if (store.ContainsName(name))
         {
             MessageBox.Show(this, ResourceText.GetText(3845));

@@ -37,24 +37,24 @@ public sealed class FontPickerForm : Form
 		this.currentFont = font;
 		this.charsets = new List<CharsetInfo>
 		{
-			new CharsetInfo("ANSI", 0),
-			new CharsetInfo("DEFAULT", 1),
-			new CharsetInfo("SYMBOL", 2),
-			new CharsetInfo("SHIFTJIS", 128),
-			new CharsetInfo("HANGEUL", 129),
-			new CharsetInfo("JOHAB", 130),
-			new CharsetInfo("GB2312", 134),
-			new CharsetInfo("CHINESEBIG5", 136),
-			new CharsetInfo("GREEK", 161),
-			new CharsetInfo("TURKISH", 162),
-			new CharsetInfo("VIETNAMESE", 163),
-			new CharsetInfo("HEBREW", 177),
-			new CharsetInfo("ARABIC", 178),
-			new CharsetInfo("BALTIC", 186),
-			new CharsetInfo("RUSSIAN", 204),
-			new CharsetInfo("THAI", 222),
-			new CharsetInfo("EASTEUROPE", 238),
-			new CharsetInfo("OEM", 255)
+			new CharsetInfo(0),
+			new CharsetInfo(1),
+			new CharsetInfo(2),
+			new CharsetInfo(128),
+			new CharsetInfo(129),
+			new CharsetInfo(130),
+			new CharsetInfo(134),
+			new CharsetInfo(136),
+			new CharsetInfo(161),
+			new CharsetInfo(162),
+			new CharsetInfo(163),
+			new CharsetInfo(177),
+			new CharsetInfo(178),
+			new CharsetInfo(186),
+			new CharsetInfo(204),
+			new CharsetInfo(222),
+			new CharsetInfo(238),
+			new CharsetInfo(255)
 		};
 	}
 

@@ -110,14 +110,14 @@ internal sealed class Frame {
         byte[] toRet = new byte[12];
         toRet[0] = Adresse;
         toRet[1] = Tele;
-        byte[] ulaenge = ByteConverter.GetBytes(unchecked((short)FrameMarker));
+        byte[] ulaenge = ByteConverter.ToBytes(unchecked((short)FrameMarker));
         ulaenge.CopyTo(toRet, 4);
         toRet[8] = (byte)Command;
         toRet[9] = (byte)Encoding;
         // A body longer than 32767 bytes wraps to a negative short and breaks the array size
         // below.
         short bodyLength = (short)CommandBody.Length;
-        ulaenge = ByteConverter.GetBytes(bodyLength);
+        ulaenge = ByteConverter.ToBytes(bodyLength);
         ulaenge.CopyTo(toRet, 10);
         byte[] vToEncrypt = new byte[bodyLength + toRet.Length];
         toRet.CopyTo(vToEncrypt, 0);
@@ -125,7 +125,7 @@ internal sealed class Frame {
         // The CRC is computed while bytes 6-7 are still zero; it covers bytes 8 to 11 plus the
         // body, not the marker or the address.
         ushort crc = Frame.CRC(vToEncrypt, (int)bodyLength);
-        ulaenge = ByteConverter.GetBytes((short)crc);
+        ulaenge = ByteConverter.ToBytes((short)crc);
         ulaenge.CopyTo(vToEncrypt, 6);
         return vToEncrypt;
     }

@@ -65,7 +65,7 @@ internal static class FrameBuilder
 		ushort num2 = FrameBuilder.ComputeCrc(array3);
 		// The CRC slot is two bytes wide. (It was written as an int, whose two upper zero bytes
 		// overwrote the destination protocol and address at 8..9.)
-		byte[] bytes = ByteConverter.GetBytes((short)num2);
+		byte[] bytes = ByteConverter.ToBytes((short)num2);
 		bytes.CopyTo(array2, 6);
 		return array2;
 	}
@@ -79,11 +79,11 @@ internal static class FrameBuilder
 		byte[] array = new byte[12];
 		array[0] = sourceProtocol;
 		array[1] = sourceAddress;
-		byte[] bytes = ByteConverter.GetBytes((short)FrameConstants.GetHead());
+		byte[] bytes = ByteConverter.ToBytes((short)FrameConstants.GetHead());
 		bytes.CopyTo(array, 4);
 		array[8] = destinationProtocol;
 		array[9] = destinationAddress;
-		bytes = ByteConverter.GetBytes(messageLength);
+		bytes = ByteConverter.ToBytes(messageLength);
 		bytes.CopyTo(array, 10);
 		return array;
 	}
@@ -144,7 +144,7 @@ internal static class FrameBuilder
 		byte[] array;
 		if (data != null)
 		{
-			byte[] bytes = ByteConverter.GetBytes((short)data.Length);
+			byte[] bytes = ByteConverter.ToBytes((short)data.Length);
 			array = new byte[data.Length + 6];
 			array[0] = FrameConstants.GetHead();
 			array[1] = command;

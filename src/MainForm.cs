@@ -644,7 +644,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             node.Nodes.Clear();
             if (this.viewFactory.GetDispatcher().GetUserBindings() != null)
             {
-                foreach (Signal signal in this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu())
+                foreach (Signal signal in this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals())
                 {
                     TreeNode child = this.CreateSignalNode(signal);
                     node.Nodes.Add(child);
@@ -655,7 +655,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     private void ResetSignal(Signal signal)
     {
-        signal.__nd85f31bb11152d3fee5a245b(0);
+        signal.TargetId = 0;
     }
 
     /// <summary>
@@ -667,19 +667,19 @@ public sealed class MainForm : System.Windows.Forms.Form
         TreeNode treeNode = new TreeNode(signal.GetName());
         treeNode.ImageIndex = 11;
         treeNode.SelectedImageIndex = 11;
-        if (signal.__n151b13941acc00d0b6692c6d() == SignalTypes.Analog)
+        if (signal.GetSignalType() == SignalTypes.Analog)
         {
             treeNode.ToolTipText = ResourceText.aam(1323);
         }
-        else if (signal.__n151b13941acc00d0b6692c6d() == SignalTypes.Digital)
+        else if (signal.GetSignalType() == SignalTypes.Digital)
         {
             treeNode.ToolTipText = ResourceText.aam(1322);
         }
-        else if (signal.__n151b13941acc00d0b6692c6d() == SignalTypes.DigitalCompAnalog)
+        else if (signal.GetSignalType() == SignalTypes.DigitalCompAnalog)
         {
             treeNode.ToolTipText = ResourceText.aam(1324);
         }
-        else if (signal.__n151b13941acc00d0b6692c6d() == SignalTypes.AnalogCompDigital)
+        else if (signal.GetSignalType() == SignalTypes.AnalogCompDigital)
         {
             treeNode.ToolTipText = ResourceText.aam(1325);
         }
@@ -797,7 +797,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         case 1:
             // The address panel is rebound from the model each time it is selected, so it shows
             // current data rather than data from when it was created.
-            this.settingsPanel2.BindProfiles(this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().tc(false));
+            this.settingsPanel2.BindProfiles(this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals().ExportRows(false));
             this.currentPanel = this.settingsPanel2;
             break;
         case 2:
@@ -818,7 +818,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             break;
         case 7:
             // The data panel gets the current entry on every selection, for the same reason.
-            this.rowOrderControl.Ledger(this.viewFactory.GetDispatcher().GetUserBindings().ago(0));
+            this.rowOrderControl.Ledger(this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0));
             this.currentPanel = this.rowOrderControl;
             break;
         case 8:
@@ -872,10 +872,10 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
         case 1:
         {
-            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
+            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
             // The signal is found by the node's text, so a tree label must always equal the signal
             // name in the model. Renaming keeps both in step.
-            Signal signal = entry.edu().tc(node.Text);
+            Signal signal = entry.GetSignals().GetByName(node.Text);
             if (signal != null)
             {
                 this.signalSettingsControl.SetSignal(signal);
@@ -969,9 +969,9 @@ public sealed class MainForm : System.Windows.Forms.Form
     private bool AddEntryNode(TreeNode parent)
     {
         CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().egk();
-        if (entry != null && this.viewFactory.GetDispatcher().GetUserBindings().ago(entry))
+        if (entry != null && this.viewFactory.GetDispatcher().GetUserBindings().AddEntry(entry))
         {
-            TreeNode treeNode = new TreeNode(entry.edt());
+            TreeNode treeNode = new TreeNode(entry.GetName());
             treeNode.Name = ResourceStrings.Resolve(323519864);
             treeNode.ImageIndex = 12;
             treeNode.SelectedImageIndex = 12;
@@ -988,11 +988,11 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private bool AddSignalNode(TreeNode parent)
     {
-        CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
+        CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
         if (entry != null)
         {
-            Signal signal = entry.edu().__n6ee7e86b23b838619d0530e6();
-            if (signal != null && entry.sh() && entry.edu().tc(signal))
+            Signal signal = entry.GetSignals().CreateEntry();
+            if (signal != null && entry.IsBackupMode() && entry.GetSignals().AddEntry(signal))
             {
                 this.ResetSignal(signal);
                 TreeNode node = this.CreateSignalNode(signal);
@@ -1060,11 +1060,11 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (this.viewFactory.GetDispatcher().GetUserBindings() != null)
         {
-            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
+            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
             if (entry != null && this.viewFactory.GetDispatcher().GetUserBindings().agq(entry))
             {
-                Signal signal = entry.edu().tc(this.navigationTreeView.SelectedNode.Text);
-                int num = entry.edu().eej(signal);
+                Signal signal = entry.GetSignals().GetByName(this.navigationTreeView.SelectedNode.Text);
+                int num = entry.GetSignals().IndexOfEntry(signal);
                 // Delete is offered only when the selected signal is not at the stored selected
                 // index.
                 if (num != this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6())
@@ -1084,15 +1084,15 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (pair != null)
         {
-            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
-            if (entry.sh())
+            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
+            if (entry.IsBackupMode())
             {
                 this.ShowMenuItem(this.newMenuItem);
                 this.ShowMenuItem(this.deviceMenuItem);
             }
             // Grouping is offered only when there is more than one signal, since sorting a single
             // signal changes nothing.
-            if (entry.edu().Count > 1 && this.viewFactory.GetDeviceProvider().GetFeatureFlags().bly())
+            if (entry.GetSignals().Count > 1 && this.viewFactory.GetDeviceProvider().GetFeatureFlags().bly())
             {
                 this.ShowMenuItem(this.groupMenuItem);
                 if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb0fe2a977b830c6c6c1783b0())
@@ -1209,16 +1209,16 @@ public sealed class MainForm : System.Windows.Forms.Form
             CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings()[selectedNode.Text];
             if (entry != null)
             {
-                Signal signal = entry.edu().__n6ee7e86b23b838619d0530e6();
+                Signal signal = entry.GetSignals().CreateEntry();
                 if (toolStripMenuItem.Equals(this.newFromDataMenuItem))
                 {
-                    signal.__n151b13941acc00d0b6692c6d(SignalTypes.Analog);
+                    signal.SetSignalType(SignalTypes.Analog);
                 }
                 else
                 {
-                    signal.__n151b13941acc00d0b6692c6d(SignalTypes.Digital);
+                    signal.SetSignalType(SignalTypes.Digital);
                 }
-                if (signal != null && entry.edu().tc(signal))
+                if (signal != null && entry.GetSignals().AddEntry(signal))
                 {
                     TreeNode node = this.CreateSignalNode(signal);
                     selectedNode.Nodes.Add(node);
@@ -1256,10 +1256,10 @@ public sealed class MainForm : System.Windows.Forms.Form
                 TreeNode treeNode = null;
                 if (this.navigationTreeView.SelectedNode.Equals(this.dataNode))
                 {
-                    if (this.viewFactory.GetDispatcher().GetUserBindings().ago(copied))
+                    if (this.viewFactory.GetDispatcher().GetUserBindings().AddEntry(copied))
                     {
                         added = true;
-                        treeNode = new TreeNode(copied.edt());
+                        treeNode = new TreeNode(copied.GetName());
                         treeNode.Name = ResourceStrings.Resolve(323519864);
                         treeNode.ImageIndex = 12;
                         treeNode.SelectedImageIndex = 12;
@@ -1272,7 +1272,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     if (existing != null)
                     {
                         added = true;
-                        treeNode = new TreeNode(copied.edt());
+                        treeNode = new TreeNode(copied.GetName());
                         treeNode.Name = ResourceStrings.Resolve(323519864);
                         treeNode.ImageIndex = 12;
                         treeNode.SelectedImageIndex = 12;
@@ -1285,7 +1285,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     if (existing2 != null)
                     {
                         added = true;
-                        treeNode = new TreeNode(copied.edt());
+                        treeNode = new TreeNode(copied.GetName());
                         treeNode.Name = ResourceStrings.Resolve(323519864);
                         treeNode.ImageIndex = 12;
                         treeNode.SelectedImageIndex = 12;
@@ -1303,7 +1303,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         else if (AppState.CurrentSession().edx() is Signal)
         {
             TreeNode selectedNode3 = this.navigationTreeView.SelectedNode;
-            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
+            CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
             if (entry != null)
             {
                 Signal signal = AppState.CurrentSession().edx() as Signal;
@@ -1313,7 +1313,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 }
                 // A signal is added only for the New action and only when tc accepts it. Otherwise
                 // nothing changes.
-                if (AppState.CurrentSession().sk() == ClipboardAction.New && entry.edu().tc(signal))
+                if (AppState.CurrentSession().sk() == ClipboardAction.New && entry.GetSignals().AddEntry(signal))
                 {
                     TreeNode node = this.CreateSignalNode(signal);
                     selectedNode3.Nodes.Add(node);
@@ -1334,7 +1334,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode.Parent.Equals(this.dataNode))
             {
-                AppState.CurrentSession().sk(ClipboardAction.New, this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().tc(this.navigationTreeView.SelectedNode.Text));
+                AppState.CurrentSession().sk(ClipboardAction.New, this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals().GetByName(this.navigationTreeView.SelectedNode.Text));
                 return;
             }
             if (this.navigationTreeView.SelectedNode.Parent.Name.Equals(ResourceStrings.Resolve(323519864)))
@@ -1358,19 +1358,19 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (this.navigationTreeView.SelectedNode != null && this.navigationTreeView.SelectedNode.Parent != null && this.navigationTreeView.SelectedNode.Parent.Equals(this.dataNode))
         {
-            if (this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().Count > 1)
+            if (this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals().Count > 1)
             {
-                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
+                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
                 if (entry != null)
                 {
-                    Signal signal = entry.edu().tc(this.navigationTreeView.SelectedNode.Text);
+                    Signal signal = entry.GetSignals().GetByName(this.navigationTreeView.SelectedNode.Text);
                     if (signal != null)
                     {
                         // The stored selected index is adjusted first, then the signal is removed
                         // from the model, then from the tree. This keeps the model and the tree in
                         // step.
                         this.AdjustSelectedIndex(signal);
-                        entry.edu().eek(signal);
+                        entry.GetSignals().RemoveEntry(signal);
                         this.navigationTreeView.SelectedNode.Remove();
                         return;
                     }
@@ -1390,7 +1390,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void AdjustSelectedIndex(Signal signal)
     {
-        int index = this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().eej(signal);
+        int index = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals().IndexOfEntry(signal);
         int selected = this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6();
         if (selected > index)
         {
@@ -1466,14 +1466,14 @@ public sealed class MainForm : System.Windows.Forms.Form
                 {
                     if (e.Node.Parent.Equals(this.dataNode))
                     {
-                        Signal signal = this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().tc(e.Node.Text);
+                        Signal signal = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals().GetByName(e.Node.Text);
                         if (signal != null && signal.GetName() != text)
                         {
                             // Duplicate names are refused, and editing restarts on the same node
                             // so the user can pick another name.
-                            if (!this.viewFactory.GetDispatcher().GetUserBindings().ago(0).edu().eeh(text))
+                            if (!this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals().ContainsName(text))
                             {
-                                signal.__n151b13941acc00d0b6692c6d(text);
+                                signal.SetName(text);
                                 e.Node.Text = text;
                                 e.CancelEdit = true;
                                 // The settings panel title is updated too, so it matches the
@@ -1498,7 +1498,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                         if (e.Node.Parent.Name.Equals(ResourceStrings.Resolve(323519864)))
                         {
                             CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings()[e.Node.Text];
-                            if (entry != null && entry.edt() != text)
+                            if (entry != null && entry.GetName() != text)
                             {
                                 if (!this.viewFactory.GetDispatcher().GetUserBindings().egw(text))
                                 {
@@ -1560,7 +1560,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode == this.dataNode)
             {
-                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
+                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
                 if (entry != null)
                 {
                     this.groupByCodeMenuItem.Checked = true;
@@ -1578,7 +1578,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode == this.dataNode)
             {
-                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
+                CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
                 if (entry != null)
                 {
                     this.groupByTypeMenuItem.Checked = true;
@@ -1597,11 +1597,11 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void SortSignals(int mode)	{
         int selected = this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6();
-        CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().ago(0);
+        CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
         int index = 0;
         Signal selectedSignal = null;
         // The loop walks by position because the stored selection is an index, not a reference.
-        foreach (Signal signal in entry.edu())
+        foreach (Signal signal in entry.GetSignals())
         {
             if (index == selected)
             {
@@ -1613,15 +1613,15 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (mode == 1)
         {
             // Mode 1 comes from group-by-code and calls eed. Any other mode calls eei.
-            entry.edu().eed();
+            entry.GetSignals().SortByName();
         }
         else
         {
-            entry.edu().eei();
+            entry.GetSignals().SortByLabel();
         }
         if (selectedSignal != null)
         {
-            this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(entry.edu().eej(selectedSignal));
+            this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(entry.GetSignals().IndexOfEntry(selectedSignal));
             return;
         }
         this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(0);
@@ -1732,7 +1732,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             foreach (TreeNode treeNode in this.navigationTreeView.SelectedNode.Nodes)
             {
-                if (treeNode.Text == e.GetEntry().edt())
+                if (treeNode.Text == e.GetEntry().GetName())
                 {
                     this.navigationTreeView.SelectedNode = treeNode;
                     break;
@@ -1768,7 +1768,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             foreach (TreeNode treeNode in this.dataNode.Nodes)
             {
-                if (treeNode.Text == e.Payload.erb().edt())
+                if (treeNode.Text == e.Payload.erb().GetName())
                 {
                     this.FillDataNode(treeNode);
                     break;
@@ -1812,19 +1812,19 @@ public sealed class MainForm : System.Windows.Forms.Form
                 }
                 if (treeNode != null)
                 {
-                    if (signal.__n151b13941acc00d0b6692c6d() == SignalTypes.Analog)
+                    if (signal.GetSignalType() == SignalTypes.Analog)
                     {
                         treeNode.ToolTipText = ResourceText.aam(1047);
                     }
                     else
                     {
-                        if (signal.__n151b13941acc00d0b6692c6d() == SignalTypes.Digital)
+                        if (signal.GetSignalType() == SignalTypes.Digital)
                         {
                             treeNode.ToolTipText = ResourceText.aam(1046);
                         }
                         else
                         {
-                            if (signal.__n151b13941acc00d0b6692c6d() == SignalTypes.CompCH)
+                            if (signal.GetSignalType() == SignalTypes.CompCH)
                             {
                                 treeNode.ToolTipText = ResourceText.aam(1048);
                             }

@@ -25,9 +25,9 @@ internal static class PacketDecoder
 			// Each frame is 12 bytes, but the reads start 4 bytes into the block, after the Kind
 			// and Level bytes; frame i reads its 32-bit fields at 4+12i and 8+12i and its count at
 			// 12+12i, so frame 0's count begins 12 bytes into the block.
-			frame.Id = (uint)ByteConverter.ejs(data, i * frameSize + 4);
-			frame.Offset = (uint)ByteConverter.ejs(data, i * frameSize + 8);
-			frame.Count = ByteConverter.bfw(data, i * frameSize + 12);
+			frame.Id = (uint)ByteConverter.ToInt32(data, i * frameSize + 4);
+			frame.Offset = (uint)ByteConverter.ToInt32(data, i * frameSize + 8);
+			frame.Count = ByteConverter.ToUInt16(data, i * frameSize + 12);
 			record.Items.Add(frame);
 		}
 		return record;
@@ -54,8 +54,8 @@ internal static class PacketDecoder
 			profile = new DeviceProfile(node);
 			FunctionEntry entry = ChannelDirectory.FindCode(node.GetSubConfigs(), code);
 			profile.SetCodedItem(entry);
-			int low = ByteConverter.bfw(data, 8);
-			int high = ByteConverter.bfw(data, 10);
+			int low = ByteConverter.ToUInt16(data, 8);
+			int high = ByteConverter.ToUInt16(data, 10);
 			profile.SetRange(new ChannelTone(low, high));
 			// Bytes 12 to 14 become major, minor and build, so the block must be at least 15 bytes
 			// long.
@@ -96,11 +96,11 @@ internal static class PacketDecoder
 			// Byte 43 is held in tenths: a raw 25 becomes 2.5M, and the decimal division keeps the
 			// fraction.
 			_ajp500_datablock.SetRatio(data[43] / 10M);
-			_ajp500_datablock.SetPriority(ByteConverter.bfw(data, 44));
-			_ajp500_datablock.SetDepth(ByteConverter.bfw(data, 46));
-			_ajp500_datablock.SetLength(ByteConverter.bfw(data, 48));
-			_ajp500_datablock.SetStep(ByteConverter.bfw(data, 52));
-			_ajp500_datablock.SetLimit(ByteConverter.bfw(data, 54));
+			_ajp500_datablock.SetPriority(ByteConverter.ToUInt16(data, 44));
+			_ajp500_datablock.SetDepth(ByteConverter.ToUInt16(data, 46));
+			_ajp500_datablock.SetLength(ByteConverter.ToUInt16(data, 48));
+			_ajp500_datablock.SetStep(ByteConverter.ToUInt16(data, 52));
+			_ajp500_datablock.SetLimit(ByteConverter.ToUInt16(data, 54));
 			_ajp500_datablock.SetOffset(data[56]);
 			_ajp500_datablock.SetIsActive(ByteConverter.bfw(data[57]));
 			_ajp500_datablock.SetWeight(data[58]);
@@ -112,8 +112,8 @@ internal static class PacketDecoder
 			// layout.
 			_ajp500_datablock.SetIsHidden(ba[2]);
 			_ajp500_datablock.SetIsRequired(ByteConverter.bfw(data[61]));
-			_ajp500_datablock.SetIndex(ByteConverter.bfw(data, 70));
-			_ajp500_datablock.SetLevel(ByteConverter.ejs(data, 72));
+			_ajp500_datablock.SetIndex(ByteConverter.ToUInt16(data, 70));
+			_ajp500_datablock.SetLevel(ByteConverter.ToInt32(data, 72));
 			// Bits 3 and 4 of byte 83 are each read as a one-bit number, and bit 5 as a flag, all
 			// into the settings record, so a status block of this layout also updates shared
 			// settings.
@@ -144,13 +144,13 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_ajp500_datablock.Colors().SetValue(ByteConverter.ejs(data, 0));
-			_ajp500_datablock.SetNumber(ByteConverter.ejs(data, 4));
+			_ajp500_datablock.Colors().SetValue(ByteConverter.ToInt32(data, 0));
+			_ajp500_datablock.SetNumber(ByteConverter.ToInt32(data, 4));
 			_ajp500_datablock.SetName(ByteConverter.bfw(data, 8, 34));
-			_ajp500_datablock.SetPriority((ushort)ByteConverter.bfw(data, 42));
-			_ajp500_datablock.SetDepth(ByteConverter.bfw(data, 44));
-			_ajp500_datablock.SetLength(ByteConverter.bfw(data, 46));
-			_ajp500_datablock.SetPosition(ByteConverter.bfw(data, 48));
+			_ajp500_datablock.SetPriority((ushort)ByteConverter.ToUInt16(data, 42));
+			_ajp500_datablock.SetDepth(ByteConverter.ToUInt16(data, 44));
+			_ajp500_datablock.SetLength(ByteConverter.ToUInt16(data, 46));
+			_ajp500_datablock.SetPosition(ByteConverter.ToUInt16(data, 48));
 			_ajp500_datablock.SetOffset(data[50]);
 			_ajp500_datablock.SetIsActive(ByteConverter.bfw(data[51]));
 			BitArray ba = ByteConverter.ejr(data, 53, 1);
@@ -158,12 +158,12 @@ internal static class PacketDecoder
 			_ajp500_datablock.SetIsReadOnly(ba[1]);
 			// Same tenths scaling as the other layout, but read from byte 61 instead of byte 43.
 			_ajp500_datablock.SetRatio(data[61] / 10M);
-			_ajp500_datablock.SetOrdinal(ByteConverter.bfw(data, 62));
+			_ajp500_datablock.SetOrdinal(ByteConverter.ToUInt16(data, 62));
 			_ajp500_datablock.SetIsRequired(ByteConverter.bfw(data[65]));
 			_ajp500_datablock.SetIndex(data[67]);
-			_ajp500_datablock.SetStep(ByteConverter.bfw(data, 68));
-			_ajp500_datablock.SetLimit(ByteConverter.bfw(data, 70));
-			_ajp500_datablock.SetLevel(ByteConverter.ejs(data, 72));
+			_ajp500_datablock.SetStep(ByteConverter.ToUInt16(data, 68));
+			_ajp500_datablock.SetLimit(ByteConverter.ToUInt16(data, 70));
+			_ajp500_datablock.SetLevel(ByteConverter.ToInt32(data, 72));
 			_ajp500_datablock.SetSignedValue(unchecked((sbyte)(data[76])));
 			_ajp500_datablock.SetRank(data[77]);
 			_ajp500_datablock.SetScore(data[78]);
@@ -196,7 +196,7 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_ct_no.SetId(ByteConverter.bfw(data, 0));
+			_ct_no.SetId(ByteConverter.ToUInt16(data, 0));
 			// Four entries: bytes 2 to 5 go to one field and bytes 6 to 9 to the other, for
 			// example entry 1 takes bytes 3 and 7.
 			for (int i = 0; i < 4; ++i)
@@ -220,7 +220,7 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_ct_no.SetId(ByteConverter.bfw(data, 0));
+			_ct_no.SetId(ByteConverter.ToUInt16(data, 0));
 			for (int i = 0; i < 4; ++i)
 			{
 				_ct_no.GetPairs()[i].First(data[i + 2]);
@@ -334,16 +334,16 @@ internal static class PacketDecoder
 			// Fixed-width ASCII fields padded with '?'; only leading and trailing '?' are trimmed,
 			// so embedded padding or NUL bytes stay in the string.
 			_dr3000_datablock.clc(Encoding.ASCII.GetString(data, 1, 17).Trim(new char[] { '?' }));
-			_dr3000_datablock.cld(ByteConverter.bfw(data, 18));
+			_dr3000_datablock.cld(ByteConverter.ToUInt16(data, 18));
 			_dr3000_datablock.cld(Encoding.ASCII.GetString(data, 20, 96).Trim(new char[] { '?' }));
-			_dr3000_datablock.cle(ByteConverter.bfw(data, 116));
-			_dr3000_datablock.clf(ByteConverter.bfw(data, 118));
+			_dr3000_datablock.cle(ByteConverter.ToUInt16(data, 116));
+			_dr3000_datablock.clf(ByteConverter.ToUInt16(data, 118));
 			_dr3000_datablock.cle(Encoding.ASCII.GetString(data, 120, 96).Trim(new char[] { '?' }));
-			_dr3000_datablock.clc((uint)ByteConverter.ejs(data, 216));
-			_dr3000_datablock.cld((uint)ByteConverter.ejs(data, 220));
-			_dr3000_datablock.cle((uint)ByteConverter.ejs(data, 224));
-			_dr3000_datablock.clf((uint)ByteConverter.ejs(data, 228));
-			_dr3000_datablock.clg(ByteConverter.bfw(data, 232));
+			_dr3000_datablock.clc((uint)ByteConverter.ToInt32(data, 216));
+			_dr3000_datablock.cld((uint)ByteConverter.ToInt32(data, 220));
+			_dr3000_datablock.cle((uint)ByteConverter.ToInt32(data, 224));
+			_dr3000_datablock.clf((uint)ByteConverter.ToInt32(data, 228));
+			_dr3000_datablock.clg(ByteConverter.ToUInt16(data, 232));
 			_dr3000_datablock.cle(ByteConverter.bfw(data[234]));
 			_dr3000_datablock.cld(ByteConverter.bfw(data[235]));
 		}
@@ -360,11 +360,11 @@ internal static class PacketDecoder
 		{
 			_dr3000_datablock.clc(ByteConverter.bfw(data[0]));
 			_dr3000_datablock.cle(ByteConverter.bfw(data[1]));
-			_dr3000_datablock.cle(ByteConverter.bfw(data, 2));
-			_dr3000_datablock.clc((uint)ByteConverter.ejs(data, 4));
-			_dr3000_datablock.cle((uint)ByteConverter.ejs(data, 8));
-			_dr3000_datablock.cld((uint)ByteConverter.ejs(data, 12));
-			_dr3000_datablock.clf((uint)ByteConverter.ejs(data, 16));
+			_dr3000_datablock.cle(ByteConverter.ToUInt16(data, 2));
+			_dr3000_datablock.clc((uint)ByteConverter.ToInt32(data, 4));
+			_dr3000_datablock.cle((uint)ByteConverter.ToInt32(data, 8));
+			_dr3000_datablock.cld((uint)ByteConverter.ToInt32(data, 12));
+			_dr3000_datablock.clf((uint)ByteConverter.ToInt32(data, 16));
 		}
 		catch (Exception ex)
 		{
@@ -391,8 +391,8 @@ internal static class PacketDecoder
 			// The host field is a fixed 96 bytes and is not trimmed, so any padding bytes stay in
 			// the stored string.
 			_self_pref.SetHost(Encoding.ASCII.GetString(data, 0, 96));
-			_self_pref.SetPort(ByteConverter.bfw(data, 96));
-			_self_pref.SetTimeoutSeconds(ByteConverter.bfw(data, 98));
+			_self_pref.SetPort(ByteConverter.ToUInt16(data, 96));
+			_self_pref.SetTimeoutSeconds(ByteConverter.ToUInt16(data, 98));
 		}
 		catch (Exception ex)
 		{
@@ -406,12 +406,12 @@ internal static class PacketDecoder
 		try
 		{
 			_self_pref.SetHost(Encoding.ASCII.GetString(data, 0, 96));
-			_self_pref.SetPort(ByteConverter.bfw(data, 96));
-			_self_pref.SetTimeoutSeconds(ByteConverter.bfw(data, 98));
+			_self_pref.SetPort(ByteConverter.ToUInt16(data, 96));
+			_self_pref.SetTimeoutSeconds(ByteConverter.ToUInt16(data, 98));
 			// The user name comes only with this layout; with the older one it keeps its previous
 			// value.
 			_self_pref.SetUserName(Encoding.ASCII.GetString(data, 100, 96));
-			_self_pref.SetRetryCount(ByteConverter.bfw(data, 196));
+			_self_pref.SetRetryCount(ByteConverter.ToUInt16(data, 196));
 		}
 		catch (Exception ex)
 		{
@@ -428,8 +428,8 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			time_datablock.dfh(ByteConverter.ejs(data, 0));
-			time_datablock.dfl(ByteConverter.ejs(data, 8));
+			time_datablock.PackedValue(ByteConverter.ToInt32(data, 0));
+			time_datablock.CombinedValue(ByteConverter.ToInt32(data, 8));
 		}
 		catch (Exception ex)
 		{
@@ -456,12 +456,12 @@ internal static class PacketDecoder
 			int _rack_id = rackByte;
 			// A rack is looked up by id and created and registered only when it is missing, so
 			// later blocks for the same id add to the same rack.
-			CacheEntry _rack = _dr3000_module.ago(_rack_id);
+			CacheEntry _rack = _dr3000_module.FindEntry(_rack_id);
 			if (_rack == null)
 			{
 				_rack = new CacheEntry();
-				_rack.sg(_rack_id);
-				_dr3000_module.ago(_rack);
+				_rack.SetNumber(_rack_id);
+				_dr3000_module.AddEntry(_rack);
 			}
 
 			byte countByte = data[1];
@@ -478,7 +478,7 @@ internal static class PacketDecoder
 				int _signal_id = idByte;
 				foreach (var itr in _dr3000_signals)
 				{
-					if (itr.__n3797bebc6d843cddf13556f8() == _signal_id)
+					if (itr.GetNumber() == _signal_id)
 					{
 						_signal = itr;
 						break;
@@ -491,11 +491,11 @@ internal static class PacketDecoder
 				if (_signal == null)
 				{
 					_signal = new Signal();
-					_signal.__n3797bebc6d843cddf13556f8(_signal_id);
-					_signal.__n151b13941acc00d0b6692c6d(i + 1);
-					_rack.edu().tc(_signal);
+					_signal.SetNumber(_signal_id);
+					_signal.SetIndex(i + 1);
+					_rack.GetSignals().AddEntry(_signal);
 				}
-				else _rack.edu().tc(_signal);
+				else _rack.GetSignals().AddEntry(_signal);
 
 			}
 			// The rack name is read last, from a fixed 32 bytes at offset 200, so a block shorter
@@ -515,26 +515,26 @@ internal static class PacketDecoder
 		{
 			// This layout uses a 16-bit rack id and reads the name first (bytes 2 to 33), then a
 			// 16-bit count at 36, with ids at 40+2i.
-			int _rack_id = ByteConverter.bfw(data, 0);
-			CacheEntry _rack = _dr3000_module.ago(_rack_id);
+			int _rack_id = ByteConverter.ToUInt16(data, 0);
+			CacheEntry _rack = _dr3000_module.FindEntry(_rack_id);
 			if (_rack == null)
 			{
 				_rack = new CacheEntry();
-				_rack.sg(_rack_id);
-				_dr3000_module.ago(_rack);
+				_rack.SetNumber(_rack_id);
+				_dr3000_module.AddEntry(_rack);
 			}
 
 			_rack.sg(ByteConverter.bfw(data, 2, 32));
 			Signal _signal = null;
 
-			int _signal_count = ByteConverter.bfw(data, 36);
+			int _signal_count = ByteConverter.ToUInt16(data, 36);
 			for (int i = 0; i < _signal_count; ++i)
 			{
 				_signal = null;
 				int _signal_id = data[i * 2 + 40];
 				foreach (var itr in _dr3000_signals)
 				{
-					if (itr.__n3797bebc6d843cddf13556f8() == _signal_id)
+					if (itr.GetNumber() == _signal_id)
 					{
 						_signal = itr;
 						break;
@@ -543,11 +543,11 @@ internal static class PacketDecoder
 				if (_signal == null)
 				{
 					_signal = new Signal();
-					_signal.__n3797bebc6d843cddf13556f8(_signal_id);
-					_signal.__n151b13941acc00d0b6692c6d(i + 1);
-					_rack.edu().tc(_signal);
+					_signal.SetNumber(_signal_id);
+					_signal.SetIndex(i + 1);
+					_rack.GetSignals().AddEntry(_signal);
 				}
-				else _rack.edu().tc(_signal);
+				else _rack.GetSignals().AddEntry(_signal);
 
 			}
 		}
@@ -566,14 +566,14 @@ internal static class PacketDecoder
 	{
 		int _rack_id;
 
-		_rack_id = ByteConverter.bfw(data, 0);
-		CacheEntry _rack = module.ago(_rack_id);
+		_rack_id = ByteConverter.ToUInt16(data, 0);
+		CacheEntry _rack = module.FindEntry(_rack_id);
 
 		if (_rack == null)
 		{
 			_rack = new CacheEntry();
-			_rack.sg(_rack_id);
-			module.ago(_rack);
+			_rack.SetNumber(_rack_id);
+			module.AddEntry(_rack);
 		}
 
 		_rack.sg(ByteConverter.bfw(data, 2, 32));
@@ -584,14 +584,14 @@ internal static class PacketDecoder
 	{
 		int _rack_id;
 
-		_rack_id = ByteConverter.bfw(data, 0);
-		CacheEntry _rack = module.ago(_rack_id);
+		_rack_id = ByteConverter.ToUInt16(data, 0);
+		CacheEntry _rack = module.FindEntry(_rack_id);
 
 		if (_rack == null)
 		{
 			_rack = new CacheEntry();
-			_rack.sg(_rack_id);
-			module.ago(_rack);
+			_rack.SetNumber(_rack_id);
+			module.AddEntry(_rack);
 		}
 
 		_rack.sg(ByteConverter.bfw(data, 2, 32));
@@ -613,10 +613,10 @@ internal static class PacketDecoder
 		try
 		{
 			Signal _signal = null;
-			int _signal_id = ByteConverter.bfw(data, 0);
+			int _signal_id = ByteConverter.ToUInt16(data, 0);
 			foreach (var itr in _dr3000_signals)
 			{
-				if (itr.__n3797bebc6d843cddf13556f8() == _signal_id)
+				if (itr.GetNumber() == _signal_id)
 				{
 					_signal = itr;
 					break;
@@ -626,34 +626,34 @@ internal static class PacketDecoder
 			if (_signal == null)
 			{
 				_signal = new Signal();
-				_signal.__n3797bebc6d843cddf13556f8(_signal_id);
+				_signal.SetNumber(_signal_id);
 			}
 			// The type byte is cast straight to the enum, so values it does not define still pass
 			// through and reach the branch that reads both field groups.
-			_signal.__n151b13941acc00d0b6692c6d((SignalTypes)data[2]);
-			_signal.__n3d3035d0c79d5758a4c62fd5(data[3]);
+			_signal.SetSignalType((SignalTypes)data[2]);
+			_signal.ColorCode = data[3];
 			_signal.__n0fc538c15b4a62f2ba7b3fa1(data[4]);
-			_signal.__nb3486b3cb24b65cdd2cff3ab(data[5]);
-			_signal.__n9186d65f4294a469bb257d19(data[6]);
+			_signal.Power = data[5];
+			_signal.Squelch = data[6];
 			BitArray ba = ByteConverter.ejr(data, 7, 1);
 			// Byte 7 holds packed fields: bits 0 and 1 as one number, bit 2 as a flag and bits 3
 			// to 5 as a number.
-			_signal.__n83bcc5f63025711ecd832004(ByteConverter.bfw(ba, 0, 2));
+			_signal.Bandwidth = ByteConverter.bfw(ba, 0, 2);
 			_signal.__n151b13941acc00d0b6692c6d(ba[2]);
-			_signal.__nd357c3c98d6e8e08164a4cf5(ByteConverter.bfw(ba, 3, 3));
-			_signal.__nd7729ec4657a992d739c7457(ByteConverter.bfw(data, 8));
-			_signal.__n151b13941acc00d0b6692c6d(ByteConverter.bfw(data, 10, 32));
+			_signal.ToneMode = ByteConverter.bfw(ba, 3, 3);
+			_signal.ScanList = ByteConverter.ToUInt16(data, 8);
+			_signal.SetName(ByteConverter.bfw(data, 10, 32));
 			// 32-bit values in millionths: a raw 146520000 becomes 146.52M.
-			_signal.__n151b13941acc00d0b6692c6d(ByteConverter.ejs(data, 44) / 1000000M);
-			_signal.__n3ab64a3bac230bd429cc93f5(ByteConverter.ejs(data, 48) / 1000000M);
+			_signal.ReceiveFrequency = ByteConverter.ToInt32(data, 44) / 1000000M;
+			_signal.TransmitFrequency = ByteConverter.ToInt32(data, 48) / 1000000M;
 
 			// A type of 0 reads only the digital fields and Analog only the analog fields; any
 			// other type reads both, so the block must then reach byte 83.
-			if (_signal.__n151b13941acc00d0b6692c6d() == 0x00)
+			if (_signal.GetSignalType() == 0x00)
 			{
 				ReadDigitalFieldsA(_signal, data);
 			}
-			else if (_signal.__n151b13941acc00d0b6692c6d() == SignalTypes.Analog)
+			else if (_signal.GetSignalType() == SignalTypes.Analog)
 			{
 				ReadAnalogFieldsA(_signal, data);
 			}
@@ -676,26 +676,26 @@ internal static class PacketDecoder
 
 	private static void ReadDigitalFieldsA(Signal signal, byte[] sigdata)
 	{
-		signal.__nd85f31bb11152d3fee5a245b(ByteConverter.bfw(sigdata, 52));
+		signal.TargetId = ByteConverter.ToUInt16(sigdata, 52);
 		signal.__ne9265b24996bc6f5748f56b3(sigdata[54]);
 		BitArray ba = ByteConverter.ejr(sigdata, 55, 1);
-		signal.__n0be69766d0776a9c8fc80e7d(ByteConverter.bfw(ba, 0, 4));
-		signal.__n00dff449944100d15428f3e5(ByteConverter.bfw(ba, 4, 4));
+		signal.ReceiveMode = ByteConverter.bfw(ba, 0, 4);
+		signal.TransmitMode = ByteConverter.bfw(ba, 4, 4);
 		// Stored with an offset of 130: a raw 120 becomes -10 and a raw 130 becomes 0.
-		signal.__n1450c6c579cf85771f97b9a8(sigdata[57] - 130);
+		signal.RssiThreshold = sigdata[57] - 130;
 		signal.__n572ba72e392f7ea21cd95008(sigdata[58]);
 		ba = ByteConverter.ejr(sigdata, 59, 1);
 		signal.__n3ab64a3bac230bd429cc93f5(ba[0]);
 		signal.__ne560a3ef05e9b04d87314424(ByteConverter.bfw(ba, 1, 3));
 		// The 3-bit mode maps to three groups: 0 and 1 give 0, 5 gives 1, and every other value
 		// (2, 3, 4, 6, 7) gives 2.
-		if (signal.__ne560a3ef05e9b04d87314424() == 0x00 || signal.__ne560a3ef05e9b04d87314424() == 0x01)
+		if (signal.GetPriority() == 0x00 || signal.GetPriority() == 0x01)
 			signal.__n834ddf06ed4f4dc086e5940c(0);
-		else if (signal.__ne560a3ef05e9b04d87314424() == 0x05)
+		else if (signal.GetPriority() == 0x05)
 			signal.__n834ddf06ed4f4dc086e5940c(1);
 		else signal.__n834ddf06ed4f4dc086e5940c(2);
 		signal.__n3797bebc6d843cddf13556f8(ba[4]);
-		signal.__n7b905d9a5a503b9fe4ba0d4d(ba[5]);
+		signal.Talkaround = ba[5];
 		signal.__n55fa9d1faad8d7ab935a07d1(sigdata[60]);
 		signal.__n3d3035d0c79d5758a4c62fd5(ByteConverter.bfw(sigdata[61]));
 	}
@@ -706,19 +706,19 @@ internal static class PacketDecoder
 		signal.__n8837caad81a6ffa36e1ce0ed(sigdata[66]);
 		signal.__n9186d65f4294a469bb257d19(ByteConverter.bfw(sigdata[67]));
 		signal.__n83bcc5f63025711ecd832004(ByteConverter.bfw(sigdata[68]));
-		signal.__n16a174d5298d6ef97320b19b(sigdata[69]);
-		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.bfw(sigdata, 70));
-		signal.__nbdcd70e86cec7d75faafea81(ByteConverter.bfw(sigdata, 72));
+		signal.ReceiveToneType = sigdata[69];
+		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.ToUInt16(sigdata, 70));
+		signal.ReceiveToneCode = ByteConverter.ToUInt16(sigdata, 72);
 		// The formatted tone is built from the three values set just above, so those setters must
 		// run first.
-		signal.__n3ab64a3bac230bd429cc93f5(ToneSettings.FormatTone(new SignalKey(signal.__n16a174d5298d6ef97320b19b(), signal.__n5a1ccafd634ca3b44f8735e0(), signal.__nbdcd70e86cec7d75faafea81())));
+		signal.ReceiveTone = ToneSettings.FormatTone(new SignalKey(signal.ReceiveToneType, signal.GetRxTone(), signal.ReceiveToneCode));
 
 		signal.__n1fd08f0c932b0878353b5367(sigdata[74]);
 		signal.__nf8810edbe0dd17b3f4ddfa80(sigdata[75]);
-		signal.__nd112d02f86ea109b122ce993(sigdata[77]);
-		signal.__n039c7ec7d611331113f5a979(ByteConverter.bfw(sigdata, 78));
-		signal.__n86d2a8b8053445bcbaaec426(ByteConverter.bfw(sigdata, 80));
-		signal.__n3797bebc6d843cddf13556f8(ToneSettings.FormatTone(new SignalKey(signal.__nd112d02f86ea109b122ce993(), signal.__n039c7ec7d611331113f5a979(), signal.__n86d2a8b8053445bcbaaec426())));
+		signal.TransmitToneType = sigdata[77];
+		signal.__n039c7ec7d611331113f5a979(ByteConverter.ToUInt16(sigdata, 78));
+		signal.TransmitToneCode = ByteConverter.ToUInt16(sigdata, 80);
+		signal.TransmitTone = ToneSettings.FormatTone(new SignalKey(signal.TransmitToneType, signal.GetRxCodeValue(), signal.TransmitToneCode));
 		signal.__nd357c3c98d6e8e08164a4cf5(ByteConverter.bfw(sigdata[82]));
 		signal.__n8b54daca02b71a71d5dfc56b(sigdata[83]);
 	}
@@ -728,10 +728,10 @@ internal static class PacketDecoder
 		try
 		{
 			Signal _signal = null;
-			int _signal_id = ByteConverter.bfw(data, 0);
+			int _signal_id = ByteConverter.ToUInt16(data, 0);
 			foreach (var itr in _dr3000_signals)
 			{
-				if (itr.__n3797bebc6d843cddf13556f8() == _signal_id)
+				if (itr.GetNumber() == _signal_id)
 				{
 					_signal = itr;
 					break;
@@ -741,24 +741,24 @@ internal static class PacketDecoder
 			if (_signal == null)
 			{
 				_signal = new Signal();
-				_signal.__n3797bebc6d843cddf13556f8(_signal_id);
+				_signal.SetNumber(_signal_id);
 			}
-			_signal.__n151b13941acc00d0b6692c6d((SignalTypes)data[2]);
+			_signal.SetSignalType((SignalTypes)data[2]);
 			_signal.__n0fc538c15b4a62f2ba7b3fa1(data[3]);
-			_signal.__n3d3035d0c79d5758a4c62fd5(data[4]);
+			_signal.ColorCode = data[4];
 			// In this layout byte 5 is skipped and bits 1 and 2 of byte 6 are not read.
 			BitArray ba = ByteConverter.ejr(data, 6, 1);
-			_signal.__n9186d65f4294a469bb257d19(ByteConverter.bfw(ba, 0, 1));
-			_signal.__nd357c3c98d6e8e08164a4cf5(ByteConverter.bfw(ba, 3, 3));
-			_signal.__n151b13941acc00d0b6692c6d(ByteConverter.bfw(data, 10, 32));
-			_signal.__n151b13941acc00d0b6692c6d(ByteConverter.ejs(data, 44) / 1000000M);
-			_signal.__n3ab64a3bac230bd429cc93f5(ByteConverter.ejs(data, 48) / 1000000M);
+			_signal.Squelch = ByteConverter.bfw(ba, 0, 1);
+			_signal.ToneMode = ByteConverter.bfw(ba, 3, 3);
+			_signal.SetName(ByteConverter.bfw(data, 10, 32));
+			_signal.ReceiveFrequency = ByteConverter.ToInt32(data, 44) / 1000000M;
+			_signal.TransmitFrequency = ByteConverter.ToInt32(data, 48) / 1000000M;
 
-			if (_signal.__n151b13941acc00d0b6692c6d() == 0x00)
+			if (_signal.GetSignalType() == 0x00)
 			{
 				ReadDigitalFieldsB(_signal, data);
 			}
-			else if (_signal.__n151b13941acc00d0b6692c6d() == SignalTypes.Analog)
+			else if (_signal.GetSignalType() == SignalTypes.Analog)
 			{
 				ReadAnalogFieldsB(_signal, data);
 			}
@@ -783,21 +783,21 @@ internal static class PacketDecoder
 		signal.__ne9265b24996bc6f5748f56b3(sigdata[54]);
 		BitArray ba = ByteConverter.ejr(sigdata, 55, 1);
 		signal.__n0fc538c15b4a62f2ba7b3fa1(ba[0]);
-		signal.__n1450c6c579cf85771f97b9a8(sigdata[57] - 130);
+		signal.RssiThreshold = sigdata[57] - 130;
 		ba = ByteConverter.ejr(sigdata, 58, 1);
 		signal.__n3ab64a3bac230bd429cc93f5(ba[0]);
 		signal.__ne560a3ef05e9b04d87314424(ByteConverter.bfw(ba, 1, 3));
 		signal.__n3d3035d0c79d5758a4c62fd5(ba[4]);
 		signal.__n55fa9d1faad8d7ab935a07d1(sigdata[59]);
 		// The mapping must follow the setter above so it reads the mode just parsed from byte 58.
-		if (signal.__ne560a3ef05e9b04d87314424() == 0x00 || signal.__ne560a3ef05e9b04d87314424() == 0x01)
+		if (signal.GetPriority() == 0x00 || signal.GetPriority() == 0x01)
 			signal.__n834ddf06ed4f4dc086e5940c(0);
-		else if (signal.__ne560a3ef05e9b04d87314424() == 0x05)
+		else if (signal.GetPriority() == 0x05)
 			signal.__n834ddf06ed4f4dc086e5940c(1);
 		else signal.__n834ddf06ed4f4dc086e5940c(2);
 		ba = ByteConverter.ejr(sigdata, 63, 1);
 		signal.__n3797bebc6d843cddf13556f8(ba[2]);
-		signal.__n7b905d9a5a503b9fe4ba0d4d(ba[3]);
+		signal.Talkaround = ba[3];
 		signal.__nb3486b3cb24b65cdd2cff3ab(ba[4]);
 	}
 	private static void ReadAnalogFieldsB(Signal signal, byte[] sigdata)
@@ -810,16 +810,16 @@ internal static class PacketDecoder
 		signal.__n1fd08f0c932b0878353b5367(ByteConverter.bfw(ba, 2, 2));
 		signal.__nf8810edbe0dd17b3f4ddfa80(ByteConverter.bfw(ba, 4, 1));
 		signal.__nd357c3c98d6e8e08164a4cf5(ba[5]);
-		signal.__n16a174d5298d6ef97320b19b(ByteConverter.bfw(ba, 6, 2));
+		signal.ReceiveToneType = ByteConverter.bfw(ba, 6, 2);
 		ba = ByteConverter.ejr(sigdata, 66, 1);
-		signal.__nd112d02f86ea109b122ce993(ByteConverter.bfw(ba, 0, 2));
+		signal.TransmitToneType = ByteConverter.bfw(ba, 0, 2);
 		signal.__n8b54daca02b71a71d5dfc56b(ByteConverter.bfw(ba, 2, 1));
-		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.bfw(sigdata, 68));
-		signal.__nbdcd70e86cec7d75faafea81(ByteConverter.bfw(sigdata, 70));
-		signal.__n3ab64a3bac230bd429cc93f5(ToneSettings.FormatTone(new SignalKey(signal.__n16a174d5298d6ef97320b19b(), signal.__n5a1ccafd634ca3b44f8735e0(), signal.__nbdcd70e86cec7d75faafea81())));
-		signal.__n039c7ec7d611331113f5a979(ByteConverter.bfw(sigdata, 72));
-		signal.__n86d2a8b8053445bcbaaec426(ByteConverter.bfw(sigdata, 74));
-		signal.__n3797bebc6d843cddf13556f8(ToneSettings.FormatTone(new SignalKey(signal.__nd112d02f86ea109b122ce993(), signal.__n039c7ec7d611331113f5a979(), signal.__n86d2a8b8053445bcbaaec426())));
+		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.ToUInt16(sigdata, 68));
+		signal.ReceiveToneCode = ByteConverter.ToUInt16(sigdata, 70);
+		signal.ReceiveTone = ToneSettings.FormatTone(new SignalKey(signal.ReceiveToneType, signal.GetRxTone(), signal.ReceiveToneCode));
+		signal.__n039c7ec7d611331113f5a979(ByteConverter.ToUInt16(sigdata, 72));
+		signal.TransmitToneCode = ByteConverter.ToUInt16(sigdata, 74);
+		signal.TransmitTone = ToneSettings.FormatTone(new SignalKey(signal.TransmitToneType, signal.GetRxCodeValue(), signal.TransmitToneCode));
 	}
 
 	public static bool ParseSessionBlock(byte get, byte[] data, SessionOptions _dr3000_relayt_datablock)
@@ -830,8 +830,8 @@ internal static class PacketDecoder
 			// Bytes 1 to 16 are copied as a 16-byte identifier; bytes 17 to 19 are not read.
 			Buffer.BlockCopy(data, 1, uuid, 0, uuid.Length);
 			_dr3000_relayt_datablock.ApiKey(ByteConverter.bfw(uuid));
-			_dr3000_relayt_datablock.ConfigValue(ByteConverter.bfw(data, 20));
-			_dr3000_relayt_datablock.TimeoutSeconds(ByteConverter.bfw(data, 22));
+			_dr3000_relayt_datablock.ConfigValue(ByteConverter.ToUInt16(data, 20));
+			_dr3000_relayt_datablock.TimeoutSeconds(ByteConverter.ToUInt16(data, 22));
 		}
 		catch (Exception ex) {
 			Logger.LogLine(ex.ToString());
@@ -844,7 +844,7 @@ internal static class PacketDecoder
 		try {
 			// Only byte 0 is read; the version byte is ignored.
 			_dr3000_widget.dir(ByteConverter.bfw(data[0]));
-			string s = string.Format(ResourceStrings.Resolve(323536864), _dr3000_widget.dir());
+			string s = string.Format(ResourceStrings.Resolve(323536864), _dr3000_widget.EnabledLoginControl());
 			Logger.LogLine(s);
 		}
 		catch (Exception ex) {

@@ -382,7 +382,7 @@ public sealed class PasswordDialog : Form
 		try
 		{
 			UsbDeviceNode node = ChannelDirectory.FindChannel(A_0.GetOwner().GetSerialNumber(), A_0.GetCodedItem().CodeNumber, false);
-			if (node.HasInterface(A_0.GetRange().GetLowerBound(), A_0.GetRange().GetUpperBound()))
+			if (node.HasInterface(A_0.GetRange().MinFrequency(), A_0.GetRange().MaxFrequency()))
 			{
 				// A new document is made when none is open, when validation is skipped, or when
 				// serial number or code number differ; the skip flag is cleared after one use.

@@ -138,7 +138,7 @@ public sealed class RowOrderControl : UserControl
                 // There is one row per possible member slot. Row i stands for member number i + 1.
                 dataGridView_List.RowCount = _page.GetDispatcher().GetMaximumOfPartyChatNumber();
                 // Dragging rows is enabled only when the locked settings allow it.
-                dataGridView_List.AllowDrop = _page.GetDispatcher().Telephone().DragAndDrop();
+                dataGridView_List.AllowDrop = _page.GetDispatcher().RelationOfPartyChatList().DragAndDrop();
 
                 ResumeLayout(false);
                 PerformLayout();
@@ -177,7 +177,7 @@ public sealed class RowOrderControl : UserControl
                 for (int i = 0; i < dataGridView_List.RowCount; ++i)
                 {
                     // Members are looked up by 1-based number, so row 0 shows member 1.
-                    var party = _model.Members().GetSignal(i + 1);
+                    var party = _model.GetSignals().GetByNumber(i + 1);
 
                     if (party != null)
                     {
@@ -369,12 +369,12 @@ public sealed class RowOrderControl : UserControl
         // Dropping a row onto itself changes nothing.
         if (insertNumber != afterNumber)
         {
-            Signal insertParty = _model.Members().GetSignal(insertNumber);
+            Signal insertParty = _model.GetSignals().GetByNumber(insertNumber);
 
             // Only an occupied source row can be moved. Dragging an empty slot is ignored.
             if (insertParty != null)
             {
-                Signal afterParty = _model.Members().GetSignal(afterNumber);
+                Signal afterParty = _model.GetSignals().GetByNumber(afterNumber);
 
                 if (afterParty != null)
                 {
@@ -385,22 +385,22 @@ public sealed class RowOrderControl : UserControl
                     // When this setting is off, the emergency number and display text follow the
                     // new position, and each changed member is reported through the row-added
                     // event.
-                    if (!_page.GetDispatcher().Telephone().DragAndDropSetting())
+                    if (!_page.GetDispatcher().RelationOfPartyChatList().DragAndDropSetting())
                     {
                         afterParty.SetEmergencyNumber(insertNumber);
                         // The display text is the new number formatted with the owner's format
                         // string.
-                        afterParty.SetDisplayText(insertNumber.ToString(_model.Members().Owner().Settings().FormatString()));
+                        afterParty.SetDisplayText(insertNumber.ToString(_model.GetSignals().GetOwner().GetBinding().GetNumberFormat()));
                         OnRowAdded(this, new ModelEventArgs(afterParty));
                     }
                 }
 
                 insertParty.SetNumber(afterNumber);
 
-                if (!_page.GetDispatcher().Telephone().DragAndDropSetting())
+                if (!_page.GetDispatcher().RelationOfPartyChatList().DragAndDropSetting())
                 {
                     insertParty.SetEmergencyNumber(afterNumber);
-                    insertParty.SetDisplayText(afterNumber.ToString(_model.Members().Owner().Settings().FormatString()));
+                    insertParty.SetDisplayText(afterNumber.ToString(_model.GetSignals().GetOwner().GetBinding().GetNumberFormat()));
                     OnRowAdded(this, new ModelEventArgs(insertParty));
                 }
 
@@ -431,16 +431,16 @@ public sealed class RowOrderControl : UserControl
             }
 
             // An occupied slot offers insert and delete. An empty slot offers only add.
-            if (_model.Members().ContainsSignal(dataGridView_List.CurrentCell.RowIndex + 1))
+            if (_model.GetSignals().ContainsId(dataGridView_List.CurrentCell.RowIndex + 1))
             {
                 _insertItem.Enabled = true;
                 _insertItem.Visible = true;
                 _addItem.Enabled = false;
                 _addItem.Visible = false;
 
-                // This compares a 0-based row index with MaximumNumber. Delete is hidden on that
-                // row, and its Enabled state is left as it was.
-                if (dataGridView_List.CurrentCell.RowIndex == _page.GetDispatcher().RelationOfPartyChatList().MaximumNumber())
+                // This compares a 0-based row index with the highest member number. Delete is
+                // hidden on that row, and its Enabled state is left as it was.
+                if (dataGridView_List.CurrentCell.RowIndex == _page.GetDispatcher().GetMaximumOfPartyChatNumber())
                 {
                     _deleteItem.Visible = false;
                 }
@@ -470,7 +470,7 @@ public sealed class RowOrderControl : UserControl
     private void OnInsertMenu_Click(object sender, EventArgs e)
     {
         // Opening the editor is only reported for an occupied slot.
-        var party = _model.Members().GetSignal(dataGridView_List.CurrentCell.RowIndex + 1);
+        var party = _model.GetSignals().GetByNumber(dataGridView_List.CurrentCell.RowIndex + 1);
 
         if (party != null)
         {
@@ -482,21 +482,21 @@ public sealed class RowOrderControl : UserControl
     {
         int displayNumber;
 
-        var party = _model.Members().GetSignal(dataGridView_List.CurrentCell.RowIndex + 1);
+        var party = _model.GetSignals().GetByNumber(dataGridView_List.CurrentCell.RowIndex + 1);
 
         if (party == null)
         {
-            party = _model.Members().CreateSignal();
+            party = _model.GetSignals().CreateEntry();
             // The emergency number is the 0-based row index, while the number and display text are
             // 1-based. For example, row 2 gives emergency number 2, number 3, and display text
             // formatted from 3.
             party.SetEmergencyNumber(dataGridView_List.CurrentCell.RowIndex);
             party.SetNumber(dataGridView_List.CurrentCell.RowIndex + 1);
-            party.SetDisplayText((displayNumber = dataGridView_List.CurrentCell.RowIndex + 1).ToString(_model.Settings().FormatString()));
+            party.SetDisplayText((displayNumber = dataGridView_List.CurrentCell.RowIndex + 1).ToString(_model.GetBinding().GetNumberFormat()));
 
             // The grid is refreshed and listeners are told only when the collection accepts the
             // new member.
-            if (_model.Members().AddSignal(party) == true)
+            if (_model.GetSignals().AddEntry(party) == true)
             {
                 OnRowRemoved(this);
                 RefreshList();
@@ -510,7 +510,7 @@ public sealed class RowOrderControl : UserControl
         // and nothing changes.
         if (_page.GetDispatcher().RelationOfPartyChatList().CanDelete(_model))
         {
-            var key = _model.Members().GetSignal(dataGridView_List.CurrentCell.RowIndex + 1);
+            var key = _model.GetSignals().GetByNumber(dataGridView_List.CurrentCell.RowIndex + 1);
             
             if (key != null)
             {
@@ -534,7 +534,7 @@ public sealed class RowOrderControl : UserControl
 
         if (rowIndex != -1)
         {
-            var target = _model.Members().GetSignal(rowIndex + 1);
+            var target = _model.GetSignals().GetByNumber(rowIndex + 1);
 
             if (target != null)
             {
@@ -542,14 +542,14 @@ public sealed class RowOrderControl : UserControl
             }
             else
             {
-                target = _model.Members().CreateSignal();
+                target = _model.GetSignals().CreateEntry();
                 target.SetEmergencyNumber(rowIndex);
                 target.SetNumber(rowIndex + 1);
-                target.SetDisplayText((rowIndex + 1).ToString(_model.Settings().FormatString()));
+                target.SetDisplayText((rowIndex + 1).ToString(_model.GetBinding().GetNumberFormat()));
 
                 // The editor opens only when the new member was accepted. A rejected member is
                 // dropped.
-                if (_model.Members().AddSignal(target) == true)
+                if (_model.GetSignals().AddEntry(target) == true)
                 {
                     OnRowRemoved(this);
                     OnRowChanged(this, new ModelEventArgs(target));

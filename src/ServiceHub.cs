@@ -29,9 +29,7 @@ public abstract class Dispatcher
     private EncryptDataCollection encryptDataB;
     private EncryptDataCollection encryptDataC;
     private ChannelList machineParameters;
-    private ExtendedRecord extendedInfo;
     private List<MethodInvoker> refreshHandlers = new List<MethodInvoker>();
-    private List<MethodInvoker> saveHandlers = new List<MethodInvoker>();
     private List<FocusRequest> focusHandlers = new List<FocusRequest>();
 
     public ViewFactory GetOwner() { return owner; }
@@ -74,19 +72,20 @@ public abstract class Dispatcher
     public void SetMachineParameterList(ChannelList value) { machineParameters = value; }
     // RowOrderControl's member list: one row per signal number, and its rules (MemberListRules).
     public int GetMaximumOfPartyChatNumber() { return GetUserBindings().GetMaxNumber(); }
-    public MemberListRules Telephone() { return new MemberListRules(GetUserBindings()); }
-    public MemberListRules RelationOfPartyChatList() { return new MemberListRules(GetUserBindings()); }
-    public ExtendedRecord GetExtendedInfo() { return extendedInfo; }
+    public MemberListRules RelationOfPartyChatList() { return new MemberListRules(); }
+    // No document holds an extended record; its block is written as zeros.
+    public ExtendedRecord GetExtendedInfo() { return null; }
 
     /// <summary>
     /// Fills the defaults of a new document for its mode; the records are built with them, so
     /// nothing is left to fill.
     /// </summary>
-    public virtual void ResetAll() { }
+    public void ResetAll() { }
 
     public void AddRefreshHandler(MethodInvoker handler) { refreshHandlers.Add(handler); }
     public void RemoveRefreshHandler(MethodInvoker handler) { refreshHandlers.Remove(handler); }
-    public void AddSaveHandler(MethodInvoker handler) { saveHandlers.Add(handler); }
+    // Nothing asks the views to save; they save when they lose focus.
+    public void AddSaveHandler(MethodInvoker handler) { }
     public void AddFocusHandler(FocusRequest handler) { focusHandlers.Add(handler); }
     public void RemoveFocusHandler(FocusRequest handler) { focusHandlers.Remove(handler); }
 
@@ -94,13 +93,6 @@ public abstract class Dispatcher
     public void Refresh()
     {
         foreach (MethodInvoker handler in refreshHandlers.ToArray())
-            handler();
-    }
-
-    /// <summary>Tells every view that registered for it to write its values into the data.</summary>
-    public void Save()
-    {
-        foreach (MethodInvoker handler in saveHandlers.ToArray())
             handler();
     }
 
@@ -151,51 +143,51 @@ public abstract class Dispatcher
 /// </summary>
 public class IEncoder
 {
-    public virtual byte IdentityCode() { return 1; }
-    public virtual byte VersionCode() { return 2; }
-    public virtual byte StatusCode() { return 3; }
-    public virtual byte TableCode() { return 4; }
-    public virtual byte AuxiliaryCode() { return 5; }
-    public virtual byte SettingsCode() { return 6; }
-    public virtual byte DirectoryCode() { return 7; }
-    public virtual byte ExtendedCode() { return 8; }
-    public virtual byte PositionCode() { return 9; }
-    public virtual byte ResetCode() { return 10; }
-    public virtual byte ClearBlockCode() { return 11; }
-    public virtual byte ReservedCode() { return 12; }
-    public virtual byte AppendixCode() { return 13; }
-    public virtual byte ChannelCode() { return 14; }
-    public virtual byte ZoneCode() { return 15; }
-    public virtual byte SessionCode() { return 16; }
-    public virtual byte TimeCode() { return 17; }
-    public virtual byte ModeCode() { return 18; }
-    public virtual byte EncryptCodeA() { return 19; }
-    public virtual byte EncryptCodeB() { return 20; }
-    public virtual byte EncryptCodeC() { return 21; }
-    public virtual byte LargeBlockCode() { return 22; }
-    public virtual byte TailCode() { return 23; }
-    public virtual byte BindingCode() { return 24; }
-    public virtual byte BindingAltCode() { return 25; }
-    public virtual byte ChannelListCode() { return 26; }
-    public virtual byte EntryCode() { return 27; }
-    public virtual byte OptionalCode() { return 28; }
-    public virtual byte LastCode() { return 28; }
+    public byte IdentityCode() { return 1; }
+    public byte VersionCode() { return 2; }
+    public byte StatusCode() { return 3; }
+    public byte TableCode() { return 4; }
+    public byte AuxiliaryCode() { return 5; }
+    public byte SettingsCode() { return 6; }
+    public byte DirectoryCode() { return 7; }
+    public byte ExtendedCode() { return 8; }
+    public byte PositionCode() { return 9; }
+    public byte ResetCode() { return 10; }
+    public byte ClearBlockCode() { return 11; }
+    public byte ReservedCode() { return 12; }
+    public byte AppendixCode() { return 13; }
+    public byte ChannelCode() { return 14; }
+    public byte ZoneCode() { return 15; }
+    public byte SessionCode() { return 16; }
+    public byte TimeCode() { return 17; }
+    public byte ModeCode() { return 18; }
+    public byte EncryptCodeA() { return 19; }
+    public byte EncryptCodeB() { return 20; }
+    public byte EncryptCodeC() { return 21; }
+    public byte LargeBlockCode() { return 22; }
+    public byte TailCode() { return 23; }
+    public byte BindingCode() { return 24; }
+    public byte BindingAltCode() { return 25; }
+    public byte ChannelListCode() { return 26; }
+    public byte EntryCode() { return 27; }
+    public byte OptionalCode() { return 28; }
+    public byte LastCode() { return 28; }
 
-    public virtual byte StatusVersion() { return 0; }
-    public virtual byte TableVersion() { return 0; }
-    public virtual byte SettingsVersion() { return 0; }
-    public virtual byte PositionVersion() { return 0; }
-    public virtual byte ChannelVersion() { return 0; }
-    public virtual byte ZoneVersion() { return 0; }
-    public virtual byte SessionVersion() { return 0; }
-    public virtual byte TimeVersion() { return 0; }
-    public virtual byte ModeVersion() { return 0; }
-    public virtual byte EncryptVersionA() { return 0; }
-    public virtual byte EncryptVersionB() { return 0; }
-    public virtual byte EncryptVersionC() { return 0; }
-    public virtual byte ChannelListVersion() { return 0; }
-    public virtual byte EntryVersion() { return 0; }
-    public virtual byte ProductDataVersion() { return 0; }
+    public byte StatusVersion() { return 0; }
+    public byte TableVersion() { return 0; }
+    public byte SettingsVersion() { return 0; }
+    public byte PositionVersion() { return 0; }
+    public byte ChannelVersion() { return 0; }
+    public byte ZoneVersion() { return 0; }
+    public byte SessionVersion() { return 0; }
+    public byte TimeVersion() { return 0; }
+    public byte ModeVersion() { return 0; }
+    public byte EncryptVersionA() { return 0; }
+    public byte EncryptVersionB() { return 0; }
+    public byte EncryptVersionC() { return 0; }
+    public byte ChannelListVersion() { return 0; }
+    public byte EntryVersion() { return 0; }
+    public byte ProductDataVersion() { return 0; }
 }
 
 /// <summary>A document's log; no member is called on it.</summary>
@@ -252,10 +244,7 @@ public sealed class EventBus { }
 
 public sealed class CallRecord
 {
-    private bool enabled = true;
-
-    public bool IsEnabled() { return enabled; }
-    public void SetEnabled(bool value) { enabled = value; }
+    public void SetEnabled(bool value) { }
 }
 
 /// <summary>

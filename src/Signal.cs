@@ -3,9 +3,9 @@ using JALBETIX.TR8500.BaseClass.Datas;
 
 /// <summary>
 /// One signal (channel) of a document: the fields of its device entry block, its place in a list
-/// and the values the editors keep with it. The encoder reads it through Get/Is methods, the
-/// settings panel through properties and the block reader through the short setter names, which
-/// are overloaded by value type; all three reach the same fields.
+/// and the values the editors keep with it. A field is read and written under one name each:
+/// Get/Set methods, a property of the settings panel, or, where nothing else sets it, the block
+/// reader's short setter names, which are overloaded by value type.
 /// </summary>
 public sealed class Signal : ICloneable
 {
@@ -134,27 +134,13 @@ public sealed class Signal : ICloneable
     public void SetName(string value) { this.name = value; }
     public SignalTypes GetSignalType() { return this.signalType; }
     public void SetSignalType(SignalTypes value) { this.signalType = value; }
-    public SignalTypes GetMode() { return this.signalType; }
-    public int GetColorCode() { return this.colorCode; }
     public int GetTimeSlot() { return this.timeSlot; }
-    public int GetPower() { return this.power; }
-    public int GetSquelch() { return this.squelch; }
-    public int GetBandwidth() { return this.bandwidth; }
     public bool IsWideBand() { return this.wideBand; }
-    public int GetTone() { return this.tone; }
-    public int GetGroupId() { return this.groupId; }
-    public decimal GetReceiveFrequency() { return this.receiveFrequency; }
-    public decimal GetTransmitFrequency() { return this.transmitFrequency; }
-    public int GetContactId() { return this.contactId; }
     public int GetSignalMode() { return this.signalMode; }
-    public int GetRxCode() { return this.rxCode; }
-    public int GetTxCode() { return this.txCode; }
-    public int GetThreshold() { return this.threshold; }
     public int GetHangTime() { return this.hangTime; }
     public bool IsReverse() { return this.reverse; }
     public int GetPriority() { return this.priority; }
     public bool IsPrimary() { return this.primary; }
-    public bool IsTalkAround() { return this.talkAround; }
     public int GetRoamGroup() { return this.roamGroup; }
     public bool IsColorCodeEnabled() { return this.colorCodeEnabled; }
     public bool IsDualSlot() { return this.dualSlot; }
@@ -163,14 +149,10 @@ public sealed class Signal : ICloneable
     public int GetTimeout() { return this.timeout; }
     public int GetRekeyDelay() { return this.rekeyDelay; }
     public bool IsSquelchEnabled() { return this.squelchEnabled; }
-    public int GetEmphasis() { return this.emphasis; }
     public int GetRxTone() { return this.rxTone; }
-    public int GetTxTone() { return this.txTone; }
     public int GetCompander() { return this.compander; }
     public int GetScrambler() { return this.scrambler; }
-    public int GetSignaling() { return this.signaling; }
     public int GetRxCodeValue() { return this.rxCodeValue; }
-    public int GetTxCodeValue() { return this.txCodeValue; }
     public bool IsToneEnabled() { return this.toneEnabled; }
     public int GetTailTone() { return this.tailTone; }
 
@@ -192,66 +174,32 @@ public sealed class Signal : ICloneable
     public EnChangeIDType GetUserID() { return this.userID; }
     public void SetEnabled(bool value) { this.enabled = value; }
 
-    // Setters and getters under the block reader's names.
-    public int __n3797bebc6d843cddf13556f8() { return this.number; }
-    public void __n3797bebc6d843cddf13556f8(int value) { this.number = value; }
+    // Setters under the block reader's names.
     public void __n3797bebc6d843cddf13556f8(bool value) { this.primary = value; }
-    public void __n3797bebc6d843cddf13556f8(string value) { this.transmitTone = value; }
-    public SignalTypes __n151b13941acc00d0b6692c6d() { return this.signalType; }
-    public void __n151b13941acc00d0b6692c6d(SignalTypes value) { this.signalType = value; }
-    public void __n151b13941acc00d0b6692c6d(int value) { this.index = value; }
     public void __n151b13941acc00d0b6692c6d(bool value) { this.wideBand = value; }
-    public void __n151b13941acc00d0b6692c6d(string value) { this.name = value; }
-    public void __n151b13941acc00d0b6692c6d(decimal value) { this.receiveFrequency = value; }
-    public void __n3ab64a3bac230bd429cc93f5(decimal value) { this.transmitFrequency = value; }
     public void __n3ab64a3bac230bd429cc93f5(bool value) { this.reverse = value; }
-    public void __n3ab64a3bac230bd429cc93f5(string value) { this.receiveTone = value; }
-    public void __n3d3035d0c79d5758a4c62fd5(int value) { this.colorCode = value; }
     public void __n3d3035d0c79d5758a4c62fd5(bool value) { this.colorCodeEnabled = value; }
     public void __n0fc538c15b4a62f2ba7b3fa1(int value) { this.timeSlot = value; }
     public void __n0fc538c15b4a62f2ba7b3fa1(bool value) { this.dualSlot = value; }
-    public void __nb3486b3cb24b65cdd2cff3ab(int value) { this.power = value; }
     public void __nb3486b3cb24b65cdd2cff3ab(bool value) { this.highPower = value; }
-    public void __n9186d65f4294a469bb257d19(int value) { this.squelch = value; }
     public void __n9186d65f4294a469bb257d19(bool value) { this.squelchEnabled = value; }
-    public void __n83bcc5f63025711ecd832004(int value) { this.bandwidth = value; }
     public void __n83bcc5f63025711ecd832004(bool value) { this.bandwidth = value ? 1 : 0; }
-    public void __nd357c3c98d6e8e08164a4cf5(int value) { this.tone = value; }
     public void __nd357c3c98d6e8e08164a4cf5(bool value) { this.toneEnabled = value; }
-    public void __nd7729ec4657a992d739c7457(int value) { this.groupId = value; }
-    public void __nd85f31bb11152d3fee5a245b(int value) { this.contactId = value; }
     public void __ne9265b24996bc6f5748f56b3(int value) { this.signalMode = value; }
-    public void __n0be69766d0776a9c8fc80e7d(int value) { this.rxCode = value; }
-    public void __n00dff449944100d15428f3e5(int value) { this.txCode = value; }
-    public void __n1450c6c579cf85771f97b9a8(int value) { this.threshold = value; }
     public void __n572ba72e392f7ea21cd95008(int value) { this.hangTime = value; }
-    public int __ne560a3ef05e9b04d87314424() { return this.priority; }
     public void __ne560a3ef05e9b04d87314424(int value) { this.priority = value; }
     public void __n834ddf06ed4f4dc086e5940c(int value) { this.priorityGroup = value; }
-    public void __n7b905d9a5a503b9fe4ba0d4d(bool value) { this.talkAround = value; }
     public void __n55fa9d1faad8d7ab935a07d1(int value) { this.roamGroup = value; }
     public void __n3166b04ced497687e4263e85(int value) { this.admitMode = value; }
     public void __n48a3a9df2631087745c863e4(int value) { this.timeout = value; }
     public void __n8837caad81a6ffa36e1ce0ed(int value) { this.rekeyDelay = value; }
-    public int __n16a174d5298d6ef97320b19b() { return this.emphasis; }
-    public void __n16a174d5298d6ef97320b19b(int value) { this.emphasis = value; }
-    public int __n5a1ccafd634ca3b44f8735e0() { return this.rxTone; }
     public void __n5a1ccafd634ca3b44f8735e0(int value) { this.rxTone = value; }
-    public int __nbdcd70e86cec7d75faafea81() { return this.txTone; }
-    public void __nbdcd70e86cec7d75faafea81(int value) { this.txTone = value; }
     public void __n1fd08f0c932b0878353b5367(int value) { this.compander = value; }
     public void __nf8810edbe0dd17b3f4ddfa80(int value) { this.scrambler = value; }
-    public int __nd112d02f86ea109b122ce993() { return this.signaling; }
-    public void __nd112d02f86ea109b122ce993(int value) { this.signaling = value; }
-    public int __n039c7ec7d611331113f5a979() { return this.rxCodeValue; }
     public void __n039c7ec7d611331113f5a979(int value) { this.rxCodeValue = value; }
-    public int __n86d2a8b8053445bcbaaec426() { return this.txCodeValue; }
-    public void __n86d2a8b8053445bcbaaec426(int value) { this.txCodeValue = value; }
     public void __n8b54daca02b71a71d5dfc56b(int value) { this.tailTone = value; }
 
     // Properties of the settings panel; those with a block field use it.
-    public string Name { get { return this.name; } set { this.name = value; } }
-    public SignalTypes SignalType { get { return this.signalType; } set { this.signalType = value; } }
     public int ColorCode { get { return this.colorCode; } set { this.colorCode = value; } }
     public int Power { get { return this.power; } set { this.power = value; } }
     public int Squelch { get { return this.squelch; } set { this.squelch = value; } }

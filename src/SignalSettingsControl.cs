@@ -439,11 +439,11 @@ public sealed class SignalSettingsControl : UserControl
 		// digital gives 0 and analog gives 1.
 		if (this.signal != null)
 		{
-			if (this.signal.SignalType == SignalTypes.Digital)
+			if (this.signal.GetSignalType() == SignalTypes.Digital)
 			{
 				this.compatibleTypeComboBox.SelectedValue = 0;
 			}
-			else if (this.signal.SignalType == SignalTypes.Analog)
+			else if (this.signal.GetSignalType() == SignalTypes.Analog)
 			{
 				this.compatibleTypeComboBox.SelectedValue = 1;
 			}
@@ -622,10 +622,10 @@ public sealed class SignalSettingsControl : UserControl
 
 	private void ShowCommonValues()
 	{
-		this.titleLabel.Text = this.signal.Name.Replace(ResourceStrings.Resolve(323538247), ResourceStrings.Resolve(323541655));
+		this.titleLabel.Text = this.signal.GetName().Replace(ResourceStrings.Resolve(323538247), ResourceStrings.Resolve(323541655));
 		if (this.activeCapabilities.SupportsSignalType())
 		{
-			this.signalTypeComboBox.SelectedIndex = Convert.ToInt32(this.signal.SignalType);
+			this.signalTypeComboBox.SelectedIndex = Convert.ToInt32(this.signal.GetSignalType());
 		}
 		if (this.activeCapabilities.SupportsLevelMode())
 		{
@@ -940,7 +940,7 @@ public sealed class SignalSettingsControl : UserControl
 	{
 		if (this.activeCapabilities.SupportsSignalType())
 		{
-			this.signal.SignalType = (SignalTypes)this.signalTypeComboBox.SelectedIndex;
+			this.signal.SetSignalType((SignalTypes)this.signalTypeComboBox.SelectedIndex);
 		}
 		if (this.activeCapabilities.SupportsLevelMode())
 		{
@@ -1489,7 +1489,7 @@ public sealed class SignalSettingsControl : UserControl
 		// The combo index is cast straight to SignalTypes. This holds only while the list built in
 		// ApplyTexts keeps keys 0, 1 and 2 in index order and that order matches the enum.
 		this.SetSignalType((SignalTypes)this.signalTypeComboBox.SelectedIndex);
-		this.signal.SignalType = (SignalTypes)this.signalTypeComboBox.SelectedIndex;
+		this.signal.SetSignalType((SignalTypes)this.signalTypeComboBox.SelectedIndex);
 		switch (this.GetSignalType())
 		{
 		case SignalTypes.Digital:
@@ -1619,7 +1619,7 @@ public sealed class SignalSettingsControl : UserControl
 
 	public void SetTitle(string title)
 	{
-		this.titleLabel.Text = this.signal.Name.Replace(ResourceStrings.Resolve(323538247), ResourceStrings.Resolve(323541655));
+		this.titleLabel.Text = this.signal.GetName().Replace(ResourceStrings.Resolve(323538247), ResourceStrings.Resolve(323541655));
 	}
 
 	protected override void Dispose(bool disposing)

@@ -90,10 +90,10 @@ public sealed class TimeZonePickerPanel : UserControl {
                 MethodInvoker TheMethodInvoker = new MethodInvoker(this.LoadValues);
                 this.Invoke(TheMethodInvoker);
             } else if (this.IsHandleCreated) {
-                this.enableCheckBox.Checked    = this.record.enl();
-                this.modeComboBox.SelectedValue = this.record.ckc();
+                this.enableCheckBox.Checked    = this.record.IsEnabled();
+                this.modeComboBox.SelectedValue = this.record.GetMode();
                 if (this.features.__nf0141518db7f5d1ab2fea0d9()) {
-                    this.scheduleComboBox.SelectedValue = this.record.ckd();
+                    this.scheduleComboBox.SelectedValue = this.record.GetLevel();
                     // If the stored schedule matches no item, the first item is selected so the
                     // combo is never left blank.
                     if (this.scheduleComboBox.SelectedValue == null && this.scheduleComboBox.Items.Count > 0) {

@@ -758,7 +758,7 @@ internal static class UsbDeviceProtocol
                     }
                     for (int i = 0; i < resendNum; i++)
                     {
-                        byte[] ondbyte = ByteConverter.GetBytes((short)i);
+                        byte[] ondbyte = ByteConverter.ToBytes((short)i);
                         data = new byte[12];
                         data[0] = (byte)cmd;
                         data[1] = 4;
@@ -1054,7 +1054,7 @@ internal static class UsbDeviceProtocol
         byte[] defaultByte = ByteConverter.GetStringBytes(FileName);
         defaultByte.CopyTo(sendData, 0);
         //文件长度
-        defaultByte = ByteConverter.GetBytes(fileSize);
+        defaultByte = ByteConverter.ToBytes(fileSize);
         defaultByte.CopyTo(sendData, 32);
         byte[] data = Frame.BuildFrame(FrameCommand.FileHeader, MessageOwner.Write, sendData, protocol, 14);
         if (SendAndCheck(f, data))
@@ -1068,10 +1068,10 @@ internal static class UsbDeviceProtocol
     {
         byte[] defaultByte;
         byte[] sendData = new byte[length + 8];
-        defaultByte = ByteConverter.GetBytes((short)length);
+        defaultByte = ByteConverter.ToBytes((short)length);
         defaultByte.CopyTo(sendData, 0);
 
-        defaultByte = ByteConverter.GetBytes(offset);
+        defaultByte = ByteConverter.ToBytes(offset);
         defaultByte.CopyTo(sendData, 4);
 
         Array.Copy(fileData, 0, sendData, 8, length);
@@ -1324,10 +1324,10 @@ internal static class UsbDeviceProtocol
         sendData[0] = command;
         sendData[1] = (byte)protocol;
 
-        byte[] defaultByte = ByteConverter.GetBytes((short)len);
+        byte[] defaultByte = ByteConverter.ToBytes((short)len);
         defaultByte.CopyTo(sendData, 2);
 
-        defaultByte = ByteConverter.GetBytes((short)(data.Length / len));
+        defaultByte = ByteConverter.ToBytes((short)(data.Length / len));
         defaultByte.CopyTo(sendData, 4);
         data.CopyTo(sendData, 8);
         return sendData;
@@ -1583,7 +1583,7 @@ internal static class UsbDeviceProtocol
         try
         {
             CacheEntry userItem = reout.GetItem(0);
-            if (!WriteEntries(ru9SetBack, userItem.GetEntries()))
+            if (!WriteEntries(ru9SetBack, userItem.GetSignals()))
             {
                 return false;
             }
@@ -1894,7 +1894,7 @@ internal static class UsbDeviceProtocol
     internal static bool UploadData(Form f, byte[] readData, ProUSB usb, BackgroundWorker backItem)
     {
         byte[] bytes = new byte[4];
-        byte[] sendLen = ByteConverter.GetBytes(readData.Length);
+        byte[] sendLen = ByteConverter.ToBytes(readData.Length);
         sendLen.CopyTo(bytes, 0);
 
         if (SendData(bytes, true)
@@ -1914,7 +1914,7 @@ internal static class UsbDeviceProtocol
                 }
 
                 bytes = new byte[len + 2];
-                sendLen = ByteConverter.GetBytes((short)len);
+                sendLen = ByteConverter.ToBytes((short)len);
                 sendLen.CopyTo(bytes, 0);
                 Array.Copy(readData, offset, bytes, 2, len);
                 if (SendData(bytes, true)
@@ -1970,7 +1970,7 @@ internal static class UsbDeviceProtocol
         }
 
         sendData = new byte[4];
-        sendLen = ByteConverter.GetBytes(version.Length);
+        sendLen = ByteConverter.ToBytes(version.Length);
         sendLen.CopyTo(sendData, 0);
         sendState = SendData(sendData, true);
         if (sendState && IsReplyOk())
@@ -1989,7 +1989,7 @@ internal static class UsbDeviceProtocol
                 }
 
                 sendData = new byte[startLen + 2];
-                sendLen = ByteConverter.GetBytes((short)startLen);
+                sendLen = ByteConverter.ToBytes((short)startLen);
                 sendLen.CopyTo(sendData, 0);
                 Array.Copy(version, offset, sendData, 2, startLen);
                 sendState = SendData(sendData, true);

@@ -18,7 +18,7 @@ public class ListTests
     private static ViewFactory Session()
     {
         UsbDeviceNode d = new UsbDeviceNode(new JALBETIX.IO.USB.DeviceInfo(), "M", "m.bin", "1.0",
-            new ChannelTone[] { ToneFactory.avi() }, true, new FunctionEntry[] { CodeTable.awl },
+            new ChannelTone[] { ToneFactory.CreateDefault() }, true, new FunctionEntry[] { CodeTable.awl },
             null, false, true, true, false, false, "Model M");
         return new SessionHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], true, null, null, null);
     }
@@ -26,7 +26,7 @@ public class ListTests
     private static ViewFactory Protocol()
     {
         UsbDeviceNode d = new UsbDeviceNode(new JALBETIX.IO.USB.DeviceInfo(), "M", "m.bin", "1.0",
-            new ChannelTone[] { ToneFactory.avi() }, true, new FunctionEntry[] { CodeTable.awl },
+            new ChannelTone[] { ToneFactory.CreateDefault() }, true, new FunctionEntry[] { CodeTable.awl },
             null, false, true, true, false, false, "Model M");
         return new ProtocolHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], false, new ProtocolHost.StaticDefaults(), new IEncoder(), new DefaultLogger());
     }
@@ -126,10 +126,10 @@ public class ListTests
         BindingPair lists = doc.GetDispatcher().GetUserBindings();
         CacheEntry entry = lists.egk();
         lists.AddEntry(entry);
-        Signal signal = entry.Members().CreateSignal();
+        Signal signal = entry.GetSignals().CreateEntry();
         signal.SetNumber(5);
         signal.SetEmergencyNumber(5);
-        Assert.True(entry.Members().AddSignal(signal));
+        Assert.True(entry.GetSignals().AddEntry(signal));
         var view = new RowOrderControl(ref doc);
         using (Host(view))
         {

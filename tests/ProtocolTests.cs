@@ -184,7 +184,7 @@ public class ProtocolTests
     public void TableBlockReadsBack()
     {
         var device = new UsbDeviceNode(new JALBETIX.IO.USB.DeviceInfo(), "M", "m.bin", "1.0",
-            new ChannelTone[] { ToneFactory.avi() }, true, new FunctionEntry[] { CodeTable.awl },
+            new ChannelTone[] { ToneFactory.CreateDefault() }, true, new FunctionEntry[] { CodeTable.awl },
             null, false, true, true, false, false, "Model M");
         ViewFactory doc = new SessionHost(device, device.GetInterfaces()[0], device.GetSubConfigs()[0], true, null, null, null);
         HandlerEntry table = doc.GetDispatcher().GetHandlerEntry();
@@ -228,11 +228,11 @@ public class ProtocolTests
         Assert.Equal(5, read.GetNumber());
         Assert.Equal("Ch5", read.GetName());
         Assert.Equal(SignalTypes.Digital, read.GetSignalType());
-        Assert.Equal(new[] { 3, 2, 2, 6, 400 }, new[] { read.GetColorCode(), read.GetPower(), read.GetBandwidth(), read.GetTone(), read.GetGroupId() });
-        Assert.Equal(438.5M, read.GetReceiveFrequency());
-        Assert.Equal(430.125M, read.GetTransmitFrequency());
-        Assert.Equal(new[] { 1234, 9, 15, -120, 5 }, new[] { read.GetContactId(), read.GetRxCode(), read.GetTxCode(), read.GetThreshold(), read.GetPriority() });
-        Assert.True(read.IsTalkAround());
+        Assert.Equal(new[] { 3, 2, 2, 6, 400 }, new[] { read.ColorCode, read.Power, read.Bandwidth, read.ToneMode, read.ScanList });
+        Assert.Equal(438.5M, read.ReceiveFrequency);
+        Assert.Equal(430.125M, read.TransmitFrequency);
+        Assert.Equal(new[] { 1234, 9, 15, -120, 5 }, new[] { read.TargetId, read.ReceiveMode, read.TransmitMode, read.RssiThreshold, read.GetPriority() });
+        Assert.True(read.Talkaround);
     }
 
     // The base key block keeps the 10-digit key as ASCII; the reader marks the entry masked.
