@@ -2,6 +2,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
+// Mono's Windows Forms is not safe across threads, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 [Collection("Forms")]
 public class StartTests {
     [Fact]
