@@ -157,11 +157,11 @@ public class FeatureFlags2
     public virtual bool Feature03() { return false; }
     // TimeZonePickerPanel's schedule switch, known only by this name; no model turns it on.
     public bool __nf0141518db7f5d1ab2fea0d9() { return false; }
-    // MainForm's node and panel switches, in the order it asks them, known only by these names;
-    // no model turns one on.
-    public bool __n67aeea01bc02151bf1dc7c2b() { return false; }
-    public bool __n836061a085c182a08171f595() { return false; }
-    public bool __n7777e59bb2d9dbdd5738a261() { return false; }
+    // MainForm's node and panel switches, in the order CreatePanels first asks them, known only by
+    // these names: the first three are the numbered switches the models set, the rest answer false.
+    public bool __n67aeea01bc02151bf1dc7c2b() { return Feature01(); }
+    public bool __n836061a085c182a08171f595() { return Feature02(); }
+    public bool __n7777e59bb2d9dbdd5738a261() { return Feature03(); }
     public bool __n65765fd2ad43ead96e9b300d() { return false; }
     public bool __n7b2a5575814b1c2cfc77d6a5() { return false; }
     public bool __n18ebb1a5271a5e933199398d() { return false; }

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -45,6 +46,36 @@ public class PanelTests
     private static void Validate(Control panel)
     {
         typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { EventArgs.Empty });
+    }
+
+    // Job: a document shown in the main window gets the panels its model switches on before
+    // ShowNavigationTree shows the overview. Past it, Load stops where hidden strings decide (the
+    // time-zone combo's members, the snapshot's IV); the handler keeps Mono from ending the run.
+    [Fact]
+    public void DocumentWindowCreatesThePanelsItsModelSwitchesOn()
+    {
+        ThreadExceptionEventHandler stops = delegate { };
+        Application.ThreadException += stops;
+        try
+        {
+            foreach (ViewFactory doc in new[] { Protocol(), Session() })
+            using (var main = new MainForm2())
+            {
+                main.Show();
+                MainForm window = new MainForm(doc);
+                DocumentStorage.ShowChildWindow(main, window);
+                Assert.True(Field<OverviewPanel>(window, "overviewPanel").Visible);
+                if (doc is ProtocolHost)
+                {
+                    Assert.NotNull(Field<SettingsPanel2>(window, "settingsPanel2"));
+                    Assert.NotNull(Field<CacheSettingsPanel>(window, "cacheSettingsPanel"));
+                }
+            }
+        }
+        finally
+        {
+            Application.ThreadException -= stops;
+        }
     }
 
     // Job: the session options page (Consumer node) shows the document's options and writes the
