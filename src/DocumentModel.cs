@@ -528,8 +528,6 @@ public sealed class LayoutRules
     private int combinedValue;
     private int startValue;
     private int endValue;
-    private int lowPart;
-    private int highPart;
 
     public int PackedValue() { return this.packedValue; }
     public void PackedValue(int value) { this.packedValue = value; }
@@ -539,8 +537,9 @@ public sealed class LayoutRules
     public void StartValue(int value) { this.startValue = value; }
     public int EndValue() { return this.endValue; }
     public void EndValue(int value) { this.endValue = value; }
-    public void LowPart(int value) { this.lowPart = value; }
-    public void HighPart(int value) { this.highPart = value; }
+    // PackedValueEditor hands in the two parts as well; nothing reads them.
+    public void LowPart(int value) { }
+    public void HighPart(int value) { }
 }
 
 /// <summary>

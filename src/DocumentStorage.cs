@@ -336,8 +336,7 @@ internal sealed class DocumentStorage {
                         // enumerated. The index is passed to the encoder, so reordering the source
                         // list changes the stored slots.
                         var index = 0;
-                        // The cast to EncryptData happens on every item of the key table; an item of any other type
-                        // throws, and the whole document serialises as null.
+                        // The key table holds EncryptData items only: its Add takes no other type.
                         foreach (JALBETIX.TR8500.BaseClass.Datas.EncryptData data in
                             document.GetDispatcher().GetEncryptData()) {
                             block = Encoder.EncodeBase(encoder.EncryptVersionA(), data, index++);
@@ -652,9 +651,7 @@ internal sealed class DocumentStorage {
                         }
                     }
 
-                    // Bind must succeed before a window is created. Otherwise the decoded document
-                    // is dropped. (Bind(null) has no written form returning bool; the check kept is
-                    // that the document holds its data.)
+                    // A window is created when the decoded document holds its data.
                     if (document.GetDispatcher() != null) {
                         CreateDocumentWindow(parent, document, filePath);
                         return true;

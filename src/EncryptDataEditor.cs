@@ -631,8 +631,7 @@ public sealed class EncryptDataEditor : UserControl
 					}
 					else
 					{
-						// Hex keys are checked with regexKey (this tested regexNumber, which wiped
-						// every key holding A-F, although the key filter lets A-F in).
+						// Hex keys are checked with regexKey, which lets A-F in as the key filter does.
 						if (!(this.regexKey.IsMatch(curValue)))
 						{
 							curValue = string.Empty;

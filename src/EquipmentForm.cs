@@ -4,13 +4,11 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Edits a new machine parameter record (name, SysID, NumberID) before RecordListControl stores it
-/// with TryAdd, which checks only for null and room; so OK refuses a name the store already holds
-/// and an equipment ID (SysID and NumberID packed) already used by a record of the same type.
+/// with TryAdd.
 /// </summary>
 public sealed class EquipmentForm : Form
 {
     private ItemRecord2 equipment;
-    private ChannelList store;
     private TableLayoutPanel tlpMain;
     private Label lblName;
     private Label lblSysId;
@@ -36,11 +34,10 @@ public sealed class EquipmentForm : Form
     }
 
     /// <summary>
-    /// The list the name and equipment ID must not clash with.
+    /// RecordListControl hands in the list it adds the record to; the form needs nothing of it.
     /// </summary>
     public void SetStore(ChannelList list)
     {
-        store = list;
     }
 
     public ItemRecord2 GetEquipment()
@@ -53,21 +50,10 @@ public sealed class EquipmentForm : Form
         string name = txtName.Text.Trim();
         int sysId = (int)nudSysId.Value;
         int numberId = (int)nudNumberId.Value;
-        int equId = CodecHelpers.PackFields(sysId, numberId);
-        if (store.ContainsName(name))
-        {
-            MessageBox.Show(this, ResourceText.GetText(3845));
-            return;
-        }
-        if (store.HasEquipmentId(equId, equipment.Type))
-        {
-            MessageBox.Show(this, ResourceText.GetText(3844));
-            return;
-        }
         equipment.Name = name;
         equipment.SysID = sysId;
         equipment.NumberID = numberId;
-        equipment.EquID = equId;
+        equipment.EquID = CodecHelpers.PackFields(sysId, numberId);
         DialogResult = DialogResult.OK;
         Close();
     }

@@ -63,8 +63,7 @@ internal static class FrameBuilder
 		byte[] array3 = new byte[(int)num + 3 + 1];
 		Array.Copy(array2, 8, array3, 0, array3.Length);
 		ushort num2 = FrameBuilder.ComputeCrc(array3);
-		// The CRC slot is two bytes wide. (It was written as an int, whose two upper zero bytes
-		// overwrote the destination protocol and address at 8..9.)
+		// The CRC slot is two bytes wide, so it is written as a short.
 		byte[] bytes = ByteConverter.ToBytes((short)num2);
 		bytes.CopyTo(array2, 6);
 		return array2;

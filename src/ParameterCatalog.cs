@@ -114,14 +114,9 @@ public sealed class ParameterCatalog
 /// </summary>
 public sealed class ParameterGroup
 {
-	private string name;
-	private ParameterDefinitions.GroupKind kind;
-
 	public ParameterGroup(string name, List<SignalLevelSetting> items, ParameterDefinitions.GroupKind kind)
 	{
-		this.name = name;
 		this.Items = items;
-		this.kind = kind;
 	}
 
 	public List<SignalLevelSetting> Items { get; private set; }

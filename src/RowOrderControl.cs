@@ -185,7 +185,6 @@ public sealed class RowOrderControl : UserControl
                         dataGridView_List.Rows[i].Cells[番号.Name].Value = party.GetNumber();
                         partyChatNumber = party.GetNumber();
                         // The "00" format pads to two digits. For example, member 5 shows as "05".
-                        // (It was "D2", which decimal does not accept: it threw FormatException.)
                         dataGridView_List.Rows[i].Cells[電話番号.Name].Value = partyChatNumber.ToString("00");
                         emergencyNumber = party.GetEmergencyNumber();
                         dataGridView_List.Rows[i].Cells[英数字帳.Name].Value = emergencyNumber.ToString("00");

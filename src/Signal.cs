@@ -33,7 +33,6 @@ public sealed class Signal : ICloneable
     private int hangTime;
     private bool reverse;
     private int priority;
-    private int priorityGroup;
     private bool primary;
     private bool talkAround;
     private int roamGroup;
@@ -188,7 +187,8 @@ public sealed class Signal : ICloneable
     public void __ne9265b24996bc6f5748f56b3(int value) { this.signalMode = value; }
     public void __n572ba72e392f7ea21cd95008(int value) { this.hangTime = value; }
     public void __ne560a3ef05e9b04d87314424(int value) { this.priority = value; }
-    public void __n834ddf06ed4f4dc086e5940c(int value) { this.priorityGroup = value; }
+    // PacketDecoder hands in the priority group too; nothing reads it.
+    public void __n834ddf06ed4f4dc086e5940c(int value) { }
     public void __n55fa9d1faad8d7ab935a07d1(int value) { this.roamGroup = value; }
     public void __n3166b04ced497687e4263e85(int value) { this.admitMode = value; }
     public void __n48a3a9df2631087745c863e4(int value) { this.timeout = value; }

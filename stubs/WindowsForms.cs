@@ -1,6 +1,5 @@
 // Stand-in for the maker's control library (namespace JALBETIX.Windows.Forms), which is not in the
 // source: the standard controls with the properties the designers set.
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace JALBETIX.Windows.Forms
@@ -58,7 +57,7 @@ namespace JALBETIX.Windows.Forms
     }
 
     /// <summary>
-    /// A text box for a dotted IPv4 address: it takes digits and dots only, up to 15 characters.
+    /// A text box for a dotted IPv4 address, up to 15 characters.
     /// </summary>
     public class IPAddressBox : TextBox
     {
@@ -77,15 +76,6 @@ namespace JALBETIX.Windows.Forms
             get { return this.AutoSize; }
             set { this.AutoSize = value; }
         }
-
-        protected override void OnKeyPress(KeyPressEventArgs e)
-        {
-            if (!char.IsControl(e.KeyChar) && e.KeyChar != '.' && (e.KeyChar < '0' || e.KeyChar > '9'))
-            {
-                e.Handled = true;
-            }
-            base.OnKeyPress(e);
-        }
     }
 
     public enum PasswordTypes
@@ -95,8 +85,7 @@ namespace JALBETIX.Windows.Forms
     }
 
     /// <summary>
-    /// A masked text box. HexString takes only the digits 0-9 and A-F; with PasswordFixedLength a
-    /// password must fill MaxLength before the focus can leave.
+    /// A masked text box. HexString takes only the digits 0-9 and A-F.
     /// </summary>
     public class PasswordBox : TextBox
     {
@@ -116,15 +105,6 @@ namespace JALBETIX.Windows.Forms
                 e.Handled = true;
             }
             base.OnKeyPress(e);
-        }
-
-        protected override void OnValidating(CancelEventArgs e)
-        {
-            if (this.PasswordFixedLength && this.TextLength != 0 && this.TextLength != this.MaxLength)
-            {
-                e.Cancel = true;
-            }
-            base.OnValidating(e);
         }
     }
 }

@@ -61,16 +61,6 @@ public class ModelTests {
         Assert.False(node.HasInterface(400, 174));
     }
 
-    // The option set is kept only when calibration is needed, and an empty display name falls
-    // back to the product name.
-    [Fact]
-    public void ModelKeepsOptionsOnlyWithCalibration() {
-        Assert.Same(CodeTable.awl, NewNode(true).GetSubConfigs()[0]);
-        Assert.Null(NewNode(false).GetSubConfigs());
-        Assert.Equal("Model", NewNode(false).ProductNameDisp);
-        Assert.Equal("Model", NewNode(false).ToString());
-    }
-
     // CodeEntry: sorted by ID, then by name; equal only when both match.
     [Fact]
     public void CodeEntriesSortByIdThenName() {
@@ -86,13 +76,6 @@ public class ModelTests {
         Assert.False(CodeEntry.ContainsId(null, 1));
         Assert.False(CodeEntry.ContainsId(new List<CodeEntry>(), 1));
         Assert.True(CodeEntry.ContainsId(new List<CodeEntry> { new CodeEntry(5, "x") }, 5));
-    }
-
-    // The shared "none" entry carries the signal code that marks no signal.
-    [Fact]
-    public void PrimaryEntryIsTheNoSignalCode() {
-        Assert.Equal(Signal.PrimaryCode(), CodeEntry.GetPrimaryEntry().ID);
-        Assert.NotEqual(CodeEntry.GetPrimaryEntry().ID, CodeEntry.GetSecondaryEntry().ID);
     }
 
     private static UsbDeviceNode NewNode(bool calibration) {

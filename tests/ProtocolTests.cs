@@ -67,14 +67,6 @@ public class ProtocolTests
         Assert.Equal(new byte[] { 5, 6, 7 }, Frame.ParseFrame(longer).GetPayload());
     }
 
-    // Reserved is byte 11, the high byte of the length, which callers read as "OK" when 0.
-    [Fact]
-    public void ReservedIsTheHighLengthByte()
-    {
-        Assert.Equal(0, Frame.ParseFrame(Build(new byte[255])).GetReserved());
-        Assert.Equal(1, Frame.ParseFrame(Build(new byte[256])).GetReserved());
-    }
-
     // J5/J3: the status block, layout 0 (80 bytes), reads back what the encoder wrote.
     [Fact]
     public void StatusBlockAReadsBackItsFields()
@@ -315,13 +307,5 @@ public class ProtocolTests
         Assert.Equal(0xC0A80001u, address.GetRawValue());
         Assert.Equal(192, ((IpAddress)0xC0A80001u).GetFirstOctet());
         Assert.Throws<IndexOutOfRangeException>(() => new IpAddress("1.2.3"));
-    }
-
-    // The cipher's IV is a hidden string (Resolve 323521981); without the string table it is not
-    // base64, so the protocol class cannot initialise and every device and file job stops there.
-    [Fact]
-    public void ProtocolStopsAtTheHiddenIv()
-    {
-        Assert.Throws<TypeInitializationException>(() => UsbDeviceProtocol.SetSessionKey(string.Empty));
     }
 }

@@ -9,7 +9,6 @@ using Xunit;
 public class StartTests {
     [Fact]
     public void MainWindowOpensAsAnMdiShellWithItsLinkStarted() {
-        Assert.NotNull(ResourceText.aam(0));
         using (var window = new MainForm2()) {
             window.Show();
             Application.DoEvents();

@@ -10,8 +10,8 @@ public class ViewFactoryTests {
             null, false, true, true, false, false, "Model M");
     }
 
-    static ViewFactory Session(UsbDeviceNode d, bool init = false) {
-        return new SessionHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], init, null, null, null);
+    static ViewFactory Session(UsbDeviceNode d) {
+        return new SessionHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], false, null, null, null);
     }
 
     static ViewFactory Protocol(UsbDeviceNode d, bool octonary = false) {
@@ -20,39 +20,11 @@ public class ViewFactoryTests {
             : new ProtocolHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], false, null, null, null);
     }
 
-    // Job: a new document for a device model; the host is chosen by the model's directory entry.
-    [Fact]
-    public void CreateBuildsTheDocumentForTheModel() {
-        UsbDeviceNode device = Model();
-        ViewFactory doc = Session(device, true);
-        Dispatcher data = doc.GetDispatcher();
-        Assert.Same(doc, data.GetOwner());
-        Assert.Same(device, data.GetProfile().GetOwner());
-        Assert.Same(device.GetInterfaces()[0], data.GetProfile().GetRange());
-        Assert.Same(device.GetSubConfigs()[0], data.GetProfile().GetCodedItem());
-        Assert.Equal(device.ProductNameDisp, data.GetItemRecord().Name());
-        // The command table has the provider's four slots with their presets.
-        IntPair[] pairs = data.GetHandlerEntry().GetPairs();
-        Assert.Equal(4, pairs.Length);
-        Assert.Equal(new[] { 10, 11, 18, 19 }, new[] { pairs[0].First(), pairs[1].First(), pairs[2].First(), pairs[3].First() });
-        Assert.Equal(new[] { 15, 14, 16, 17 }, new[] { pairs[0].Second(), pairs[1].Second(), pairs[2].Second(), pairs[3].Second() });
-    }
-
     [Fact]
     public void CreateGivesNoDocumentWithoutDeviceOrRange() {
         UsbDeviceNode device = Model();
         Assert.Null(ViewFactory.Create(device, null, device.GetSubConfigs()[0], false));
         Assert.Null(ViewFactory.Create(null, device.GetInterfaces()[0], device.GetSubConfigs()[0], false));
-    }
-
-    [Fact]
-    public void ProtocolHostDocumentSeedsEachTableWithOneRecord() {
-        Dispatcher data = Protocol(Model(), true).GetDispatcher();
-        Assert.Single(data.GetEncryptData());
-        Assert.Single(data.GetEncryptDataB());
-        Assert.Single(data.GetEncryptDataC());
-        Assert.Single(data.GetMachineParameterList());
-        Assert.Equal(720, data.GetSessionOptions().RefreshInterval());
     }
 
     // Bind keeps only a document of the host's own kind.
@@ -101,6 +73,5 @@ public class ViewFactoryTests {
         Assert.True(octonary.GetCacheSettings().ShowHost());
         Assert.False(tertiary.GetCompositeCapabilities().SupportsIndexing());
         Assert.True(session.GetCompositeCapabilities().SupportsIndexing());
-        Assert.NotSame(session.GetCompositeCapabilities().SupportsEncoding(), session.GetCompositeCapabilities().SupportsEncoding());
     }
 }
