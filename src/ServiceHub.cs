@@ -77,10 +77,20 @@ public abstract class Dispatcher
     public ExtendedRecord GetExtendedInfo() { return null; }
 
     /// <summary>
-    /// Fills the defaults of a new document for its mode; the records are built with them, so
-    /// nothing is left to fill.
+    /// Fills a new document's item record with the values SettingsPanel2's designer gives the
+    /// editors that show them; the record's other values stay as built.
     /// </summary>
-    public void ResetAll() { }
+    public void ResetAll()
+    {
+        itemRecord.Colors().SetValue(1);
+        itemRecord.SetNumber(1);
+        itemRecord.SetPriority(1000);
+        itemRecord.SetOrdinal(240);
+        itemRecord.SetRatio(1.5m);
+        itemRecord.SetScore(240);
+        itemRecord.SetTotal(23);
+        itemRecord.SetStep(300);
+    }
 
     public void AddRefreshHandler(MethodInvoker handler) { refreshHandlers.Add(handler); }
     public void RemoveRefreshHandler(MethodInvoker handler) { refreshHandlers.Remove(handler); }

@@ -78,6 +78,28 @@ public class PanelTests
         }
     }
 
+    // Job: File/New builds its document with defaults (ViewFactory.Create's true), and the
+    // address page loads them; the designer's ranges reject a record left at zeros.
+    [Fact]
+    public void NewDocumentLoadsIntoTheAddressPage()
+    {
+        UsbDeviceNode d = Model();
+        ViewFactory doc = new SessionHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], true, null, null, null);
+        using (var panel = new SettingsPanel2(ref doc))
+        using (Host(panel))
+        {
+            Assert.Equal(1, Field<NumericUpDown>(panel, "uniqueIdUpDown").Value);
+            Assert.Equal(1, Field<NumericUpDown>(panel, "recognitionIdUpDown").Value);
+            Assert.Equal(300, Field<NumericUpDown>(panel, "filterTimeUpDown").Value);
+            Assert.Equal(1.5m, Field<NumericUpDown>(panel, "powerUpDown").Value);
+            Assert.Equal(240, Field<NumericUpDown>(panel, "powerTenthUpDown").Value);
+            // Load registered the reload, which it does only when every value fitted.
+            doc.GetDispatcher().GetItemRecord().SetNumber(7);
+            doc.GetDispatcher().Refresh();
+            Assert.Equal(7, Field<NumericUpDown>(panel, "recognitionIdUpDown").Value);
+        }
+    }
+
     // Job: the session options page (Consumer node) shows the document's options and writes the
     // edits back; a timeout above 18000 (the 18120 maximum) is kept as 0 and shown as the maximum.
     [Fact]
