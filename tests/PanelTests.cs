@@ -21,13 +21,13 @@ public class PanelTests
     private static ViewFactory Protocol()
     {
         UsbDeviceNode d = Model();
-        return new ProtocolHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], false, null, null, null);
+        return new ProtocolHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], true, null, null, null);
     }
 
     private static ViewFactory Session()
     {
         UsbDeviceNode d = Model();
-        return new SessionHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], false, null, null, null);
+        return new SessionHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], true, null, null, null);
     }
 
     private static T Field<T>(object owner, string name)
@@ -78,13 +78,12 @@ public class PanelTests
         }
     }
 
-    // Job: File/New builds its document with defaults (ViewFactory.Create's true), and the
-    // address page loads them; the designer's ranges reject a record left at zeros.
+    // Job: File/New builds its document with defaults (the helpers pass ViewFactory.Create's
+    // true), and the address page loads them; the designer's ranges reject a record of zeros.
     [Fact]
     public void NewDocumentLoadsIntoTheAddressPage()
     {
-        UsbDeviceNode d = Model();
-        ViewFactory doc = new SessionHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], true, null, null, null);
+        ViewFactory doc = Session();
         using (var panel = new SettingsPanel2(ref doc))
         using (Host(panel))
         {
@@ -160,13 +159,8 @@ public class PanelTests
     {
         ViewFactory doc = Session();
         ItemRecord record = doc.GetDispatcher().GetItemRecord();
-        // Values inside the page's ranges, as a document read from a device holds them.
         record.SetName("Net");
         record.Colors().SetValue(5);
-        record.SetNumber(7);
-        record.SetStep(300);
-        record.SetOrdinal(240);
-        record.SetRatio(1.5m);
         record.SetSignedValue(5);
         record.SetRank(30);
         using (var panel = new SettingsPanel2(ref doc))
