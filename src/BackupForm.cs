@@ -132,7 +132,7 @@ public sealed class BackupForm : Form {
                 // transfer begins with a fresh pipe.
                 if (linkType == LinkType.USB) Radio.GetUsbDevice().ResetPipe();
                 progressBar.Style = ProgressBarStyle.Marquee;
-                backgroundWorker.RunWorkerAsync();
+                backgroundWorker.RunWorkerAsync(passwordBox.Text.Trim());
             }
             else {
                 Dialogs.ShowMessage(this, ResourceText.GetText(6178));
@@ -160,13 +160,14 @@ public sealed class BackupForm : Form {
             arg.Result = false;
             var worker = s as BackgroundWorker;
             if (worker == null) return;
+            var password = (string)arg.Argument;
             // The session key is cleared before every run, so nothing from an earlier transfer
             // carries into this one.
             UsbDeviceProtocol.SetSessionKey(string.Empty);
             if (mode == CommandCode.Backup) {
                 // Only the first entry of the sorted channel list is passed, so this throws if the
                 // list is empty.
-                if (UsbDeviceProtocol.ImportDevice(this, worker, passwordBox.Text.Trim(), selectedFile, ChannelDirectory.SortedChannels()[0])) {
+                if (UsbDeviceProtocol.ImportDevice(this, worker, password, selectedFile, ChannelDirectory.SortedChannels()[0])) {
                     Dialogs.ShowMessage(this, ResourceText.GetText(6214));
                 }
             }
@@ -177,7 +178,7 @@ public sealed class BackupForm : Form {
                 var readItems = UsbDeviceProtocol.ReadDeviceProfile(this, CommandCode.WriteParam, MessageOwner.All, out specialFail);
                 if (readItems != null) {
                     Logger.LogLine("回读参数成功");
-                    if (UsbDeviceProtocol.UpdateDevice(this, worker, passwordBox.Text.Trim(), selectedFile, ChannelDirectory.SortedChannels()[0])) {
+                    if (UsbDeviceProtocol.UpdateDevice(this, worker, password, selectedFile, ChannelDirectory.SortedChannels()[0])) {
                         Dialogs.ShowMessage(this, ResourceText.GetText(6217));
                     }
                     else {
@@ -208,6 +209,10 @@ public sealed class BackupForm : Form {
             // The bar goes back to 0 and Blocks style so the next run starts from an empty bar.
             progressBar.Value = 0;
             progressBar.Style = ProgressBarStyle.Blocks;
+            if (arg.Error != null) {
+                Logger.LogLine(arg.Error.ToString());
+                Dialogs.ShowMessage(this, arg.Error.Message);
+            }
         };
 
         // The callback can come from a thread other than the UI thread, which is why UpdateStatus
@@ -241,9 +246,14 @@ public sealed class BackupForm : Form {
     }
 
     /// <summary>
-    /// The USB connection opened in Load with EnsureOpen is released here, on every close.
+    /// The USB connection opened in Load with EnsureOpen is released here, on every close but one
+    /// asked for while the worker runs, which is refused.
     /// </summary>
     private void OnFormClosing(object sender, FormClosingEventArgs e) {
+        if (backgroundWorker != null && backgroundWorker.IsBusy) {
+            e.Cancel = true;
+            return;
+        }
         // 关闭USB
         Radio.Release();
     }

@@ -1,12 +1,19 @@
+using System;
 using System.Windows.Forms;
 
 /// <summary>
-/// The program's message box. Callers name it csi, ShowMessage, Show and ShowWarning.
+/// The program's message box. Callers name it csi, ShowMessage, Show and ShowWarning. Called from
+/// a worker thread, it is shown on the owner's thread.
 /// </summary>
 internal static class Dialogs
 {
     internal static DialogResult csi(IWin32Window owner, string text, string caption = "", MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
     {
+        Control control = owner as Control;
+        if (control != null && control.InvokeRequired)
+        {
+            return (DialogResult)control.Invoke(new Func<DialogResult>(() => MessageBox.Show(owner, text, caption, buttons, icon)));
+        }
         return MessageBox.Show(owner, text, caption, buttons, icon);
     }
 
