@@ -182,17 +182,18 @@ public sealed class BatchSettingsPanel : UserControl
     this.label3.Visible = this.productModelComboBox.Visible = false;
     this.productModelComboBox.SelectedIndex = 0;
     this.checkBoxHighFreq.Visible = false;
-    this.comboBoxCustom.ValueMember = "PModel";
-    this.comboBoxCustom.DisplayMember = "PName";
+    this.comboBoxCustom.ValueMember = "Key";
+    this.comboBoxCustom.DisplayMember = "Value";
     this.label3.Text = ResourceText.aam(8746);
     this.label1.Text = ResourceText.aam(7169);
     this.label4.Text = ResourceText.aam(7170);
     this.label2.Text = ResourceText.aam(1556);
     this.comboBoxProducts.DisplayMember = "Name";
     this.comboBoxProducts.DataSource = (object) ChannelDirectory.ScanEnabledChannels();
-    // The saved index must be inside the scanned list; an index out of range throws. Setting it
+    // The saved index is applied only when it lies inside the scanned list. Setting it
     // raises comboBoxProducts_SelectedIndexChanged, which fills the versions and custom lists.
-    this.comboBoxProducts.SelectedIndex = Settings.Default.BatchLastModel;
+    if (Settings.Default.BatchLastModel >= -1 && Settings.Default.BatchLastModel < this.comboBoxProducts.Items.Count)
+      this.comboBoxProducts.SelectedIndex = Settings.Default.BatchLastModel;
     this.checkBox3.Text = ResourceText.aam(1549);
     this.checkBox4G.Text = ResourceText.aam(1554);
     this.checkBox2.Text = ResourceText.aam(1548);
