@@ -55,7 +55,7 @@ public static class ChannelDirectory {
     octonaryB = new UsbDeviceNode(CreateDeviceInfo(), ResourceStrings.Resolve(323535503), ResourceStrings.Resolve(323535533), ResourceStrings.Resolve(323535209), new ChannelTone[] { ToneFactory.CreateDefault(), ToneFactory.avl(), ToneFactory.avm(), ToneFactory.avn() }, true, new FunctionEntry[] { CodeTable.awk, CodeTable.awm }, null, false, true, false, false, true, ResourceStrings.Resolve(323535503));
 
     // 主机设备信息数组
-    entries = new UsbDeviceNode[6] { primaryVhfA, primaryVhfB, primaryVhfC, secondaryVhfA, secondaryVhfB, secondaryVhfC };
+    entries = new UsbDeviceNode[16] { primaryVhfA, primaryVhfB, primaryVhfC, secondaryVhfA, secondaryVhfB, secondaryVhfC, tertiaryA, tertiaryB, quaternaryA, quaternaryB, quinaryA, senaryA, senaryB, septenaryA, octonaryA, octonaryB };
   }
 
   /// <summary>
