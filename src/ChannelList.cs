@@ -278,8 +278,8 @@ public sealed class ChannelList : CollectionBase
     }
 
     /// <summary>
-    /// Makes a single pass in list order and steps up whenever the current candidate is found.
-    /// EquIDs 1,2 give 3, but 2,1 give 2.
+    /// Makes a single pass in ascending EquID order and steps up whenever the current candidate is found.
+    /// EquIDs 1,2 and 2,1 both give 3.
     /// </summary>
     public int NextEquipmentId(int type)
     {
@@ -293,6 +293,7 @@ public sealed class ChannelList : CollectionBase
         {
             items = GetSecondaryItems();
         }
+        items.Sort(delegate(ItemRecord2 a, ItemRecord2 b) { return a.EquID.CompareTo(b.EquID); });
         foreach (ItemRecord2 item in items)
         {
             if (equId == item.EquID) { equId++; }
@@ -376,7 +377,7 @@ public sealed class ChannelList : CollectionBase
             // A null on either side compares as 1.
             if (x != null && y != null)
             {
-                return second.Name.CompareTo(first.Name) * _sign;
+                return first.Name.CompareTo(second.Name) * _sign;
             }
             return 1;
         }

@@ -28,6 +28,15 @@ public class CollectionTests {
         Assert.False(keys.Add(new EncryptData()));
     }
 
+    // ChannelList.CreateItem: a clashing equipment ID is replaced by one no record of the type holds,
+    // whatever the order of the records.
+    [Fact]
+    public void NewRecordTakesAnEquipmentIdNoRecordHolds() {
+        var list = new ChannelList("D3", "D3", 10);
+        foreach (int equId in new[] { 0, 2, 1 }) list.TryAdd(new ItemRecord2 { Type = 2, EquID = equId });
+        Assert.Equal(3, list.CreateItem(2).EquID);
+    }
+
     [Fact]
     public void PagesTakeTheLowestFreeIdAndAFreeName() {
         var pages = new PageCollection("00", 4, 16);
