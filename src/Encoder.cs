@@ -674,8 +674,10 @@ static class Encoder
             byte[] vt;
             if (!string.IsNullOrEmpty(a.ApiKey()))
             {
-                ByteConverter.TryToBytes(a.ApiKey(), out vt);
-                vt.CopyTo(sum, 1);
+                if (ByteConverter.TryToBytes(a.ApiKey(), out vt))
+                {
+                    vt.CopyTo(sum, 1);
+                }
             }
             vt = ByteConverter.ToBytes((short)a.RefreshInterval());
             vt.CopyTo(sum, 20);

@@ -262,6 +262,9 @@ public class ProtocolTests
         Assert.Equal("00112233445566778899AABBCCDDEEFF", read.ApiKey());
         Assert.Equal(30, read.RefreshInterval());
         Assert.Equal(600, read.TimeoutSeconds());
+        // A key that is not hex is left out: its bytes stay zero.
+        options.ApiKey("FF not hex");
+        Assert.Equal(0, Encoder.ToContactBytes(0, options)[1]);
     }
 
     // T1-T4 over TCP on loopback: the link opens, a frame reaches the peer and the peer's reply
