@@ -369,7 +369,7 @@ public sealed class EncryptDataCollection : CollectionBase
 
             if ((null != x)
                 && (null != y))
-                return y_.Name.CompareTo(x_.Name) * factor;
+                return x_.Name.CompareTo(y_.Name) * factor;
             // When either value is null, 1 is returned no matter the order of the arguments.
             return 1;
         }
