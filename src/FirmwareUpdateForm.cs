@@ -169,10 +169,10 @@ public sealed class FirmwareUpdateForm : Form {
             Int32 errorCode;
             var profile = UsbDeviceProtocol.ReadDeviceProfile(this, CommandCode.ReadFile, MessageOwner.None, out errorCode);
             UsbDeviceProtocol.LeaveMode(retryCount);
-            // A null profile with errorCode 0 gets past this check, and the next line then calls
-            // through the null.
-            if (profile == null && errorCode != 0) {
-                _ = Dialogs.csi(this, ResourceText.aam(errorCode));
+            // A null profile stops the update; the error text is shown when a code is reported.
+            if (profile == null) {
+                if (errorCode != 0)
+                    _ = Dialogs.csi(this, ResourceText.aam(errorCode));
                 return;
             }
             Logger.LogLine(profile.GetOwner().GetSerialNumber());
@@ -246,9 +246,15 @@ public sealed class FirmwareUpdateForm : Form {
         this.btnStart.Enabled = true;
         this.Cursor = Cursors.Default;
         this.progressBar.Value = 0;
+        if (e.Error != null)
+            _ = Dialogs.csi(this, e.Error.Message);
     }
 
     private void FormUpdate_FormClosing(Object sender, FormClosingEventArgs e) {
+        if (this._backgroundWorker != null && this._backgroundWorker.IsBusy) {
+            e.Cancel = true;
+            return;
+        }
         // Deletes leftover extracted files for the last chosen package, then releases the radio.
         this.ClearTempInflateFile(this._dataPath);
         Radio.Release();
