@@ -227,7 +227,7 @@ namespace JALBETIX.TR8500.BaseClass.Datas
             if (ed != null)
             {
                 target = ed;
-                return this.Name.CompareTo(target.Name);
+                return string.Compare(this.Name, target.Name);
             }
             // Any object that is not an EncryptData, null included, sorts before this instance.
             return 1;
