@@ -295,7 +295,7 @@ public sealed class NumberedCollection : CollectionBase
             {
                 if (b != null)
                 {
-                    return y.Name.CompareTo(x.Name) * relation;
+                    return x.Name.CompareTo(y.Name) * relation;
                 }
             }
             return 1;

@@ -89,7 +89,7 @@ public class StorageTests {
         Assert.Equal("A1", second.Number);
     }
 
-    // The comparer puts names in reverse order for Ascending, and each call flips the direction.
+    // The comparer puts names in ascending order for Ascending, and each call flips the direction.
     [Fact]
     public void ToggleSortFlipsDirection() {
         var list = new NumberedCollection("D3", 3);
@@ -97,9 +97,9 @@ public class StorageTests {
         list.Add(new SortableItem { Name = "c" });
         list.Add(new SortableItem { Name = "b" });
         list.ToggleSort();
-        Assert.Equal("cba", string.Concat(list.Cast<SortableItem>().Select(i => i.Name)));
-        list.ToggleSort();
         Assert.Equal("abc", string.Concat(list.Cast<SortableItem>().Select(i => i.Name)));
+        list.ToggleSort();
+        Assert.Equal("cba", string.Concat(list.Cast<SortableItem>().Select(i => i.Name)));
     }
 
     // ParameterCatalog: eleven groups in display order; the third frequency item is A2, max 175.
