@@ -663,9 +663,9 @@ internal static class PacketDecoder
 				ReadAnalogFieldsA(_signal, data);
 			}
 
-			// The signal is added even when it was found in the list already, so reading the same
-			// id twice leaves duplicate entries.
-			_dr3000_signals.Add(_signal);
+			// The signal is added only when it was not found in the list already.
+			if (!_dr3000_signals.Contains(_signal))
+				_dr3000_signals.Add(_signal);
 		}
 		catch (Exception ex)
 		{
@@ -768,8 +768,9 @@ internal static class PacketDecoder
 				ReadAnalogFieldsB(_signal, data);
 			}
 
-			// As in the older layout, an existing signal is added again to the list.
-			_dr3000_signals.Add(_signal);
+			// As in the older layout, an existing signal is not added again to the list.
+			if (!_dr3000_signals.Contains(_signal))
+				_dr3000_signals.Add(_signal);
 		}
 		catch (Exception ex)
 		{
