@@ -285,9 +285,8 @@ public sealed partial class RecordListControl : UserControl
   }
   private void OnCheckBoxAllClick(object sender, EventArgs e)
   {
-    // Gives "T" or "F" (from "True"/"False"), which matches neither "X" nor "_", so Remove does
-    // not pick up these rows.
-    string strMark = checkBoxAll.Checked.ToString().Substring(0, 1);
+    // Gives "X" when checked and "_" otherwise, the same marks that Remove and the cell click use.
+    string strMark = checkBoxAll.Checked ? "X" : "_";
     int iRows = dataGrid.Rows.Count;
 
     foreach (DataGridViewRow row in dataGrid.Rows)

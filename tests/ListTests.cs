@@ -95,6 +95,32 @@ public class ListTests
         }
     }
 
+    // Job: "Remove": select-all marks every row as the cell click does, and Remove takes them all.
+    [Fact]
+    public void MachineParameterListRemovesTheRowsSelectAllMarks()
+    {
+        ViewFactory doc = Protocol();
+        ChannelList list = doc.GetDispatcher().GetMachineParameterList();
+        list.TryAdd(list.CreateItem(2));
+        var view = new RecordListControl(ref doc);
+        using (Host(view))
+        {
+            Field<CheckBox>(view, "checkBoxAll").Checked = true;
+            Call(view, "OnCheckBoxAllClick");
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name == "MessageBoxForm") { timer.Stop(); f.DialogResult = DialogResult.OK; break; }
+                }
+            };
+            timer.Start();
+            Call(view, "OnBtnRemoveClick");
+            Assert.Empty(list);
+        }
+    }
+
     // Job: "Edit": one type 1 record with the name and IDs typed in EquipmentForm.
     [Fact]
     public void MachineParameterListAddsTheRecordTheFormGives()
