@@ -198,8 +198,8 @@ internal sealed class SByteItem : TypedValue
             case ValueKind.Pointer:
                 {
                     PointerValue pointerValue = (PointerValue)source;
-                    // Pointers are read as 32 bits and then truncated to the low byte.
-                    this.SetSByteValue((sbyte)pointerValue.GetPointer().ToInt32());
+                    // Pointers are read as 64 bits and then truncated to the low byte.
+                    this.SetSByteValue((sbyte)pointerValue.GetPointer().ToInt64());
                     break;
                 }
 
