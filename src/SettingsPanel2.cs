@@ -659,7 +659,7 @@ public sealed class SettingsPanel2 : UserControl
 
     private void OnTimeZoneTypeChanged(object sender, EventArgs e)
     {
-        if (this.isBinding)
+        if (this.isBinding || (sender != this.timeZoneTypeComboBox))
         {
             return;
         }
@@ -752,14 +752,14 @@ public sealed class SettingsPanel2 : UserControl
         // in force. For example, +9:30 gives an hour of 9 and a minute of 30.
         TimeSpan utc = System.TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);
         hour = (sbyte)utc.Hours;
-        min = (byte)System.TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).Minutes;
+        min = (byte)Math.Abs(System.TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).Minutes);
 
         this.timeZoneHourUpDown.Value = hour;
         this.timeZoneMinuteUpDown.Value = min;
 
-        // Choosing the preset for the hour raises the type change handler, which locks the boxes
-        // and applies that preset.
-        this.timeZoneTypeComboBox.SelectedValue = (int) hour;
+        // A whole-hour offset chooses the preset for the hour, which raises the type change handler
+        // to lock the boxes and apply that preset. Any minutes choose the custom entry.
+        this.timeZoneTypeComboBox.SelectedValue = (min == 0) ? (int) hour : 0xFFFF;
     }
             
     private void OnFhssCheckedChanged(object sender, EventArgs e)
