@@ -923,7 +923,7 @@ public sealed class SignalSettingsControl : UserControl
 			return;
 		}
 		this.SaveCommonValues();
-		if (this.GetSignalType() == SignalTypes.Digital)
+		if (this.GetSignalType() == SignalTypes.Digital || this.GetSignalType() == SignalTypes.SOS)
 		{
 			this.SaveDigitalValues();
 			return;
