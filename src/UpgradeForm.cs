@@ -267,6 +267,8 @@ public sealed class UpgradeForm : Form
 
     private void BgWorker_Completed(object sender, RunWorkerCompletedEventArgs e)
     {
+        if (e.Error != null)
+            MessageBox.Show(e.Error.Message);
         m_Progress.Style = ProgressBarStyle.Blocks;
         // The argument true disables the layout and false enables it. Passing false here makes the
         // controls usable again after any outcome.
@@ -320,7 +322,12 @@ public sealed class UpgradeForm : Form
 
     private void UpgradeForm_FormClosing(object sender, FormClosingEventArgs e)
     {
-        // The link is released, and the USB and IP settings are saved on every close, including
+        if (m_BgWorker != null && m_BgWorker.IsBusy)
+        {
+            e.Cancel = true;
+            return;
+        }
+        // The link is released, and the USB and IP settings are saved on every other close, including
         // when Cancel is used.
         Radio.Release();
 
