@@ -781,7 +781,8 @@ internal static class UsbDeviceProtocol
                         else
                         {
                             MessageBox.Show(ResourceStrings.Resolve(323522237));
-                            break;
+                            LeaveMode(10);
+                            return false;
                         }
                     }
                 }
@@ -1124,6 +1125,10 @@ internal static class UsbDeviceProtocol
                 List<BlockRecord> updateFile = BuildDeviceEntries();
 
                 LeaveMode(protocol);
+                if (updateFile == null)
+                {
+                    return false;
+                }
 
                 DocumentStorage.SaveEncryptedFile(loadPath, param, updateFile);
                 return true;
@@ -1183,9 +1188,12 @@ internal static class UsbDeviceProtocol
                 }
             }
         }
-        else if (err != 0)
+        else
         {
-            Dialogs.ShowMessage(f, ResourceText.GetText(err));
+            if (err != 0)
+            {
+                Dialogs.ShowMessage(f, ResourceText.GetText(err));
+            }
             return false;
         }
 
@@ -1554,7 +1562,7 @@ internal static class UsbDeviceProtocol
             return true;
         }
         Logger.LogLine(ResourceStrings.Resolve(323522346));
-        return true;
+        return false;
     }
 
     private static bool WritePosition(ViewFactory ru9SetBack, CalibrationRecord reout)
@@ -2092,13 +2100,13 @@ internal static class UsbDeviceProtocol
                         byte[] sendData = new byte[128];
                         do
                         {
-                            fs.Read(sendData, 0, 128);
-                            if (!SendFileChunk(f, sendData.Length, offset, sendData, fileProtocol))
+                            int readLen = fs.Read(sendData, 0, 128);
+                            if (!SendFileChunk(f, readLen, offset, sendData, fileProtocol))
                             {
                                 Dialogs.ShowMessage(f, ResourceText.GetText(6210));
                                 return false;
                             }
-                            offset += sendData.Length;
+                            offset += readLen;
                         } while (offset < fileSize);
                     }
                 }
