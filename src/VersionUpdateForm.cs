@@ -459,6 +459,10 @@ public sealed class DeviceWriteForm : Form
         this.buttonOK.Focus();
         this.Cursor = Cursors.Default;
         this.progressBar.Value = 0;
+        if ( e.Error != null )
+        {
+            Dialogs.Show( this, e.Error.Message );
+        }
     }
 
     /// <summary>
@@ -466,7 +470,14 @@ public sealed class DeviceWriteForm : Form
     /// </summary>
     private void VersionUpdateForm_FormClosing( object sender, FormClosingEventArgs e )
     {
-        // The radio is released on every close, including Cancel and the window close box, to
+        // A close requested while a write is running is refused so the worker keeps the radio.
+        if ( this.Worker != null && this.Worker.IsBusy )
+        {
+            e.Cancel = true;
+            return;
+        }
+
+        // The radio is released on every other close, including Cancel and the window close box, to
         // balance the EnsureOpen call made on load.
         Radio.Release();
     }
