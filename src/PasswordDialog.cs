@@ -338,7 +338,7 @@ public sealed class PasswordDialog : Form
 		{
 			if (this.documentForm.GetDocument().GetDispatcher().GetProfile().GetRange().Equals(A_0.GetRange()))
 			{
-				string text = this.passwordBox.Text;
+				string text = this.password;
 				UsbDeviceProtocol.SetSessionKey(text);
 				int num;
 				if (!UsbDeviceProtocol.RunStepsForDevice(this, this.documentForm.GetDocument(), A_0, out num, true))
@@ -397,7 +397,7 @@ public sealed class PasswordDialog : Form
 				}
 				this.viewFactory = ViewFactory.Create(node, A_0.GetRange(), A_0.GetCodedItem(), true);
 				Dispatcher dispatcher = this.viewFactory.CreateDispatcher(node, A_0.GetRange(), A_0.GetCodedItem());
-				UsbDeviceProtocol.SetSessionKey(this.passwordBox.Text);
+				UsbDeviceProtocol.SetSessionKey(this.password);
 				return UsbDeviceProtocol.ReadDevice(this, this.viewFactory, dispatcher);
 			}
 			else
