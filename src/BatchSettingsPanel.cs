@@ -184,21 +184,21 @@ public sealed class BatchSettingsPanel : UserControl
     this.checkBoxHighFreq.Visible = false;
     this.comboBoxCustom.ValueMember = "Key";
     this.comboBoxCustom.DisplayMember = "Value";
-    this.label3.Text = ResourceText.aam(8746);
-    this.label1.Text = ResourceText.aam(7169);
-    this.label4.Text = ResourceText.aam(7170);
-    this.label2.Text = ResourceText.aam(1556);
+    this.label3.Text = ResourceText.GetText(8746);
+    this.label1.Text = ResourceText.GetText(7169);
+    this.label4.Text = ResourceText.GetText(7170);
+    this.label2.Text = ResourceText.GetText(1556);
     this.comboBoxProducts.DisplayMember = "Name";
     this.comboBoxProducts.DataSource = (object) ChannelDirectory.ScanEnabledChannels();
     // The saved index is applied only when it lies inside the scanned list. Setting it
     // raises comboBoxProducts_SelectedIndexChanged, which fills the versions and custom lists.
     if (Settings.Default.BatchLastModel >= -1 && Settings.Default.BatchLastModel < this.comboBoxProducts.Items.Count)
       this.comboBoxProducts.SelectedIndex = Settings.Default.BatchLastModel;
-    this.checkBox3.Text = ResourceText.aam(1549);
-    this.checkBox4G.Text = ResourceText.aam(1554);
-    this.checkBox2.Text = ResourceText.aam(1548);
-    this.checkBox1.Text = ResourceText.aam(4439);
-    this.checkBox4.Text = ResourceText.aam(544);
+    this.checkBox3.Text = ResourceText.GetText(1549);
+    this.checkBox4G.Text = ResourceText.GetText(1554);
+    this.checkBox2.Text = ResourceText.GetText(1548);
+    this.checkBox1.Text = ResourceText.GetText(4439);
+    this.checkBox4.Text = ResourceText.GetText(544);
     // Run last, so the boxes start read-only whatever the product handler showed.
     this.SetCustomControlEnable(false);
   }

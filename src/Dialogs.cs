@@ -2,12 +2,12 @@ using System;
 using System.Windows.Forms;
 
 /// <summary>
-/// The program's message box. Callers name it csi, ShowMessage, Show and ShowWarning. Called from
+/// The program's message box. Callers name it ShowMessage, Show and ShowWarning. Called from
 /// a worker thread, it is shown on the owner's thread.
 /// </summary>
 internal static class Dialogs
 {
-    internal static DialogResult csi(IWin32Window owner, string text, string caption = "", MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
+    internal static DialogResult ShowMessage(IWin32Window owner, string text, string caption = "", MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
     {
         Control control = owner as Control;
         if (control != null && control.InvokeRequired)
@@ -17,18 +17,13 @@ internal static class Dialogs
         return MessageBox.Show(owner, text, caption, buttons, icon);
     }
 
-    internal static DialogResult ShowMessage(IWin32Window owner, string text, string caption = "")
-    {
-        return csi(owner, text, caption);
-    }
-
     internal static DialogResult Show(IWin32Window owner, string text)
     {
-        return csi(owner, text);
+        return ShowMessage(owner, text);
     }
 
     internal static DialogResult ShowWarning(IWin32Window owner, string text)
     {
-        return csi(owner, text, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        return ShowMessage(owner, text, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
     }
 }

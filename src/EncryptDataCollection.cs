@@ -316,7 +316,7 @@ public sealed class EncryptDataCollection : CollectionBase
         List<EncryptData> List = new List<EncryptData>();
         EncryptData encrypt = new EncryptData();
         encrypt.Number = 255;
-        encrypt.Name = ResourceText.aam(1824);
+        encrypt.Name = ResourceText.GetText(1824);
         List.Add(encrypt);
         foreach (EncryptData encrypt1 in InnerList)
         {

@@ -92,13 +92,13 @@ public sealed class FirmwareUpdateForm : Form {
     /// </summary>
     private void CheckConnect(Boolean checkStatus) {
         if (checkStatus) {
-            this.lblCheckText.Text = ResourceText.aam(6181);
+            this.lblCheckText.Text = ResourceText.GetText(6181);
             this.lblCheckText.BackColor = Color.LimeGreen;
             this.btnStart.Enabled = true;
             return;
         }
 
-        this.lblCheckText.Text = ResourceText.aam(6182);
+        this.lblCheckText.Text = ResourceText.GetText(6182);
         this.lblCheckText.BackColor = this.BackColor;
         this.btnStart.Enabled = false;
     }
@@ -112,7 +112,7 @@ public sealed class FirmwareUpdateForm : Form {
         // An empty path is rejected before the enabled check, so the user gets a message even
         // while Start is disabled.
         if (this.txtAddress.Text.Trim() == String.Empty) {
-            _ = Dialogs.csi(this, ResourceText.aam(8455));
+            _ = Dialogs.ShowMessage(this, ResourceText.GetText(8455));
             return;
         }
 
@@ -121,7 +121,7 @@ public sealed class FirmwareUpdateForm : Form {
 
         // A failed licence check leaves both buttons enabled so the user can retry or close.
         if (!LicenseGuard.IsActivated()) {
-            _ = Dialogs.csi(this, ResourceText.aam(6180));
+            _ = Dialogs.ShowMessage(this, ResourceText.GetText(6180));
             this.btnCancel.Enabled = true;
             this.btnStart.Enabled = true;
             return;
@@ -140,13 +140,13 @@ public sealed class FirmwareUpdateForm : Form {
                 this.progressBar.Style = ProgressBarStyle.Marquee;
                 this._backgroundWorker.RunWorkerAsync();
             } else {
-                _ = Dialogs.csi(this, ResourceText.aam(6178));
+                _ = Dialogs.ShowMessage(this, ResourceText.GetText(6178));
                 this.btnCancel.Enabled = true;
                 this.btnStart.Enabled = true;
             }
 
         else {
-            _ = Dialogs.csi(this, ResourceText.aam(6179));
+            _ = Dialogs.ShowMessage(this, ResourceText.GetText(6179));
             this.btnCancel.Enabled = true;
             this.btnStart.Enabled = true;
         }
@@ -172,13 +172,13 @@ public sealed class FirmwareUpdateForm : Form {
             // A null profile stops the update; the error text is shown when a code is reported.
             if (profile == null) {
                 if (errorCode != 0)
-                    _ = Dialogs.csi(this, ResourceText.aam(errorCode));
+                    _ = Dialogs.ShowMessage(this, ResourceText.GetText(errorCode));
                 return;
             }
             Logger.LogLine(profile.GetOwner().GetSerialNumber());
 
             if (!LicenseGuard.CheckForm(this)) {
-                _ = Dialogs.csi(this, ResourceText.aam(6173));
+                _ = Dialogs.ShowMessage(this, ResourceText.GetText(6173));
                 return;
             }
             // Resets the retry budget so the transfer gets a full 10 tries after the read above.
@@ -199,7 +199,7 @@ public sealed class FirmwareUpdateForm : Form {
                         var readTxtData = this._TXTManager.ReadTxt(updateTxtFiles[0].FullName);
                         Logger.LogLine(String.Format(ResourceStrings.Resolve(323548202), updateTxtFiles.Length, readTxtData.Count, readTxtData.Count > 0 ? readTxtData[0] : String.Empty));
                         if (readTxtData.Count <= 0) {
-                            _ = Dialogs.csi(this, ResourceText.aam(6229));
+                            _ = Dialogs.ShowMessage(this, ResourceText.GetText(6229));
                             if (Directory.Exists(updateTxtPath))
                                 Directory.Delete(updateTxtPath, true);
                             return;
@@ -207,7 +207,7 @@ public sealed class FirmwareUpdateForm : Form {
                         // Model check: line 0 of the text file must equal the radio's reported
                         // owner string exactly.
                         if (profile.GetOwner().GetSerialNumber() != readTxtData[0]) {
-                            _ = Dialogs.csi(this, ResourceText.aam(6228));
+                            _ = Dialogs.ShowMessage(this, ResourceText.GetText(6228));
                             if (Directory.Exists(updateTxtPath))
                                 Directory.Delete(updateTxtPath, true);
                             return;
@@ -220,7 +220,7 @@ public sealed class FirmwareUpdateForm : Form {
                         if (Directory.Exists(updateTxtPath))
                             Directory.Delete(updateTxtPath, true);
                     } else {
-                        _ = Dialogs.csi(this, ResourceText.aam(6229));
+                        _ = Dialogs.ShowMessage(this, ResourceText.GetText(6229));
                         if (Directory.Exists(updateTxtPath))
                             Directory.Delete(updateTxtPath, true);
                         return;
@@ -247,7 +247,7 @@ public sealed class FirmwareUpdateForm : Form {
         this.Cursor = Cursors.Default;
         this.progressBar.Value = 0;
         if (e.Error != null)
-            _ = Dialogs.csi(this, e.Error.Message);
+            _ = Dialogs.ShowMessage(this, e.Error.Message);
     }
 
     private void FormUpdate_FormClosing(Object sender, FormClosingEventArgs e) {
@@ -268,17 +268,17 @@ public sealed class FirmwareUpdateForm : Form {
     public void ApplyLocalizedText() {
         switch (this._dataType) {
             case DisplayMode.Config:
-                this.Text = ResourceText.aam(6660);
+                this.Text = ResourceText.GetText(6660);
                 break;
             case DisplayMode.Firmware:
-                this.Text = ResourceText.aam(6671);
+                this.Text = ResourceText.GetText(6671);
                 break;
         }
 
-        this.lblIdentifyCode.Text = ResourceText.aam(6661);
-        this.btnStart.Text = ResourceText.aam(6408);
-        this.btnCancel.Text = ResourceText.aam(6401);
-        this.lblFile.Text = ResourceText.aam(8454);
+        this.lblIdentifyCode.Text = ResourceText.GetText(6661);
+        this.btnStart.Text = ResourceText.GetText(6408);
+        this.btnCancel.Text = ResourceText.GetText(6401);
+        this.lblFile.Text = ResourceText.GetText(8454);
     }
 
     private void BrowseFolder() {

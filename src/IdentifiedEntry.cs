@@ -12,7 +12,7 @@ public sealed class IdentifiedEntry : IComparable<IdentifiedEntry>, IEquatable<I
     /// The current entry is built from Page.coa() with the flag set.
     /// </summary>
     static IdentifiedEntry() {
-        SetCurrentEntry(new IdentifiedEntry(Page.coa(), ResourceText.aam(6405), true));
+        SetCurrentEntry(new IdentifiedEntry(Page.coa(), ResourceText.GetText(6405), true));
     }
     public IdentifiedEntry(int rawId, string entryName, bool flag) {
         this.ID     = EncodeWithFlag(rawId, flag);

@@ -27,7 +27,7 @@ public sealed class ItemGroup : ICloneable, IComparable {
         defaultColorSet            = new ColorSet(16777215);
         defaultGroup            = new ItemGroup();
         defaultGroup.SetKind(GenerateMode.Unit_Cooler);
-        defaultGroup.Name       = ResourceText.aam(6405);
+        defaultGroup.Name       = ResourceText.GetText(6405);
         defaultGroup.ID         = GetDefaultId();
     }
     public ItemGroup() {
@@ -75,7 +75,7 @@ public sealed class ItemGroup : ICloneable, IComparable {
     /// </summary>
     internal static ItemGroup GetDefaultGroupLabelled() {
         ItemGroup UnavailableSetting   = defaultGroup;
-        UnavailableSetting.Name = ResourceText.aam(3630);
+        UnavailableSetting.Name = ResourceText.GetText(3630);
         return UnavailableSetting;
     }
     /// <summary>
@@ -86,7 +86,7 @@ public sealed class ItemGroup : ICloneable, IComparable {
         ItemGroup UnavailableSetting   = new ItemGroup();
         UnavailableSetting.ID   = GetDefaultId();
         UnavailableSetting.SetKind(GenerateMode.Unit_Cooler);
-        UnavailableSetting.Name = ResourceText.aam(3630);
+        UnavailableSetting.Name = ResourceText.GetText(3630);
         return UnavailableSetting;
     }
     internal ItemCollection GetOwner() {

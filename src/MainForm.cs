@@ -115,7 +115,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (this.filePath != null)
             this.Text = System.IO.Path.GetFileNameWithoutExtension(this.filePath);
         else
-            this.Text = ResourceText.aam(257);
+            this.Text = ResourceText.GetText(257);
     }
 
     /// <summary>
@@ -179,7 +179,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (this.IsModified())
         {
             this.Activate();
-            DialogResult dialogResult = Dialogs.csi(this, ResourceText.aam(5678) + this.Text + ResourceStrings.Resolve(323521434), this.Text, MessageBoxButtons.YesNoCancel);
+            DialogResult dialogResult = Dialogs.ShowMessage(this, ResourceText.GetText(5678) + this.Text + ResourceStrings.Resolve(323521434), this.Text, MessageBoxButtons.YesNoCancel);
             if (dialogResult != DialogResult.Cancel)
             {
                 switch (dialogResult)
@@ -249,26 +249,26 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     private void ApplyMenuTexts()
     {
-        this.deviceMenuItem.Text = ResourceText.aam(1280);
-        this.exportSvgMenuItem.Text = ResourceText.aam(1335);
-        this.optionsMenuItem.Text = ResourceText.aam(1336);
-        this.addWaterFlowAreaMenuItem.Text = ResourceText.aam(1296);
-        this.addPipeGroupMenuItem.Text = ResourceText.aam(1297);
-        this.addAddressDataMenuItem.Text = ResourceText.aam(1298);
-        this.addUserMenuItem.Text = ResourceText.aam(1299);
-        this.addHmiMenuItem.Text = ResourceText.aam(1312);
-        this.addAddressChannelMenuItem.Text = ResourceText.aam(1300);
-        this.newFromDataMenuItem.Text = ResourceText.aam(1321);
-        this.oldFromDataMenuItem.Text = ResourceText.aam(1320);
-        this.newMenuItem.Text = ResourceText.aam(1282);
-        this.copyMenuItem.Text = ResourceText.aam(1397);
-        this.pasteMenuItem.Text = ResourceText.aam(1399);
-        this.deleteMenuItem.Text = ResourceText.aam(1281);
-        this.renameMenuItem.Text = ResourceText.aam(1401);
-        this.groupMenuItem.Text = ResourceText.aam(1402);
-        this.groupByCodeMenuItem.Text = ResourceText.aam(1403);
-        this.groupByTypeMenuItem.Text = ResourceText.aam(1404);
-        this.noGroupMenuItem.Text = ResourceText.aam(1405);
+        this.deviceMenuItem.Text = ResourceText.GetText(1280);
+        this.exportSvgMenuItem.Text = ResourceText.GetText(1335);
+        this.optionsMenuItem.Text = ResourceText.GetText(1336);
+        this.addWaterFlowAreaMenuItem.Text = ResourceText.GetText(1296);
+        this.addPipeGroupMenuItem.Text = ResourceText.GetText(1297);
+        this.addAddressDataMenuItem.Text = ResourceText.GetText(1298);
+        this.addUserMenuItem.Text = ResourceText.GetText(1299);
+        this.addHmiMenuItem.Text = ResourceText.GetText(1312);
+        this.addAddressChannelMenuItem.Text = ResourceText.GetText(1300);
+        this.newFromDataMenuItem.Text = ResourceText.GetText(1321);
+        this.oldFromDataMenuItem.Text = ResourceText.GetText(1320);
+        this.newMenuItem.Text = ResourceText.GetText(1282);
+        this.copyMenuItem.Text = ResourceText.GetText(1397);
+        this.pasteMenuItem.Text = ResourceText.GetText(1399);
+        this.deleteMenuItem.Text = ResourceText.GetText(1281);
+        this.renameMenuItem.Text = ResourceText.GetText(1401);
+        this.groupMenuItem.Text = ResourceText.GetText(1402);
+        this.groupByCodeMenuItem.Text = ResourceText.GetText(1403);
+        this.groupByTypeMenuItem.Text = ResourceText.GetText(1404);
+        this.noGroupMenuItem.Text = ResourceText.GetText(1405);
     }
 
     /// <summary>
@@ -409,7 +409,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         this.deviceNode.Name = "Device";
         if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n836061a085c182a08171f595())
         {
-            this.addressNode = new TreeNode(ResourceText.aam(1025));
+            this.addressNode = new TreeNode(ResourceText.GetText(1025));
             this.addressNode.ImageIndex = 1;
             this.addressNode.SelectedImageIndex = 1;
             this.addressNode.Name = "Address";
@@ -417,7 +417,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7777e59bb2d9dbdd5738a261())
         {
-            this.selectionNode = new TreeNode(ResourceText.aam(1026));
+            this.selectionNode = new TreeNode(ResourceText.GetText(1026));
             this.selectionNode.ImageIndex = 2;
             this.selectionNode.SelectedImageIndex = 2;
             this.selectionNode.Name = "Selection";
@@ -433,7 +433,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n48c9cb464ba0d6269d75ea4a())
         {
-            this.waterFlowNode = new TreeNode(ResourceText.aam(1049));
+            this.waterFlowNode = new TreeNode(ResourceText.GetText(1049));
             this.waterFlowNode.ImageIndex = 22;
             this.waterFlowNode.SelectedImageIndex = 22;
             this.waterFlowNode.Name = "WaterFlads";
@@ -441,7 +441,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7b2a5575814b1c2cfc77d6a5())
         {
-            this.locationNode = new TreeNode(ResourceText.aam(1051));
+            this.locationNode = new TreeNode(ResourceText.GetText(1051));
             this.locationNode.Name = "Location";
             this.locationNode.ImageIndex = 21;
             this.locationNode.SelectedImageIndex = 21;
@@ -458,10 +458,10 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             if (showAutoTest)
             {
-                string nodeText = ResourceText.aam(1034);
+                string nodeText = ResourceText.GetText(1034);
                 if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nbaec5c5bc0973a365c6c7aa4())
                 {
-                    nodeText = ResourceText.aam(1086);
+                    nodeText = ResourceText.GetText(1086);
                 }
                 this.autoTestNode = new TreeNode(nodeText);
                 this.autoTestNode.Name = "AutoTest";
@@ -474,14 +474,14 @@ public sealed class MainForm : System.Windows.Forms.Form
         // without at least one possible child.
         if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n705c46a632c21043f09e258e() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb50e2901ce584a1a816873e2() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nf530897dff1442150e7f4ffe() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n60e36e2a10fc5e0ce347c651() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndeb5e3b0507d79d9edb9d06f())
         {
-            this.systemNode = new TreeNode(ResourceText.aam(1035));
+            this.systemNode = new TreeNode(ResourceText.GetText(1035));
             this.systemNode.Name = "System";
             this.systemNode.ImageIndex = 13;
             this.systemNode.SelectedImageIndex = 13;
             this.deviceNode.Nodes.Add(this.systemNode);
             if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n705c46a632c21043f09e258e())
             {
-                this.debugDeviceNode = new TreeNode(ResourceText.aam(1036));
+                this.debugDeviceNode = new TreeNode(ResourceText.GetText(1036));
                 this.debugDeviceNode.Name = "DebugDevice";
                 this.debugDeviceNode.ImageIndex = 23;
                 this.debugDeviceNode.SelectedImageIndex = 23;
@@ -489,14 +489,14 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb50e2901ce584a1a816873e2() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nf530897dff1442150e7f4ffe() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440())
             {
-                this.hardwareNode = new TreeNode(ResourceText.aam(1080));
+                this.hardwareNode = new TreeNode(ResourceText.GetText(1080));
                 this.hardwareNode.Name = "Hardware";
                 this.hardwareNode.ImageIndex = 4;
                 this.hardwareNode.SelectedImageIndex = 4;
                 this.systemNode.Nodes.Add(this.hardwareNode);
                 if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nf530897dff1442150e7f4ffe())
                 {
-                    this.principalCommNode = new TreeNode(ResourceText.aam(1037));
+                    this.principalCommNode = new TreeNode(ResourceText.GetText(1037));
                     this.principalCommNode.Name = "principalComm";
                     this.principalCommNode.ImageIndex = 4;
                     this.principalCommNode.SelectedImageIndex = 4;
@@ -504,7 +504,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 }
                 if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117())
                 {
-                    this.logCommNode = new TreeNode(ResourceText.aam(1076));
+                    this.logCommNode = new TreeNode(ResourceText.GetText(1076));
                     this.logCommNode.Name = "logComm";
                     this.logCommNode.ImageIndex = 4;
                     this.logCommNode.SelectedImageIndex = 4;
@@ -512,7 +512,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 }
                 if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440())
                 {
-                    this.busCommNode = new TreeNode(ResourceText.aam(1077));
+                    this.busCommNode = new TreeNode(ResourceText.GetText(1077));
                     this.busCommNode.Name = "beroMAMBusComm";
                     this.busCommNode.ImageIndex = 4;
                     this.busCommNode.SelectedImageIndex = 4;
@@ -521,7 +521,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n60e36e2a10fc5e0ce347c651())
             {
-                this.quickNode = new TreeNode(ResourceText.aam(1039));
+                this.quickNode = new TreeNode(ResourceText.GetText(1039));
                 this.quickNode.Name = "Quickly";
                 this.quickNode.ImageIndex = 8;
                 this.quickNode.SelectedImageIndex = 8;
@@ -529,7 +529,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndeb5e3b0507d79d9edb9d06f())
             {
-                this.flowProtocolNode = new TreeNode(ResourceText.aam(1040));
+                this.flowProtocolNode = new TreeNode(ResourceText.GetText(1040));
                 this.flowProtocolNode.Name = "FlowProtocol";
                 this.flowProtocolNode.ImageIndex = 15;
                 this.flowProtocolNode.SelectedImageIndex = 15;
@@ -540,7 +540,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // alongside the first flag.
         if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n9a21843e0e3598ee5b4464be() && this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndae3496d94f0d9ebb9f0ed1c() && this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndae3496d94f0d9ebb9f0ed1c())
         {
-            this.dataNode = new TreeNode(ResourceText.aam(2487));
+            this.dataNode = new TreeNode(ResourceText.GetText(2487));
             this.dataNode.ImageIndex = 12;
             this.dataNode.SelectedImageIndex = 12;
             this.dataNode.Name = "Data";
@@ -548,7 +548,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n2535dfea1004f8b62f9ba506())
         {
-            this.consumerNode = new TreeNode(ResourceText.aam(3675));
+            this.consumerNode = new TreeNode(ResourceText.GetText(3675));
             this.consumerNode.ImageIndex = 15;
             this.consumerNode.SelectedImageIndex = 15;
             this.consumerNode.Name = "Consumer";
@@ -598,7 +598,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 if (!found)
                 {
                     Logger.LogLine("\u4E8C\u6B21\u4EEA\u8868\uFF1A\u6CA1\u6709\u663E\u793A\u201C\u6C34\u91CF\u8C03\u8BD5\u201D");
-                    this.waterFlowNode = new TreeNode(ResourceText.aam(1310));
+                    this.waterFlowNode = new TreeNode(ResourceText.GetText(1310));
                     this.waterFlowNode.Name = "WaterFlads";
                     int num = 3;
                     if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n44abaee1b8d344177417b540())
@@ -669,19 +669,19 @@ public sealed class MainForm : System.Windows.Forms.Form
         treeNode.SelectedImageIndex = 11;
         if (signal.GetSignalType() == SignalTypes.Analog)
         {
-            treeNode.ToolTipText = ResourceText.aam(1323);
+            treeNode.ToolTipText = ResourceText.GetText(1323);
         }
         else if (signal.GetSignalType() == SignalTypes.Digital)
         {
-            treeNode.ToolTipText = ResourceText.aam(1322);
+            treeNode.ToolTipText = ResourceText.GetText(1322);
         }
         else if (signal.GetSignalType() == SignalTypes.DigitalCompAnalog)
         {
-            treeNode.ToolTipText = ResourceText.aam(1324);
+            treeNode.ToolTipText = ResourceText.GetText(1324);
         }
         else if (signal.GetSignalType() == SignalTypes.AnalogCompDigital)
         {
-            treeNode.ToolTipText = ResourceText.aam(1325);
+            treeNode.ToolTipText = ResourceText.GetText(1325);
         }
         return treeNode;
     }
@@ -1183,7 +1183,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         if (!added)
         {
-            Dialogs.csi(this, ResourceText.aam(5651));
+            Dialogs.ShowMessage(this, ResourceText.GetText(5651));
         }
     }
 
@@ -1227,12 +1227,12 @@ public sealed class MainForm : System.Windows.Forms.Form
                 }
                 else
                 {
-                    Dialogs.csi(this, ResourceText.aam(5652));
+                    Dialogs.ShowMessage(this, ResourceText.GetText(5652));
                 }
             }
             else
             {
-                Dialogs.csi(this, ResourceText.aam(5651));
+                Dialogs.ShowMessage(this, ResourceText.GetText(5651));
             }
         }
     }
@@ -1378,7 +1378,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show(this, ResourceText.aam(5672));
+                System.Windows.Forms.MessageBox.Show(this, ResourceText.GetText(5672));
             }
         }
     }
@@ -1444,7 +1444,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             if (e.Label.Length <= 0)
             {
                 e.CancelEdit = true;
-                Dialogs.csi(this, ResourceText.aam(5658));
+                Dialogs.ShowMessage(this, ResourceText.GetText(5658));
                 e.Node.BeginEdit();
                 return;
             }
@@ -1483,7 +1483,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                             else
                             {
                                 e.CancelEdit = true;
-                                Dialogs.csi(this, ResourceText.aam(5653));
+                                Dialogs.ShowMessage(this, ResourceText.GetText(5653));
                                 e.Node.BeginEdit();
                                 return;
                             }
@@ -1509,7 +1509,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                                 else
                                 {
                                     e.CancelEdit = true;
-                                    Dialogs.csi(this, ResourceText.aam(5653));
+                                    Dialogs.ShowMessage(this, ResourceText.GetText(5653));
                                     e.Node.BeginEdit();
                                     return;
                                 }
@@ -1814,19 +1814,19 @@ public sealed class MainForm : System.Windows.Forms.Form
                 {
                     if (signal.GetSignalType() == SignalTypes.Analog)
                     {
-                        treeNode.ToolTipText = ResourceText.aam(1047);
+                        treeNode.ToolTipText = ResourceText.GetText(1047);
                     }
                     else
                     {
                         if (signal.GetSignalType() == SignalTypes.Digital)
                         {
-                            treeNode.ToolTipText = ResourceText.aam(1046);
+                            treeNode.ToolTipText = ResourceText.GetText(1046);
                         }
                         else
                         {
                             if (signal.GetSignalType() == SignalTypes.CompCH)
                             {
-                                treeNode.ToolTipText = ResourceText.aam(1048);
+                                treeNode.ToolTipText = ResourceText.GetText(1048);
                             }
                         }
                     }

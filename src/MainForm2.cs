@@ -90,12 +90,12 @@ public sealed class MainForm2 : Form
     /// </summary>
     private void HandleEvent1(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), ".-'%9gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), ".-'%9gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleFormClosed(object sender, FormClosedEventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "mekengtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "mekengtgiE", new object[] { this, sender, e });
     }
 
     /// <summary>
@@ -104,7 +104,7 @@ public sealed class MainForm2 : Form
     /// </summary>
     private Font GetFormFont()
     {
-        return (Font)AppRuntime.ciw().etf(AppRuntime.cix(), "rr1X+gtgiE", new object[] { this });
+        return (Font)AppRuntime.GetHost().Invoke(AppRuntime.GetCodeStream(), "rr1X+gtgiE", new object[] { this });
     }
 
     /// <summary>
@@ -113,82 +113,82 @@ public sealed class MainForm2 : Form
     /// </summary>
     private void RunStep1()
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "Q&jYRgtgiE", new object[] { this });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "Q&jYRgtgiE", new object[] { this });
     }
 
     private void RunStep2()
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "DLpNrgtgiE", new object[] { this });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "DLpNrgtgiE", new object[] { this });
     }
 
     private void RunStep3()
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "l%RjGgtgiE", new object[] { this });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "l%RjGgtgiE", new object[] { this });
     }
 
     private void HandleEvent2(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "fB(`@gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "fB(`@gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent3(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "f&YQ>gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "f&YQ>gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent4(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "@cuJ\"gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "@cuJ\"gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent5(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "/*>R?gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "/*>R?gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent6(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "fU1CIgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "fU1CIgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent7(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "nX/%bgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "nX/%bgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent8(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "MO<,PgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "MO<,PgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent9(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), ";OH1mgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), ";OH1mgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent10(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "SsnBfgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "SsnBfgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent11(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "7\\/8fgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "7\\/8fgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent12(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "StF`kgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "StF`kgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent13(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "ih\"lYgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "ih\"lYgtgiE", new object[] { this, sender, e });
     }
 
     private void RunStep4()
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "<5%#?gtgiE", new object[] { this });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "<5%#?gtgiE", new object[] { this });
     }
 
     /// <summary>
@@ -196,92 +196,92 @@ public sealed class MainForm2 : Form
     /// </summary>
     private void ApplyFlag(bool value)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "iUPXVgtgiE", new object[] { this, value });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "iUPXVgtgiE", new object[] { this, value });
     }
 
     private void HandleEvent14(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "AtI`2gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "AtI`2gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent15(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "17m4SgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "17m4SgtgiE", new object[] { this, sender, e });
     }
 
     private void RunStep5()
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "<Nt33gtgiE", new object[] { this });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "<Nt33gtgiE", new object[] { this });
     }
 
     private void RunStep6()
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "W3t@6gtgiE", new object[] { this });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "W3t@6gtgiE", new object[] { this });
     }
 
     private void HandleEvent16(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "gsb!3gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "gsb!3gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent17(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "Z-V.YgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "Z-V.YgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent18(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "`PL9_gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "`PL9_gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent19(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "_o(3_gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "_o(3_gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent20(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "I_sgngtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "I_sgngtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent21(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "J&U-rgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "J&U-rgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent22(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), ")ogUdgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), ")ogUdgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent23(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "*W\"LEgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "*W\"LEgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent24(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "^\\lg?gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "^\\lg?gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent25(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "g%!eNgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "g%!eNgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent26(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "<Ue_sgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "<Ue_sgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent27(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "8b1TigtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "8b1TigtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent28(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "_tMg=gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "_tMg=gtgiE", new object[] { this, sender, e });
     }
 
     /// <summary>
@@ -289,17 +289,17 @@ public sealed class MainForm2 : Form
     /// </summary>
     private void HandleCallback(object value)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "D=uW;gtgiE", new object[] { this, value });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "D=uW;gtgiE", new object[] { this, value });
     }
 
     private void HandleEvent29(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "jmCdVgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "jmCdVgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent30(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "\"mjstgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "\"mjstgtgiE", new object[] { this, sender, e });
     }
 
     /// <summary>
@@ -307,12 +307,12 @@ public sealed class MainForm2 : Form
     /// </summary>
     private void HandleMainForm(MainForm form)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "+R%P6gtgiE", new object[] { this, form });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "+R%P6gtgiE", new object[] { this, form });
     }
 
     private void HandleEvent31(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), ":s.MHgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), ":s.MHgtgiE", new object[] { this, sender, e });
     }
 
     /// <summary>
@@ -321,17 +321,17 @@ public sealed class MainForm2 : Form
     /// </summary>
     private void HandleLinkChange(LinkType linkType, bool value)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "7dSj`gtgiE", new object[] { this, linkType, value });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "7dSj`gtgiE", new object[] { this, linkType, value });
     }
 
     private void HandleEvent32(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), ";9mnMgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), ";9mnMgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent33(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "Mnn'$gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "Mnn'$gtgiE", new object[] { this, sender, e });
     }
 
     /// <summary>
@@ -343,11 +343,11 @@ public sealed class MainForm2 : Form
         // Message is a struct. Putting it in the array boxes a copy, so whatever the host sets,
         // such as Result, lands in args[1] and not in m.
         object[] args = new object[] { this, m };
-        ScriptHost host = AppRuntime.ciw();
-        Stream stream = AppRuntime.cix();
+        ScriptHost host = AppRuntime.GetHost();
+        Stream stream = AppRuntime.GetCodeStream();
         try
         {
-            host.dko(stream, "TAeMYgtgiE", args);
+            host.Execute(stream, "TAeMYgtgiE", args);
         }
         finally
         {
@@ -360,22 +360,22 @@ public sealed class MainForm2 : Form
 
     private void HandleEvent34(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "Nl'N)gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "Nl'N)gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent35(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "NlB`,gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "NlB`,gtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent36(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "$H1ZQgtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "$H1ZQgtgiE", new object[] { this, sender, e });
     }
 
     private void HandleEvent37(object sender, EventArgs e)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "^\\ca>gtgiE", new object[] { this, sender, e });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "^\\ca>gtgiE", new object[] { this, sender, e });
     }
 
     /// <summary>
@@ -384,12 +384,12 @@ public sealed class MainForm2 : Form
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "]^sk3gtgiE", new object[] { this, disposing });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "]^sk3gtgiE", new object[] { this, disposing });
     }
 
     private void RunStep7()
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "85S$pgtgiE", new object[] { this });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "85S$pgtgiE", new object[] { this });
     }
 
     /// <summary>
@@ -398,7 +398,7 @@ public sealed class MainForm2 : Form
     /// </summary>
     private void InitializeComponent()
     {
-        AppRuntime.ciw().dko(AppRuntime.cix(), "(QI/'gtgiE", new object[] { this });
+        AppRuntime.GetHost().Execute(AppRuntime.GetCodeStream(), "(QI/'gtgiE", new object[] { this });
     }
 
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 public abstract class ToneSettings {
-  public static string NoneLabel = ResourceText.aam(3864);
+  public static string NoneLabel = ResourceText.GetText(3864);
 
   // 获取亚音频和直流亚音频列表
   public string[] ToneList() {

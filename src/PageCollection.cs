@@ -197,7 +197,7 @@ public sealed class PageCollection : CollectionBase
         }
         else
         {
-            result.Add(ResourceText.aam(8216));
+            result.Add(ResourceText.GetText(8216));
             foreach (Entry entry in this.InnerList)
             {
                 if (entry.Id != exceptPageID)

@@ -18,20 +18,20 @@ internal static class Program {
             Application.SetCompatibleTextRenderingDefault(false);
             // A null text resource means the language resources failed to load; an error in one of
             // two languages is shown and no window opens.
-            if (ResourceText.aam(0) != null) {
+            if (ResourceText.GetText(0) != null) {
                 Application.Run(new MainForm2());
             } else if (CultureInfo.InstalledUICulture.Name == ResourceStrings.Resolve(323542912)) {
-                Dialogs.csi(null, ResourceStrings.Resolve(323547225));
+                Dialogs.ShowMessage(null, ResourceStrings.Resolve(323547225));
             } else {
-                Dialogs.csi(null, ResourceStrings.Resolve(323547148));
+                Dialogs.ShowMessage(null, ResourceStrings.Resolve(323547148));
             }
             // Released only on the path that owns the mutex.
             mutex.ReleaseMutex();
         } else {
             if (CultureInfo.InstalledUICulture.Name == ResourceStrings.Resolve(323542912)) {
-                Dialogs.csi(null, ResourceStrings.Resolve(323547598), ResourceStrings.Resolve(323547617), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Dialogs.ShowMessage(null, ResourceStrings.Resolve(323547598), ResourceStrings.Resolve(323547617), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             } else {
-                Dialogs.csi(null, ResourceStrings.Resolve(323547634), ResourceStrings.Resolve(323547528), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Dialogs.ShowMessage(null, ResourceStrings.Resolve(323547634), ResourceStrings.Resolve(323547528), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }

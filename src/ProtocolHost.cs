@@ -160,16 +160,16 @@ internal sealed partial class ProtocolHost : ViewFactory
             this.SetHandlerEntry(this.mBuffers = new HostChannel.HostChannelBuffers(compParam.GetDeviceProvider().GetSlotCount()));
             this.SetSettings(new SettingsRecord());
             this.SetSignalList(new List<Signal>());
-            this.SetBindings(new BindingPair(this.GetProfile(), ResourceText.aam(2671), ResourceText.aam(2672)));
-            this.SetBindingsAlt(new BindingPair(this.GetProfile(), ResourceText.aam(2671), ResourceText.aam(2672)));
-            this.SetUserBindings(new BindingPair(this.GetProfile(), ResourceText.aam(2671), ResourceText.aam(2672)));
+            this.SetBindings(new BindingPair(this.GetProfile(), ResourceText.GetText(2671), ResourceText.GetText(2672)));
+            this.SetBindingsAlt(new BindingPair(this.GetProfile(), ResourceText.GetText(2671), ResourceText.GetText(2672)));
+            this.SetUserBindings(new BindingPair(this.GetProfile(), ResourceText.GetText(2671), ResourceText.GetText(2672)));
             this.SetCalibration(new CalibrationRecord());
             this.SetChannelRecord(new ChannelRecord());
             this.SetServerOptions(new ServerOptions());
             this.SetSessionOptions(new SessionOptions());
             this.SetLayoutRules(new LayoutRules());
             this.SetDeviceCode(new DeviceCodeRecord());
-            string xmlPath = string.Concat(ResourceText.aam(4395), ResourceStrings.Resolve(323542940));
+            string xmlPath = string.Concat(ResourceText.GetText(4395), ResourceStrings.Resolve(323542940));
             // Common compensation: width 32, 10 entries, index range 0 to 31; one empty record is
             // added so the table is never empty.
             this.SetEncryptData(new EncryptDataCollection(xmlPath, 32, KeyMode.Common, 10, new int[] { 0, 31 }));
@@ -189,7 +189,7 @@ internal sealed partial class ProtocolHost : ViewFactory
             this.SetEncryptDataC(new EncryptDataCollection(xmlPath3, 32, KeyMode.OnePoint, 64, new int[] { 1, 255 }));
             this.GetEncryptDataC().Add(new EncryptData(64));
             // Single-index table of capacity 1600, seeded with one empty record.
-            this.SetMachineParameterList(new ChannelList(ResourceText.aam(1326), ResourceText.aam(1327), 1600));
+            this.SetMachineParameterList(new ChannelList(ResourceText.GetText(1326), ResourceText.GetText(1327), 1600));
             this.GetMachineParameterList().Add(new ItemRecord2());
         }
 

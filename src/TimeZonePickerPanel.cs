@@ -46,9 +46,9 @@ public sealed class TimeZonePickerPanel : UserControl {
             this.layoutPanel.SuspendLayout();
             base.SuspendLayout();
 
-            this.titleLabel.Text               = ResourceText.aam(1049);
-            this.enableCheckBox.Text           = ResourceText.aam(2822);
-            this.modeLabel.Text                = ResourceText.aam(2827);
+            this.titleLabel.Text               = ResourceText.GetText(1049);
+            this.enableCheckBox.Text           = ResourceText.GetText(2822);
+            this.modeLabel.Text                = ResourceText.GetText(2827);
             var TheListOfAC2ModeText    = new List<KeyValuePair<int, string>>();
             TheListOfAC2ModeText.Add(new KeyValuePair<int, string>(0, ResourceStrings.Resolve(323547111)));
             TheListOfAC2ModeText.Add(new KeyValuePair<int, string>(1, ResourceStrings.Resolve(323547117)));
@@ -64,12 +64,12 @@ public sealed class TimeZonePickerPanel : UserControl {
             this.scheduleLabel.Visible            = this.scheduleComboBox.Visible = this.features.__nf0141518db7f5d1ab2fea0d9();
 
             if (this.features.__nf0141518db7f5d1ab2fea0d9()) {
-                this.scheduleLabel.Text           = ResourceText.aam(2818);
+                this.scheduleLabel.Text           = ResourceText.GetText(2818);
                 var TheListOfDorritorScheduleText =
                     new List<KeyValuePair<int, string>>();
-                TheListOfDorritorScheduleText.Add(new KeyValuePair<int, string>(0, ResourceText.aam(2819)));
-                TheListOfDorritorScheduleText.Add(new KeyValuePair<int, string>(1, ResourceText.aam(2820)));
-                TheListOfDorritorScheduleText.Add(new KeyValuePair<int, string>(2, ResourceText.aam(2821)));
+                TheListOfDorritorScheduleText.Add(new KeyValuePair<int, string>(0, ResourceText.GetText(2819)));
+                TheListOfDorritorScheduleText.Add(new KeyValuePair<int, string>(1, ResourceText.GetText(2820)));
+                TheListOfDorritorScheduleText.Add(new KeyValuePair<int, string>(2, ResourceText.GetText(2821)));
                 this.scheduleComboBox.DataSource         = TheListOfDorritorScheduleText;
                 this.scheduleComboBox.ValueMember        = ResourceStrings.Resolve(323541751);
                 this.scheduleComboBox.DisplayMember      = ResourceStrings.Resolve(323541731);

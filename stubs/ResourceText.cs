@@ -1,16 +1,11 @@
 // Stand-in for the UI text table, which is not in the source: each id reads "T" and its number.
-// The callers use four names for the one lookup (GetText, aam, Get, GetString). FitLength is the
+// The callers use three names for the one lookup (GetText, Get, GetString). FitLength is the
 // project's own logic.
 internal static class ResourceText
 {
     internal static string GetText(int id)
     {
         return "T" + id;
-    }
-
-    internal static string aam(int id)
-    {
-        return GetText(id);
     }
 
     internal static string Get(int id)

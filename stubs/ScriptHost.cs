@@ -18,19 +18,9 @@ internal static class AppRuntime
         return host;
     }
 
-    internal static ScriptHost ciw()
-    {
-        return GetHost();
-    }
-
     internal static Stream GetCodeStream()
     {
         return Stream.Null;
-    }
-
-    internal static Stream cix()
-    {
-        return GetCodeStream();
     }
 }
 
@@ -60,11 +50,6 @@ internal sealed class ScriptHost
         }
     }
 
-    internal void dko(Stream code, string key, object[] args)
-    {
-        Execute(code, key, args);
-    }
-
     /// <summary>
     /// The licence checks refuse, with no key data and no device key; GetFormFont gives no font.
     /// </summary>
@@ -79,11 +64,6 @@ internal sealed class ScriptHost
             default:
                 return false;
         }
-    }
-
-    internal object etf(Stream code, string key, object[] args)
-    {
-        return Invoke(code, key, args);
     }
 
     /// <summary>
