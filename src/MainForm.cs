@@ -1643,10 +1643,10 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (this.viewFactory != null)
         {
-            // The snapshot is the serialized document passed through ByteConverter.bfx. IsModified
+            // The snapshot is the serialized document passed through ByteConverter.ToBase64. IsModified
             // must build its comparison value in exactly the same way, or every document will look
             // modified.
-            this.SetSavedSnapshot(ByteConverter.bfx(DocumentStorage.SerializeDocument(this.viewFactory)));
+            this.SetSavedSnapshot(ByteConverter.ToBase64(DocumentStorage.SerializeDocument(this.viewFactory)));
         }
     }
 
@@ -1655,7 +1655,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // Unsaved changes are judged by comparing a fresh serialization of the document with the
         // stored snapshot. An empty or null snapshot always counts as unmodified, so clearing it
         // turns the close prompt off.
-        return !string.IsNullOrEmpty(this.GetSavedSnapshot()) && this.viewFactory != null && !this.GetSavedSnapshot().Equals(ByteConverter.bfx(DocumentStorage.SerializeDocument(this.viewFactory)));
+        return !string.IsNullOrEmpty(this.GetSavedSnapshot()) && this.viewFactory != null && !this.GetSavedSnapshot().Equals(ByteConverter.ToBase64(DocumentStorage.SerializeDocument(this.viewFactory)));
     }
 
     private void AttachEvents()

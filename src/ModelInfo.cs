@@ -288,18 +288,18 @@ public abstract class ToneSettings {
     if (data[offset + 1] < 0x30) { // 0x00..0x2F
       // The two bytes are read as BCD and then scaled by 0.1; for example, 0x06 and 0x70 give 670,
       // which is shown as 67.0.
-      text = ((ByteConverter.ejp(data[offset + 1]) * 100 + ByteConverter.ejp(data[offset])) * 0.1).ToString(ResourceStrings.Resolve(323535645));
+      text = ((ByteConverter.FromBcd(data[offset + 1]) * 100 + ByteConverter.FromBcd(data[offset])) * 0.1).ToString(ResourceStrings.Resolve(323535645));
     }
     else if (data[offset + 1] < 0x90) { // 0x30..0x8F
       // The hundreds digit comes from the high byte minus 0x80. Values from 0x30 to 0x7F in that
       // byte give a negative digit.
-      int code = (data[offset + 1] - 0x80) * 100 + ByteConverter.ejp(data[offset]);
+      int code = (data[offset + 1] - 0x80) * 100 + ByteConverter.FromBcd(data[offset]);
       text = code.ToString(ResourceStrings.Resolve(323535269));
 
       text = (ResourceStrings.Resolve(323535725) + text + ResourceStrings.Resolve(323535733)).ToString();
     }
     else if (data[offset + 1] < 0xD0) { // 0x90..0xCF
-      text = ((data[offset + 1] - 0xC0) * 100 + ByteConverter.ejp(data[offset])).ToString(ResourceStrings.Resolve(323535269));
+      text = ((data[offset + 1] - 0xC0) * 100 + ByteConverter.FromBcd(data[offset])).ToString(ResourceStrings.Resolve(323535269));
 
       text = (ResourceStrings.Resolve(323535725) + text + ResourceStrings.Resolve(323535741)).ToString();
     }

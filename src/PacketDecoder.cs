@@ -92,7 +92,7 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_ajp500_datablock.SetName(ByteConverter.bfw(data, 0, 34));
+			_ajp500_datablock.SetName(ByteConverter.ToText(data, 0, 34));
 			// Byte 43 is held in tenths: a raw 25 becomes 2.5M, and the decimal division keeps the
 			// fraction.
 			_ajp500_datablock.SetRatio(data[43] / 10M);
@@ -102,24 +102,24 @@ internal static class PacketDecoder
 			_ajp500_datablock.SetStep(ByteConverter.ToUInt16(data, 52));
 			_ajp500_datablock.SetLimit(ByteConverter.ToUInt16(data, 54));
 			_ajp500_datablock.SetOffset(data[56]);
-			_ajp500_datablock.SetIsActive(ByteConverter.bfw(data[57]));
+			_ajp500_datablock.SetIsActive(ByteConverter.ToBoolean(data[57]));
 			_ajp500_datablock.SetWeight(data[58]);
 			string s = string.Format(ResourceStrings.Resolve(323536615), _ajp500_datablock.Weight());
 			Logger.LogLine(s);
-			_ajp500_datablock.SetIsEnabled(ByteConverter.bfw(data[59]));
-			BitArray ba = ByteConverter.ejr(data, 60, 1);
+			_ajp500_datablock.SetIsEnabled(ByteConverter.ToBoolean(data[59]));
+			BitArray ba = ByteConverter.ToBitArray(data, 60, 1);
 			// Only bit 2 of byte 60 is used here; the other bits of that byte are not read in this
 			// layout.
 			_ajp500_datablock.SetIsHidden(ba[2]);
-			_ajp500_datablock.SetIsRequired(ByteConverter.bfw(data[61]));
+			_ajp500_datablock.SetIsRequired(ByteConverter.ToBoolean(data[61]));
 			_ajp500_datablock.SetIndex(ByteConverter.ToUInt16(data, 70));
 			_ajp500_datablock.SetLevel(ByteConverter.ToInt32(data, 72));
 			// Bits 3 and 4 of byte 83 are each read as a one-bit number, and bit 5 as a flag, all
 			// into the settings record, so a status block of this layout also updates shared
 			// settings.
-			BitArray b = ByteConverter.ejr(data, 83, 1);
-			datablock.bfo(ByteConverter.bfw(b, 3, 1));
-			datablock.bfp(ByteConverter.bfw(b, 4, 1));
+			BitArray b = ByteConverter.ToBitArray(data, 83, 1);
+			datablock.bfo(ByteConverter.GetBits(b, 3, 1));
+			datablock.bfp(ByteConverter.GetBits(b, 4, 1));
 			datablock.bfo(b[5]);
 			// The byte is reinterpreted as signed, so 0xFF becomes -1 and 0x80 becomes -128;
 			// unchecked keeps the cast from throwing in a checked build.
@@ -146,20 +146,20 @@ internal static class PacketDecoder
 		{
 			_ajp500_datablock.Colors().SetValue(ByteConverter.ToInt32(data, 0));
 			_ajp500_datablock.SetNumber(ByteConverter.ToInt32(data, 4));
-			_ajp500_datablock.SetName(ByteConverter.bfw(data, 8, 34));
+			_ajp500_datablock.SetName(ByteConverter.ToText(data, 8, 34));
 			_ajp500_datablock.SetPriority((ushort)ByteConverter.ToUInt16(data, 42));
 			_ajp500_datablock.SetDepth(ByteConverter.ToUInt16(data, 44));
 			_ajp500_datablock.SetLength(ByteConverter.ToUInt16(data, 46));
 			_ajp500_datablock.SetPosition(ByteConverter.ToUInt16(data, 48));
 			_ajp500_datablock.SetOffset(data[50]);
-			_ajp500_datablock.SetIsActive(ByteConverter.bfw(data[51]));
-			BitArray ba = ByteConverter.ejr(data, 53, 1);
+			_ajp500_datablock.SetIsActive(ByteConverter.ToBoolean(data[51]));
+			BitArray ba = ByteConverter.ToBitArray(data, 53, 1);
 			_ajp500_datablock.SetIsEnabled(ba[0]);
 			_ajp500_datablock.SetIsReadOnly(ba[1]);
 			// Same tenths scaling as the other layout, but read from byte 61 instead of byte 43.
 			_ajp500_datablock.SetRatio(data[61] / 10M);
 			_ajp500_datablock.SetOrdinal(ByteConverter.ToUInt16(data, 62));
-			_ajp500_datablock.SetIsRequired(ByteConverter.bfw(data[65]));
+			_ajp500_datablock.SetIsRequired(ByteConverter.ToBoolean(data[65]));
 			_ajp500_datablock.SetIndex(data[67]);
 			_ajp500_datablock.SetStep(ByteConverter.ToUInt16(data, 68));
 			_ajp500_datablock.SetLimit(ByteConverter.ToUInt16(data, 70));
@@ -252,7 +252,7 @@ internal static class PacketDecoder
 			// The two overloads of ckc take a raw byte and a converted flag; byte 1 is skipped in
 			// this layout.
 			_acceleration_lcd_display.ckc(data[0]);
-			_acceleration_lcd_display.ckc(ByteConverter.bfw(data[2]));
+			_acceleration_lcd_display.ckc(ByteConverter.ToBoolean(data[2]));
 		}
 		catch (Exception ex)
 		{
@@ -265,7 +265,7 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_acceleration_lcd_display.ckc(ByteConverter.bfw(data[0]));
+			_acceleration_lcd_display.ckc(ByteConverter.ToBoolean(data[0]));
 			_acceleration_lcd_display.ckc(data[1]);
 			_acceleration_lcd_display.ckd(data[3]);
 		}
@@ -293,7 +293,7 @@ internal static class PacketDecoder
 		{
 			_common.bfo(data[0]);
 			_common.bfp(data[1]);
-			_common.bfo(ByteConverter.bfw(data[2]));
+			_common.bfo(ByteConverter.ToBoolean(data[2]));
 		}
 		catch (Exception ex)
 		{
@@ -344,8 +344,8 @@ internal static class PacketDecoder
 			_dr3000_datablock.cle((uint)ByteConverter.ToInt32(data, 224));
 			_dr3000_datablock.clf((uint)ByteConverter.ToInt32(data, 228));
 			_dr3000_datablock.clg(ByteConverter.ToUInt16(data, 232));
-			_dr3000_datablock.cle(ByteConverter.bfw(data[234]));
-			_dr3000_datablock.cld(ByteConverter.bfw(data[235]));
+			_dr3000_datablock.cle(ByteConverter.ToBoolean(data[234]));
+			_dr3000_datablock.cld(ByteConverter.ToBoolean(data[235]));
 		}
 		catch (Exception ex)
 		{
@@ -358,8 +358,8 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_dr3000_datablock.clc(ByteConverter.bfw(data[0]));
-			_dr3000_datablock.cle(ByteConverter.bfw(data[1]));
+			_dr3000_datablock.clc(ByteConverter.ToBoolean(data[0]));
+			_dr3000_datablock.cle(ByteConverter.ToBoolean(data[1]));
 			_dr3000_datablock.cle(ByteConverter.ToUInt16(data, 2));
 			_dr3000_datablock.clc((uint)ByteConverter.ToInt32(data, 4));
 			_dr3000_datablock.cle((uint)ByteConverter.ToInt32(data, 8));
@@ -500,7 +500,7 @@ internal static class PacketDecoder
 			}
 			// The rack name is read last, from a fixed 32 bytes at offset 200, so a block shorter
 			// than 232 bytes leaves the signals added but the name unset.
-			_rack.sg(ByteConverter.bfw(data, 200, 32));
+			_rack.sg(ByteConverter.ToText(data, 200, 32));
 		}
 		catch (Exception ex)
 		{
@@ -524,7 +524,7 @@ internal static class PacketDecoder
 				_dr3000_module.AddEntry(_rack);
 			}
 
-			_rack.sg(ByteConverter.bfw(data, 2, 32));
+			_rack.sg(ByteConverter.ToText(data, 2, 32));
 			Signal _signal = null;
 
 			int _signal_count = ByteConverter.ToUInt16(data, 36);
@@ -576,7 +576,7 @@ internal static class PacketDecoder
 			module.AddEntry(_rack);
 		}
 
-		_rack.sg(ByteConverter.bfw(data, 2, 32));
+		_rack.sg(ByteConverter.ToText(data, 2, 32));
 		return true;
 	}
 
@@ -594,7 +594,7 @@ internal static class PacketDecoder
 			module.AddEntry(_rack);
 		}
 
-		_rack.sg(ByteConverter.bfw(data, 2, 32));
+		_rack.sg(ByteConverter.ToText(data, 2, 32));
 		return true;
 	}
 
@@ -635,14 +635,14 @@ internal static class PacketDecoder
 			_signal.__n0fc538c15b4a62f2ba7b3fa1(data[4]);
 			_signal.Power = data[5];
 			_signal.Squelch = data[6];
-			BitArray ba = ByteConverter.ejr(data, 7, 1);
+			BitArray ba = ByteConverter.ToBitArray(data, 7, 1);
 			// Byte 7 holds packed fields: bits 0 and 1 as one number, bit 2 as a flag and bits 3
 			// to 5 as a number.
-			_signal.Bandwidth = ByteConverter.bfw(ba, 0, 2);
+			_signal.Bandwidth = ByteConverter.GetBits(ba, 0, 2);
 			_signal.__n151b13941acc00d0b6692c6d(ba[2]);
-			_signal.ToneMode = ByteConverter.bfw(ba, 3, 3);
+			_signal.ToneMode = ByteConverter.GetBits(ba, 3, 3);
 			_signal.ScanList = ByteConverter.ToUInt16(data, 8);
-			_signal.SetName(ByteConverter.bfw(data, 10, 32));
+			_signal.SetName(ByteConverter.ToText(data, 10, 32));
 			// 32-bit values in millionths: a raw 146520000 becomes 146.52M.
 			_signal.ReceiveFrequency = ByteConverter.ToInt32(data, 44) / 1000000M;
 			_signal.TransmitFrequency = ByteConverter.ToInt32(data, 48) / 1000000M;
@@ -678,15 +678,15 @@ internal static class PacketDecoder
 	{
 		signal.TargetId = ByteConverter.ToUInt16(sigdata, 52);
 		signal.__ne9265b24996bc6f5748f56b3(sigdata[54]);
-		BitArray ba = ByteConverter.ejr(sigdata, 55, 1);
-		signal.ReceiveMode = ByteConverter.bfw(ba, 0, 4);
-		signal.TransmitMode = ByteConverter.bfw(ba, 4, 4);
+		BitArray ba = ByteConverter.ToBitArray(sigdata, 55, 1);
+		signal.ReceiveMode = ByteConverter.GetBits(ba, 0, 4);
+		signal.TransmitMode = ByteConverter.GetBits(ba, 4, 4);
 		// Stored with an offset of 130: a raw 120 becomes -10 and a raw 130 becomes 0.
 		signal.RssiThreshold = sigdata[57] - 130;
 		signal.__n572ba72e392f7ea21cd95008(sigdata[58]);
-		ba = ByteConverter.ejr(sigdata, 59, 1);
+		ba = ByteConverter.ToBitArray(sigdata, 59, 1);
 		signal.__n3ab64a3bac230bd429cc93f5(ba[0]);
-		signal.__ne560a3ef05e9b04d87314424(ByteConverter.bfw(ba, 1, 3));
+		signal.__ne560a3ef05e9b04d87314424(ByteConverter.GetBits(ba, 1, 3));
 		// The 3-bit mode maps to three groups: 0 and 1 give 0, 5 gives 1, and every other value
 		// (2, 3, 4, 6, 7) gives 2.
 		if (signal.GetPriority() == 0x00 || signal.GetPriority() == 0x01)
@@ -697,15 +697,15 @@ internal static class PacketDecoder
 		signal.__n3797bebc6d843cddf13556f8(ba[4]);
 		signal.Talkaround = ba[5];
 		signal.__n55fa9d1faad8d7ab935a07d1(sigdata[60]);
-		signal.__n3d3035d0c79d5758a4c62fd5(ByteConverter.bfw(sigdata[61]));
+		signal.__n3d3035d0c79d5758a4c62fd5(ByteConverter.ToBoolean(sigdata[61]));
 	}
 	private static void ReadAnalogFieldsA(Signal signal, byte[] sigdata)
 	{
 		signal.__n3166b04ced497687e4263e85(sigdata[64]);
 		signal.__n48a3a9df2631087745c863e4(sigdata[65]);
 		signal.__n8837caad81a6ffa36e1ce0ed(sigdata[66]);
-		signal.__n9186d65f4294a469bb257d19(ByteConverter.bfw(sigdata[67]));
-		signal.__n83bcc5f63025711ecd832004(ByteConverter.bfw(sigdata[68]));
+		signal.__n9186d65f4294a469bb257d19(ByteConverter.ToBoolean(sigdata[67]));
+		signal.__n83bcc5f63025711ecd832004(ByteConverter.ToBoolean(sigdata[68]));
 		signal.ReceiveToneType = sigdata[69];
 		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.ToUInt16(sigdata, 70));
 		signal.ReceiveToneCode = ByteConverter.ToUInt16(sigdata, 72);
@@ -719,7 +719,7 @@ internal static class PacketDecoder
 		signal.__n039c7ec7d611331113f5a979(ByteConverter.ToUInt16(sigdata, 78));
 		signal.TransmitToneCode = ByteConverter.ToUInt16(sigdata, 80);
 		signal.TransmitTone = ToneSettings.FormatTone(new SignalKey(signal.TransmitToneType, signal.GetRxCodeValue(), signal.TransmitToneCode));
-		signal.__nd357c3c98d6e8e08164a4cf5(ByteConverter.bfw(sigdata[82]));
+		signal.__nd357c3c98d6e8e08164a4cf5(ByteConverter.ToBoolean(sigdata[82]));
 		signal.__n8b54daca02b71a71d5dfc56b(sigdata[83]);
 	}
 
@@ -747,10 +747,10 @@ internal static class PacketDecoder
 			_signal.__n0fc538c15b4a62f2ba7b3fa1(data[3]);
 			_signal.ColorCode = data[4];
 			// In this layout byte 5 is skipped and bits 1 and 2 of byte 6 are not read.
-			BitArray ba = ByteConverter.ejr(data, 6, 1);
-			_signal.Squelch = ByteConverter.bfw(ba, 0, 1);
-			_signal.ToneMode = ByteConverter.bfw(ba, 3, 3);
-			_signal.SetName(ByteConverter.bfw(data, 10, 32));
+			BitArray ba = ByteConverter.ToBitArray(data, 6, 1);
+			_signal.Squelch = ByteConverter.GetBits(ba, 0, 1);
+			_signal.ToneMode = ByteConverter.GetBits(ba, 3, 3);
+			_signal.SetName(ByteConverter.ToText(data, 10, 32));
 			_signal.ReceiveFrequency = ByteConverter.ToInt32(data, 44) / 1000000M;
 			_signal.TransmitFrequency = ByteConverter.ToInt32(data, 48) / 1000000M;
 
@@ -782,12 +782,12 @@ internal static class PacketDecoder
 	private static void ReadDigitalFieldsB(Signal signal, byte[] sigdata)
 	{
 		signal.__ne9265b24996bc6f5748f56b3(sigdata[54]);
-		BitArray ba = ByteConverter.ejr(sigdata, 55, 1);
+		BitArray ba = ByteConverter.ToBitArray(sigdata, 55, 1);
 		signal.__n0fc538c15b4a62f2ba7b3fa1(ba[0]);
 		signal.RssiThreshold = sigdata[57] - 130;
-		ba = ByteConverter.ejr(sigdata, 58, 1);
+		ba = ByteConverter.ToBitArray(sigdata, 58, 1);
 		signal.__n3ab64a3bac230bd429cc93f5(ba[0]);
-		signal.__ne560a3ef05e9b04d87314424(ByteConverter.bfw(ba, 1, 3));
+		signal.__ne560a3ef05e9b04d87314424(ByteConverter.GetBits(ba, 1, 3));
 		signal.__n3d3035d0c79d5758a4c62fd5(ba[4]);
 		signal.__n55fa9d1faad8d7ab935a07d1(sigdata[59]);
 		// The mapping must follow the setter above so it reads the mode just parsed from byte 58.
@@ -796,25 +796,25 @@ internal static class PacketDecoder
 		else if (signal.GetPriority() == 0x05)
 			signal.__n834ddf06ed4f4dc086e5940c(1);
 		else signal.__n834ddf06ed4f4dc086e5940c(2);
-		ba = ByteConverter.ejr(sigdata, 63, 1);
+		ba = ByteConverter.ToBitArray(sigdata, 63, 1);
 		signal.__n3797bebc6d843cddf13556f8(ba[2]);
 		signal.Talkaround = ba[3];
 		signal.__nb3486b3cb24b65cdd2cff3ab(ba[4]);
 	}
 	private static void ReadAnalogFieldsB(Signal signal, byte[] sigdata)
 	{
-		BitArray ba = ByteConverter.ejr(sigdata, 64, 1);
-		signal.__n3166b04ced497687e4263e85(ByteConverter.bfw(ba, 0, 1));
-		signal.__n8837caad81a6ffa36e1ce0ed(ByteConverter.bfw(ba, 4, 4));
-		ba = ByteConverter.ejr(sigdata, 65, 1);
+		BitArray ba = ByteConverter.ToBitArray(sigdata, 64, 1);
+		signal.__n3166b04ced497687e4263e85(ByteConverter.GetBits(ba, 0, 1));
+		signal.__n8837caad81a6ffa36e1ce0ed(ByteConverter.GetBits(ba, 4, 4));
+		ba = ByteConverter.ToBitArray(sigdata, 65, 1);
 		signal.__n9186d65f4294a469bb257d19(ba[0]);
-		signal.__n1fd08f0c932b0878353b5367(ByteConverter.bfw(ba, 2, 2));
-		signal.__nf8810edbe0dd17b3f4ddfa80(ByteConverter.bfw(ba, 4, 1));
+		signal.__n1fd08f0c932b0878353b5367(ByteConverter.GetBits(ba, 2, 2));
+		signal.__nf8810edbe0dd17b3f4ddfa80(ByteConverter.GetBits(ba, 4, 1));
 		signal.__nd357c3c98d6e8e08164a4cf5(ba[5]);
-		signal.ReceiveToneType = ByteConverter.bfw(ba, 6, 2);
-		ba = ByteConverter.ejr(sigdata, 66, 1);
-		signal.TransmitToneType = ByteConverter.bfw(ba, 0, 2);
-		signal.__n8b54daca02b71a71d5dfc56b(ByteConverter.bfw(ba, 2, 1));
+		signal.ReceiveToneType = ByteConverter.GetBits(ba, 6, 2);
+		ba = ByteConverter.ToBitArray(sigdata, 66, 1);
+		signal.TransmitToneType = ByteConverter.GetBits(ba, 0, 2);
+		signal.__n8b54daca02b71a71d5dfc56b(ByteConverter.GetBits(ba, 2, 1));
 		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.ToUInt16(sigdata, 68));
 		signal.ReceiveToneCode = ByteConverter.ToUInt16(sigdata, 70);
 		signal.ReceiveTone = ToneSettings.FormatTone(new SignalKey(signal.ReceiveToneType, signal.GetRxTone(), signal.ReceiveToneCode));
@@ -830,7 +830,7 @@ internal static class PacketDecoder
 			byte[] uuid = new byte[16];
 			// Bytes 1 to 16 are copied as a 16-byte identifier; bytes 17 to 19 are not read.
 			Buffer.BlockCopy(data, 1, uuid, 0, uuid.Length);
-			_dr3000_relayt_datablock.ApiKey(ByteConverter.bfw(uuid));
+			_dr3000_relayt_datablock.ApiKey(ByteConverter.ToHex(uuid));
 			_dr3000_relayt_datablock.ConfigValue(ByteConverter.ToUInt16(data, 20));
 			_dr3000_relayt_datablock.TimeoutSeconds(ByteConverter.ToUInt16(data, 22));
 		}
@@ -844,7 +844,7 @@ internal static class PacketDecoder
 	{
 		try {
 			// Only byte 0 is read; the version byte is ignored.
-			_dr3000_widget.dir(ByteConverter.bfw(data[0]));
+			_dr3000_widget.dir(ByteConverter.ToBoolean(data[0]));
 			string s = string.Format(ResourceStrings.Resolve(323536864), _dr3000_widget.EnabledLoginControl());
 			Logger.LogLine(s);
 		}
@@ -873,7 +873,7 @@ internal static class PacketDecoder
 			// key bytes of 5 or 32 bytes instead.
 			entry.Key = Encoding.ASCII.GetString(keyBytes);
 			// The 32-byte name starts at 16, so bytes 12 to 15 are not read.
-			entry.Name = ByteConverter.bfw(data, 16, 32);
+			entry.Name = ByteConverter.ToText(data, 16, 32);
 		}
 		catch (Exception ex) {
 			Logger.LogLine(ex.ToString());
@@ -895,9 +895,9 @@ internal static class PacketDecoder
 			entry.Number = data[1];
 			byte[] keyBytes = new byte[5];
 			Buffer.BlockCopy(data, 2, keyBytes, 0, 5);
-			entry.Key = ByteConverter.bfw(keyBytes);
+			entry.Key = ByteConverter.ToHex(keyBytes);
 			// With a 5-byte key the name starts at 8; byte 7 is not read.
-			entry.Name = ByteConverter.bfw(data, 8, 32);
+			entry.Name = ByteConverter.ToText(data, 8, 32);
 		}
 		catch (Exception ex) {
 			Logger.LogLine(ex.ToString());
@@ -919,9 +919,9 @@ internal static class PacketDecoder
 			entry.Number = data[1];
 			byte[] keyBytes = new byte[32];
 			Buffer.BlockCopy(data, 2, keyBytes, 0, 32);
-			entry.Key = ByteConverter.bfw(keyBytes);
+			entry.Key = ByteConverter.ToHex(keyBytes);
 			// With a 32-byte key the name runs from 36 to 67, so the block needs 68 bytes.
-			entry.Name = ByteConverter.bfw(data, 36, 32);
+			entry.Name = ByteConverter.ToText(data, 36, 32);
 		}
 		catch (Exception ex) {
 			Logger.LogLine(ex.ToString());
