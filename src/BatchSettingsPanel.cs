@@ -274,9 +274,9 @@ public sealed class BatchSettingsPanel : UserControl
     }
     int codeNumber = (int) this.comboBoxCustom.SelectedValue;
     bool flag = true;
-    // A code found in CodeTable.awn loads its preset flags. A code not found there switches the
+    // A code found in CodeTable.Presets loads its preset flags. A code not found there switches the
     // panel to manual picking.
-    foreach (FunctionEntry productFunction in CodeTable.awn)
+    foreach (FunctionEntry productFunction in CodeTable.Presets)
     {
       if (codeNumber == productFunction.CodeNumber)
       {

@@ -28,7 +28,7 @@ public sealed class ChannelTone
     /// <summary>
     /// True when this range is the one given by its two ends.
     /// </summary>
-    public bool aar(int low, int high)
+    public bool Matches(int low, int high)
     {
         return this.low == low && this.high == high;
     }
@@ -72,9 +72,9 @@ public sealed class ChannelTone
 public static class ToneFactory
 {
     public static ChannelTone CreateDefault() { return new ChannelTone(136, 174); }
-    public static ChannelTone avl() { return new ChannelTone(350, 400); }
-    public static ChannelTone avm() { return new ChannelTone(400, 470); }
-    public static ChannelTone avn() { return new ChannelTone(450, 520); }
+    public static ChannelTone CreateUhfLow() { return new ChannelTone(350, 400); }
+    public static ChannelTone CreateUhfMiddle() { return new ChannelTone(400, 470); }
+    public static ChannelTone CreateUhfHigh() { return new ChannelTone(450, 520); }
 }
 
 /// <summary>
@@ -98,7 +98,7 @@ public static class CodeTable
     /// <summary>
     /// The preset entries a batch setting can pick.
     /// </summary>
-    public static readonly IEnumerable<FunctionEntry> awn = new FunctionEntry[] { awg, awh, awi, awj, awk, awl, awm };
+    public static readonly IEnumerable<FunctionEntry> Presets = new FunctionEntry[] { awg, awh, awi, awj, awk, awl, awm };
 
     private static FunctionEntry Create(int codeNumber)
     {
@@ -128,7 +128,7 @@ public sealed class CacheEntry : ICloneable
     public int GetNumber() { return this.number; }
     public void SetNumber(int value) { this.number = value; }
     public string GetName() { return this.name; }
-    public void sg(string value) { this.name = value; }
+    public void SetName(string value) { this.name = value; }
     public string GetTimes() { return this.times; }
     public void SetTimes(string value) { this.times = value; }
     public EntryList GetSignals() { return this.signals; }
@@ -234,18 +234,18 @@ public sealed class BindingPair : CollectionBase
         }
     }
 
-    public bool egw(string name)
+    public bool ContainsEntryName(string name)
     {
         return this[name] != null;
     }
 
-    // Members the document window (MainForm) and the signal page call, known only by these names.
+    // Members the document window (MainForm) and the signal page call.
     private int selectedIndex;
 
     /// <summary>
     /// True when the list is one of these lists.
     /// </summary>
-    public bool agq(CacheEntry entry)
+    public bool ContainsEntry(CacheEntry entry)
     {
         return this.InnerList.Contains(entry);
     }
@@ -253,7 +253,7 @@ public sealed class BindingPair : CollectionBase
     /// <summary>
     /// True while a signal position is free in the lists, so one more signal can be added.
     /// </summary>
-    public bool egp()
+    public bool HasFreeIndex()
     {
         for (int index = 0; index < MaxSlots; index++)
         {
@@ -268,7 +268,7 @@ public sealed class BindingPair : CollectionBase
     /// <summary>
     /// Puts the lists in number order.
     /// </summary>
-    public void egn()
+    public void SortByNumber()
     {
         this.InnerList.Sort(new NumberOrder());
     }
@@ -276,12 +276,12 @@ public sealed class BindingPair : CollectionBase
     /// <summary>
     /// Position of the selected signal in the first list.
     /// </summary>
-    public int __n252b32d40bc54c085b96f5a6()
+    public int GetSelectedIndex()
     {
         return this.selectedIndex;
     }
 
-    public void __n252b32d40bc54c085b96f5a6(int value)
+    public void SetSelectedIndex(int value)
     {
         this.selectedIndex = value;
     }
@@ -323,11 +323,11 @@ public sealed class BindingPair : CollectionBase
     /// <summary>
     /// A new list with the next free number, named from it; it is not added yet.
     /// </summary>
-    public CacheEntry egk()
+    public CacheEntry CreateEntry()
     {
         CacheEntry entry = new CacheEntry();
         entry.SetNumber(this.NextFreeNumber());
-        entry.sg(string.Format(this.nameFormat, entry.GetNumber()));
+        entry.SetName(string.Format(this.nameFormat, entry.GetNumber()));
         return entry;
     }
 
@@ -400,9 +400,9 @@ public sealed class CalibrationRecord
     public int GetMode() { return this.mode; }
     public bool IsEnabled() { return this.enabled; }
     public int GetLevel() { return this.level; }
-    public void ckc(int value) { this.mode = value; }
-    public void ckc(bool value) { this.enabled = value; }
-    public void ckd(int value) { this.level = value; }
+    public void SetMode(int value) { this.mode = value; }
+    public void SetEnabled(bool value) { this.enabled = value; }
+    public void SetLevel(int value) { this.level = value; }
 }
 
 /// <summary>
@@ -417,15 +417,15 @@ public sealed class SettingsRecord
     public int GetMode() { return this.mode; }
     public int GetLevel() { return this.level; }
     public bool IsEnabled() { return this.enabled; }
-    public void bfo(int value) { this.mode = value; }
-    public void bfo(bool value) { this.enabled = value; }
-    public void bfp(int value) { this.level = value; }
+    public void SetMode(int value) { this.mode = value; }
+    public void SetEnabled(bool value) { this.enabled = value; }
+    public void SetLevel(int value) { this.level = value; }
 }
 
 /// <summary>
-/// The network settings block. The encoder and the block reader name its fields by their place
-/// in the block (kind, name, number, ...), the network page by their meaning; both reach the same
-/// fields.
+/// The network settings block. The encoder reads its fields by their place in the block (kind,
+/// name, number, ...), the block reader and the network page set them by their meaning; both
+/// reach the same fields.
 /// </summary>
 public sealed class ChannelRecord
 {
@@ -460,22 +460,6 @@ public sealed class ChannelRecord
     public bool IsScanEnabled() { return this.scanEnabled; }
     public bool IsTalkAround() { return this.talkAround; }
     public bool IsEnabled() { return this.enabled; }
-
-    public void clc(int value) { this.kind = value; }
-    public void clc(string value) { this.name = value; }
-    public void clc(uint value) { this.receiveFrequency = value; }
-    public void clc(bool value) { this.enabled = value; }
-    public void cld(int value) { this.number = value; }
-    public void cld(string value) { this.alias = value; }
-    public void cld(uint value) { this.transmitFrequency = value; }
-    public void cld(bool value) { this.talkAround = value; }
-    public void cle(int value) { this.group = value; }
-    public void cle(string value) { this.description = value; }
-    public void cle(uint value) { this.receiveCode = value; }
-    public void cle(bool value) { this.scanEnabled = value; }
-    public void clf(int value) { this.subGroup = value; }
-    public void clf(uint value) { this.transmitCode = value; }
-    public void clg(int value) { this.power = value; }
 
     public bool GetDhcp() { return this.enabled; }
     public void SetDhcp(bool value) { this.enabled = value; }
@@ -515,7 +499,7 @@ public sealed class DeviceCodeRecord
     private bool loginControl;
 
     public bool EnabledLoginControl() { return this.loginControl; }
-    public void dir(bool value) { this.loginControl = value; }
+    public void SetLoginControl(bool value) { this.loginControl = value; }
 }
 
 /// <summary>
@@ -619,17 +603,17 @@ public sealed class Session
     private ClipboardAction action;
     private object payload;
 
-    public object edx()
+    public object GetPayload()
     {
         return this.payload;
     }
 
-    public ClipboardAction sk()
+    public ClipboardAction GetAction()
     {
         return this.action;
     }
 
-    public void sk(ClipboardAction action, object payload)
+    public void Store(ClipboardAction action, object payload)
     {
         this.action = action;
         this.payload = payload;

@@ -968,7 +968,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private bool AddEntryNode(TreeNode parent)
     {
-        CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().egk();
+        CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().CreateEntry();
         if (entry != null && this.viewFactory.GetDispatcher().GetUserBindings().AddEntry(entry))
         {
             TreeNode treeNode = new TreeNode(entry.GetName());
@@ -1061,13 +1061,13 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (this.viewFactory.GetDispatcher().GetUserBindings() != null)
         {
             CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
-            if (entry != null && this.viewFactory.GetDispatcher().GetUserBindings().agq(entry))
+            if (entry != null && this.viewFactory.GetDispatcher().GetUserBindings().ContainsEntry(entry))
             {
                 Signal signal = entry.GetSignals().GetByName(this.navigationTreeView.SelectedNode.Text);
                 int num = entry.GetSignals().IndexOfEntry(signal);
                 // Delete is offered only when the selected signal is not at the stored selected
                 // index.
-                if (num != this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6())
+                if (num != this.viewFactory.GetDispatcher().GetUserBindings().GetSelectedIndex())
                 {
                     this.ShowMenuItem(this.deleteMenuItem);
                 }
@@ -1104,7 +1104,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     this.ShowMenuItem(this.groupByTypeMenuItem);
                 }
             }
-            if (AppState.CurrentSession().edx() is Signal && this.navigationTreeView.SelectedNode.Name.Equals("Data"))
+            if (AppState.CurrentSession().GetPayload() is Signal && this.navigationTreeView.SelectedNode.Name.Equals("Data"))
             {
                 this.ShowMenuItem(this.copyMenuItem);
             }
@@ -1168,7 +1168,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         bool added = false;
         if (this.navigationTreeView.SelectedNode.Equals(this.dataNode))
         {
-            if (this.viewFactory.GetDispatcher().GetUserBindings().egp())
+            if (this.viewFactory.GetDispatcher().GetUserBindings().HasFreeIndex())
             {
                 added = this.AddSignalNode(this.navigationTreeView.SelectedNode);
             }
@@ -1243,14 +1243,14 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void OnCopyMenuItemClick(object sender, EventArgs e)
     {
-        if (AppState.CurrentSession().edx() is CacheEntry)
+        if (AppState.CurrentSession().GetPayload() is CacheEntry)
         {
-            CacheEntry copied = AppState.CurrentSession().edx() as CacheEntry;
+            CacheEntry copied = AppState.CurrentSession().GetPayload() as CacheEntry;
             if (copied != null)
             {
                 copied = (copied.Clone() as CacheEntry);
             }
-            if (AppState.CurrentSession().sk() == ClipboardAction.New || AppState.CurrentSession().sk() == ClipboardAction.Copy || AppState.CurrentSession().sk() == ClipboardAction.Edit || AppState.CurrentSession().sk() == ClipboardAction.KeyIn)
+            if (AppState.CurrentSession().GetAction() == ClipboardAction.New || AppState.CurrentSession().GetAction() == ClipboardAction.Copy || AppState.CurrentSession().GetAction() == ClipboardAction.Edit || AppState.CurrentSession().GetAction() == ClipboardAction.KeyIn)
             {
                 bool added = false;
                 TreeNode treeNode = null;
@@ -1300,20 +1300,20 @@ public sealed class MainForm : System.Windows.Forms.Form
                 }
             }
         }
-        else if (AppState.CurrentSession().edx() is Signal)
+        else if (AppState.CurrentSession().GetPayload() is Signal)
         {
             TreeNode selectedNode3 = this.navigationTreeView.SelectedNode;
             CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
             if (entry != null)
             {
-                Signal signal = AppState.CurrentSession().edx() as Signal;
+                Signal signal = AppState.CurrentSession().GetPayload() as Signal;
                 if (signal != null)
                 {
                     signal = (signal.Clone() as Signal);
                 }
                 // A signal is added only for the New action and only when tc accepts it. Otherwise
                 // nothing changes.
-                if (AppState.CurrentSession().sk() == ClipboardAction.New && entry.GetSignals().AddEntry(signal))
+                if (AppState.CurrentSession().GetAction() == ClipboardAction.New && entry.GetSignals().AddEntry(signal))
                 {
                     TreeNode node = this.CreateSignalNode(signal);
                     selectedNode3.Nodes.Add(node);
@@ -1334,13 +1334,13 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode.Parent.Equals(this.dataNode))
             {
-                AppState.CurrentSession().sk(ClipboardAction.New, this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals().GetByName(this.navigationTreeView.SelectedNode.Text));
+                AppState.CurrentSession().Store(ClipboardAction.New, this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals().GetByName(this.navigationTreeView.SelectedNode.Text));
                 return;
             }
             if (this.navigationTreeView.SelectedNode.Parent.Name.Equals(ResourceStrings.Resolve(323519864)))
             {
                 CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings()[this.navigationTreeView.SelectedNode.Text];
-                AppState.CurrentSession().sk(ClipboardAction.Edit, entry.Clone());
+                AppState.CurrentSession().Store(ClipboardAction.Edit, entry.Clone());
             }
         }
     }
@@ -1391,15 +1391,15 @@ public sealed class MainForm : System.Windows.Forms.Form
     private void AdjustSelectedIndex(Signal signal)
     {
         int index = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0).GetSignals().IndexOfEntry(signal);
-        int selected = this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6();
+        int selected = this.viewFactory.GetDispatcher().GetUserBindings().GetSelectedIndex();
         if (selected > index)
         {
-            this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(selected - 1);
+            this.viewFactory.GetDispatcher().GetUserBindings().SetSelectedIndex(selected - 1);
             return;
         }
         if (selected == index)
         {
-            this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(0);
+            this.viewFactory.GetDispatcher().GetUserBindings().SetSelectedIndex(0);
         }
     }
 
@@ -1500,9 +1500,9 @@ public sealed class MainForm : System.Windows.Forms.Form
                             CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings()[e.Node.Text];
                             if (entry != null && entry.GetName() != text)
                             {
-                                if (!this.viewFactory.GetDispatcher().GetUserBindings().egw(text))
+                                if (!this.viewFactory.GetDispatcher().GetUserBindings().ContainsEntryName(text))
                                 {
-                                    entry.sg(text);
+                                    entry.SetName(text);
                                     e.Node.Text = text;
                                     e.CancelEdit = true;
                                 }
@@ -1532,7 +1532,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (this.navigationTreeView.SelectedNode.Equals(this.dataNode))
             {
-                this.viewFactory.GetDispatcher().GetUserBindings().egn();
+                this.viewFactory.GetDispatcher().GetUserBindings().SortByNumber();
                 this.FillDataNode(this.dataNode);
                 return;
             }
@@ -1596,7 +1596,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// position, the index resets to 0.
     /// </summary>
     private void SortSignals(int mode)	{
-        int selected = this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6();
+        int selected = this.viewFactory.GetDispatcher().GetUserBindings().GetSelectedIndex();
         CacheEntry entry = this.viewFactory.GetDispatcher().GetUserBindings().FindEntry(0);
         int index = 0;
         Signal selectedSignal = null;
@@ -1621,10 +1621,10 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         if (selectedSignal != null)
         {
-            this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(entry.GetSignals().IndexOfEntry(selectedSignal));
+            this.viewFactory.GetDispatcher().GetUserBindings().SetSelectedIndex(entry.GetSignals().IndexOfEntry(selectedSignal));
             return;
         }
-        this.viewFactory.GetDispatcher().GetUserBindings().__n252b32d40bc54c085b96f5a6(0);
+        this.viewFactory.GetDispatcher().GetUserBindings().SetSelectedIndex(0);
     }
 
     private void OnNoGroupMenuItemClick(object sender, EventArgs e)
@@ -1886,7 +1886,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             int num = dialog.GetLastIndex();
             for (int i = 0; i < num; i++)
             {
-                if (this.viewFactory.GetDispatcher().GetUserBindings().egp() && !this.AddSignalNode(this.dataNode))
+                if (this.viewFactory.GetDispatcher().GetUserBindings().HasFreeIndex() && !this.AddSignalNode(this.dataNode))
                 {
                     break;
                 }

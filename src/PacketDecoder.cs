@@ -118,9 +118,9 @@ internal static class PacketDecoder
 			// into the settings record, so a status block of this layout also updates shared
 			// settings.
 			BitArray b = ByteConverter.ToBitArray(data, 83, 1);
-			datablock.bfo(ByteConverter.GetBits(b, 3, 1));
-			datablock.bfp(ByteConverter.GetBits(b, 4, 1));
-			datablock.bfo(b[5]);
+			datablock.SetMode(ByteConverter.GetBits(b, 3, 1));
+			datablock.SetLevel(ByteConverter.GetBits(b, 4, 1));
+			datablock.SetEnabled(b[5]);
 			// The byte is reinterpreted as signed, so 0xFF becomes -1 and 0x80 becomes -128;
 			// unchecked keeps the cast from throwing in a checked build.
 			_ajp500_datablock.SetSignedValue(unchecked((sbyte)(data[94])));
@@ -249,10 +249,9 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			// The two overloads of ckc take a raw byte and a converted flag; byte 1 is skipped in
-			// this layout.
-			_acceleration_lcd_display.ckc(data[0]);
-			_acceleration_lcd_display.ckc(ByteConverter.ToBoolean(data[2]));
+			// Byte 1 is skipped in this layout.
+			_acceleration_lcd_display.SetMode(data[0]);
+			_acceleration_lcd_display.SetEnabled(ByteConverter.ToBoolean(data[2]));
 		}
 		catch (Exception ex)
 		{
@@ -265,9 +264,9 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_acceleration_lcd_display.ckc(ByteConverter.ToBoolean(data[0]));
-			_acceleration_lcd_display.ckc(data[1]);
-			_acceleration_lcd_display.ckd(data[3]);
+			_acceleration_lcd_display.SetEnabled(ByteConverter.ToBoolean(data[0]));
+			_acceleration_lcd_display.SetMode(data[1]);
+			_acceleration_lcd_display.SetLevel(data[3]);
 		}
 		catch (Exception ex)
 		{
@@ -291,9 +290,9 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_common.bfo(data[0]);
-			_common.bfp(data[1]);
-			_common.bfo(ByteConverter.ToBoolean(data[2]));
+			_common.SetMode(data[0]);
+			_common.SetLevel(data[1]);
+			_common.SetEnabled(ByteConverter.ToBoolean(data[2]));
 		}
 		catch (Exception ex)
 		{
@@ -330,22 +329,22 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_dr3000_datablock.clc(data[0]);
+			_dr3000_datablock.SetProtocol(data[0]);
 			// Fixed-width ASCII fields padded with '?'; only leading and trailing '?' are trimmed,
 			// so embedded padding or NUL bytes stay in the string.
-			_dr3000_datablock.clc(Encoding.ASCII.GetString(data, 1, 17).Trim(new char[] { '?' }));
-			_dr3000_datablock.cld(ByteConverter.ToUInt16(data, 18));
-			_dr3000_datablock.cld(Encoding.ASCII.GetString(data, 20, 96).Trim(new char[] { '?' }));
-			_dr3000_datablock.cle(ByteConverter.ToUInt16(data, 116));
-			_dr3000_datablock.clf(ByteConverter.ToUInt16(data, 118));
-			_dr3000_datablock.cle(Encoding.ASCII.GetString(data, 120, 96).Trim(new char[] { '?' }));
-			_dr3000_datablock.clc((uint)ByteConverter.ToInt32(data, 216));
-			_dr3000_datablock.cld((uint)ByteConverter.ToInt32(data, 220));
-			_dr3000_datablock.cle((uint)ByteConverter.ToInt32(data, 224));
-			_dr3000_datablock.clf((uint)ByteConverter.ToInt32(data, 228));
-			_dr3000_datablock.clg(ByteConverter.ToUInt16(data, 232));
-			_dr3000_datablock.cle(ByteConverter.ToBoolean(data[234]));
-			_dr3000_datablock.cld(ByteConverter.ToBoolean(data[235]));
+			_dr3000_datablock.SetName(Encoding.ASCII.GetString(data, 1, 17).Trim(new char[] { '?' }));
+			_dr3000_datablock.SetRetryCount(ByteConverter.ToUInt16(data, 18));
+			_dr3000_datablock.SetAlias(Encoding.ASCII.GetString(data, 20, 96).Trim(new char[] { '?' }));
+			_dr3000_datablock.SetMaxDisp(ByteConverter.ToUInt16(data, 116));
+			_dr3000_datablock.SetSensorLU(ByteConverter.ToUInt16(data, 118));
+			_dr3000_datablock.SetPlural(Encoding.ASCII.GetString(data, 120, 96).Trim(new char[] { '?' }));
+			_dr3000_datablock.SetDestIP((uint)ByteConverter.ToInt32(data, 216));
+			_dr3000_datablock.SetMachineIP((uint)ByteConverter.ToInt32(data, 220));
+			_dr3000_datablock.SetServerIP((uint)ByteConverter.ToInt32(data, 224));
+			_dr3000_datablock.SetMask((uint)ByteConverter.ToInt32(data, 228));
+			_dr3000_datablock.SetPort(ByteConverter.ToUInt16(data, 232));
+			_dr3000_datablock.SetBusyOff(ByteConverter.ToBoolean(data[234]));
+			_dr3000_datablock.SetTimeZone(ByteConverter.ToBoolean(data[235]));
 		}
 		catch (Exception ex)
 		{
@@ -358,13 +357,13 @@ internal static class PacketDecoder
 	{
 		try
 		{
-			_dr3000_datablock.clc(ByteConverter.ToBoolean(data[0]));
-			_dr3000_datablock.cle(ByteConverter.ToBoolean(data[1]));
-			_dr3000_datablock.cle(ByteConverter.ToUInt16(data, 2));
-			_dr3000_datablock.clc((uint)ByteConverter.ToInt32(data, 4));
-			_dr3000_datablock.cle((uint)ByteConverter.ToInt32(data, 8));
-			_dr3000_datablock.cld((uint)ByteConverter.ToInt32(data, 12));
-			_dr3000_datablock.clf((uint)ByteConverter.ToInt32(data, 16));
+			_dr3000_datablock.SetDhcp(ByteConverter.ToBoolean(data[0]));
+			_dr3000_datablock.SetBusyOff(ByteConverter.ToBoolean(data[1]));
+			_dr3000_datablock.SetMaxDisp(ByteConverter.ToUInt16(data, 2));
+			_dr3000_datablock.SetDestIP((uint)ByteConverter.ToInt32(data, 4));
+			_dr3000_datablock.SetServerIP((uint)ByteConverter.ToInt32(data, 8));
+			_dr3000_datablock.SetMachineIP((uint)ByteConverter.ToInt32(data, 12));
+			_dr3000_datablock.SetMask((uint)ByteConverter.ToInt32(data, 16));
 		}
 		catch (Exception ex)
 		{
@@ -500,7 +499,7 @@ internal static class PacketDecoder
 			}
 			// The rack name is read last, from a fixed 32 bytes at offset 200, so a block shorter
 			// than 232 bytes leaves the signals added but the name unset.
-			_rack.sg(ByteConverter.ToText(data, 200, 32));
+			_rack.SetName(ByteConverter.ToText(data, 200, 32));
 		}
 		catch (Exception ex)
 		{
@@ -524,7 +523,7 @@ internal static class PacketDecoder
 				_dr3000_module.AddEntry(_rack);
 			}
 
-			_rack.sg(ByteConverter.ToText(data, 2, 32));
+			_rack.SetName(ByteConverter.ToText(data, 2, 32));
 			Signal _signal = null;
 
 			int _signal_count = ByteConverter.ToUInt16(data, 36);
@@ -576,7 +575,7 @@ internal static class PacketDecoder
 			module.AddEntry(_rack);
 		}
 
-		_rack.sg(ByteConverter.ToText(data, 2, 32));
+		_rack.SetName(ByteConverter.ToText(data, 2, 32));
 		return true;
 	}
 
@@ -594,7 +593,7 @@ internal static class PacketDecoder
 			module.AddEntry(_rack);
 		}
 
-		_rack.sg(ByteConverter.ToText(data, 2, 32));
+		_rack.SetName(ByteConverter.ToText(data, 2, 32));
 		return true;
 	}
 
@@ -844,7 +843,7 @@ internal static class PacketDecoder
 	{
 		try {
 			// Only byte 0 is read; the version byte is ignored.
-			_dr3000_widget.dir(ByteConverter.ToBoolean(data[0]));
+			_dr3000_widget.SetLoginControl(ByteConverter.ToBoolean(data[0]));
 			string s = string.Format(ResourceStrings.Resolve(323536864), _dr3000_widget.EnabledLoginControl());
 			Logger.LogLine(s);
 		}

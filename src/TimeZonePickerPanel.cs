@@ -108,16 +108,14 @@ public sealed class TimeZonePickerPanel : UserControl {
     }
     private void SaveValues() {
         if (this.record != null) {
-            // Passing a bool selects the ckc overload for the enable flag; the int overload below
-            // stores the mode.
-            this.record.ckc(this.enableCheckBox.Checked);
+            this.record.SetEnabled(this.enableCheckBox.Checked);
             // The mode is stored only when a selection exists and is unboxed as an int.
             if (this.modeComboBox.SelectedValue is Int32) {
-                this.record.ckc((int)this.modeComboBox.SelectedValue);
+                this.record.SetMode((int)this.modeComboBox.SelectedValue);
             }
             if (this.features.__nf0141518db7f5d1ab2fea0d9()) {
                 if (this.scheduleComboBox.SelectedValue is Int32) {
-                    this.record.ckd((int)this.scheduleComboBox.SelectedValue);
+                    this.record.SetLevel((int)this.scheduleComboBox.SelectedValue);
                 }
             }
         }

@@ -212,7 +212,7 @@ public sealed class UsbDeviceNode
     {
         for (int i = 0; i < this.GetInterfaces().Length; i++)
         {
-            if (this.GetInterfaces()[i].aar(mode, version))
+            if (this.GetInterfaces()[i].Matches(mode, version))
             {
                 return this.GetInterfaces()[i];
             }
@@ -230,7 +230,7 @@ public sealed class UsbDeviceNode
     {
         for (int i = 0; i < this.GetInterfaces().Length; i++)
         {
-            if (this.GetInterfaces()[i].aar(mode, version))
+            if (this.GetInterfaces()[i].Matches(mode, version))
             {
                 return true;
             }

@@ -55,7 +55,7 @@ public class JobTests
             null, false, true, true, false, false, "Model M");
         ViewFactory doc = new SessionHost(d, d.GetInterfaces()[0], d.GetSubConfigs()[0], true, null, null, null);
         BindingPair lists = doc.GetDispatcher().GetUserBindings();
-        CacheEntry entry = lists.egk();
+        CacheEntry entry = lists.CreateEntry();
         lists.AddEntry(entry);
         Signal first = entry.GetSignals().CreateEntry();
         first.SetName("ABCDEFGHIJKLMNOP");

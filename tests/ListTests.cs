@@ -150,7 +150,7 @@ public class ListTests
     {
         ViewFactory doc = Session();
         BindingPair lists = doc.GetDispatcher().GetUserBindings();
-        CacheEntry entry = lists.egk();
+        CacheEntry entry = lists.CreateEntry();
         lists.AddEntry(entry);
         Signal signal = entry.GetSignals().CreateEntry();
         signal.SetNumber(5);

@@ -14,7 +14,7 @@ public class PanelTests
     private static UsbDeviceNode Model()
     {
         return new UsbDeviceNode(new JALBETIX.IO.USB.DeviceInfo(), "M", "m.bin", "1.0",
-            new ChannelTone[] { ToneFactory.CreateDefault(), ToneFactory.avl() }, true, new FunctionEntry[] { CodeTable.awl, CodeTable.awm },
+            new ChannelTone[] { ToneFactory.CreateDefault(), ToneFactory.CreateUhfLow() }, true, new FunctionEntry[] { CodeTable.awl, CodeTable.awm },
             null, false, true, true, false, false, "Model M");
     }
 

@@ -121,9 +121,9 @@ public class ProtocolTests
         item.SetIndex(300);
         item.SetSignedValue(-1);
         var settings = new SettingsRecord();
-        settings.bfo(1);
-        settings.bfp(1);
-        settings.bfo(true);
+        settings.SetMode(1);
+        settings.SetLevel(1);
+        settings.SetEnabled(true);
         byte[] block = Encoder.ToDeviceExtendedBytes(item, settings, false);
         var read = new ItemRecord();
         var readSettings = new SettingsRecord();

@@ -6,7 +6,7 @@ using Xunit;
 public class ViewFactoryTests {
     static UsbDeviceNode Model() {
         return new UsbDeviceNode(new JALBETIX.IO.USB.DeviceInfo(), "M", "m.bin", "1.0",
-            new ChannelTone[] { ToneFactory.CreateDefault(), ToneFactory.avl() }, true, new FunctionEntry[] { CodeTable.awl, CodeTable.awm },
+            new ChannelTone[] { ToneFactory.CreateDefault(), ToneFactory.CreateUhfLow() }, true, new FunctionEntry[] { CodeTable.awl, CodeTable.awm },
             null, false, true, true, false, false, "Model M");
     }
 
