@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Panel created with the "Data" node's panels. MainForm subscribes to its entry-changed event
-/// through cyd; no tree node shows the panel, and it never raises the event.
+/// through AddEntryChangedHandler; no tree node shows the panel, and it never raises the event.
 /// </summary>
 public sealed class GraphPanel : UserControl
 {
@@ -14,7 +14,7 @@ public sealed class GraphPanel : UserControl
     /// <summary>
     /// Takes a handler for the entry-changed event; the panel never raises it, so none is kept.
     /// </summary>
-    public void cyd(EventHandler<EntryChangedArgs> handler)
+    public void AddEntryChangedHandler(EventHandler<EntryChangedArgs> handler)
     {
     }
 }

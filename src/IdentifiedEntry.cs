@@ -9,10 +9,10 @@ public sealed class IdentifiedEntry : IComparable<IdentifiedEntry>, IEquatable<I
     private string name;
     private static IdentifiedEntry currentEntry;
     /// <summary>
-    /// The current entry is built from Page.coa() with the flag set.
+    /// The current entry is built from Page.MasterPageId() with the flag set.
     /// </summary>
     static IdentifiedEntry() {
-        SetCurrentEntry(new IdentifiedEntry(Page.coa(), ResourceText.GetText(6405), true));
+        SetCurrentEntry(new IdentifiedEntry(Page.MasterPageId(), ResourceText.GetText(6405), true));
     }
     public IdentifiedEntry(int rawId, string entryName, bool flag) {
         this.ID     = EncodeWithFlag(rawId, flag);

@@ -61,7 +61,7 @@ public sealed class ItemList : CollectionBase {
                 }
                 PM.ID = ID;
                 PM.Name = Name;
-                PM.cbe(this);
+                PM.SetOwner(this);
                 base.InnerList.Add(PM);
                 return true;
             }

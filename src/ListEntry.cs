@@ -11,7 +11,7 @@ public sealed class ListEntry : IComparable
 
     public string Name { get; set; }
 
-    internal void cbe(ItemList list)
+    internal void SetOwner(ItemList list)
     {
         this.owner = list;
     }

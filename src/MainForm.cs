@@ -368,7 +368,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n9a21843e0e3598ee5b4464be())
             {
                 this.graphPanel = new GraphPanel(ref this.viewFactory);
-                this.graphPanel.cyd(new EventHandler<EntryChangedArgs>(this.OnEntryChanged));
+                this.graphPanel.AddEntryChangedHandler(new EventHandler<EntryChangedArgs>(this.OnEntryChanged));
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.graphPanel);
                 this.graphPanel.Dock = DockStyle.Fill;
                 this.graphPanel.Hide();
@@ -736,7 +736,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             // falls back to the empty text panel.
             if (!this.SelectPanelByName(e.Node) && !this.SelectPanelByParentName(e.Node))
             {
-                this.textInfoPanel.bhc(string.Empty);
+                this.textInfoPanel.ShowText(string.Empty);
                 this.currentPanel = this.textInfoPanel;
             }
         }
@@ -828,7 +828,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         case 10:
         case 11:
         case 12:
-            this.textInfoPanel.bhc(node.Text);
+            this.textInfoPanel.ShowText(node.Text);
             this.currentPanel = this.textInfoPanel;
             break;
         }
@@ -1746,7 +1746,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void OnRowChanged(object sender, ModelEventArgs e)
     {
-        if (e.Payload != null && e.Payload.erb() != null)
+        if (e.Payload != null && e.Payload.GetEntry() != null)
         {
             foreach (TreeNode treeNode in this.navigationTreeView.SelectedNode.Nodes)
             {
@@ -1764,11 +1764,11 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void OnRowAdded(object sender, ModelEventArgs e)
     {
-        if (e.Payload != null && e.Payload.erb() != null)
+        if (e.Payload != null && e.Payload.GetEntry() != null)
         {
             foreach (TreeNode treeNode in this.dataNode.Nodes)
             {
-                if (treeNode.Text == e.Payload.erb().GetName())
+                if (treeNode.Text == e.Payload.GetEntry().GetName())
                 {
                     this.FillDataNode(treeNode);
                     break;
@@ -1796,7 +1796,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (control != null && control.GetSignal() != null)
         {
             Signal signal = control.GetSignal();
-            signal.erb();
+            signal.GetEntry();
             TreeNode treeNode = null;
             TreeNode parent = this.navigationTreeView.SelectedNode.Parent;
             if (parent != null)

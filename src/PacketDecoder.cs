@@ -631,14 +631,14 @@ internal static class PacketDecoder
 			// through and reach the branch that reads both field groups.
 			_signal.SetSignalType((SignalTypes)data[2]);
 			_signal.ColorCode = data[3];
-			_signal.__n0fc538c15b4a62f2ba7b3fa1(data[4]);
+			_signal.SetTimeSlot(data[4]);
 			_signal.Power = data[5];
 			_signal.Squelch = data[6];
 			BitArray ba = ByteConverter.ToBitArray(data, 7, 1);
 			// Byte 7 holds packed fields: bits 0 and 1 as one number, bit 2 as a flag and bits 3
 			// to 5 as a number.
 			_signal.Bandwidth = ByteConverter.GetBits(ba, 0, 2);
-			_signal.__n151b13941acc00d0b6692c6d(ba[2]);
+			_signal.SetWideBand(ba[2]);
 			_signal.ToneMode = ByteConverter.GetBits(ba, 3, 3);
 			_signal.ScanList = ByteConverter.ToUInt16(data, 8);
 			_signal.SetName(ByteConverter.ToText(data, 10, 32));
@@ -676,50 +676,50 @@ internal static class PacketDecoder
 	private static void ReadDigitalFieldsA(Signal signal, byte[] sigdata)
 	{
 		signal.TargetId = ByteConverter.ToUInt16(sigdata, 52);
-		signal.__ne9265b24996bc6f5748f56b3(sigdata[54]);
+		signal.SetSignalMode(sigdata[54]);
 		BitArray ba = ByteConverter.ToBitArray(sigdata, 55, 1);
 		signal.ReceiveMode = ByteConverter.GetBits(ba, 0, 4);
 		signal.TransmitMode = ByteConverter.GetBits(ba, 4, 4);
 		// Stored with an offset of 130: a raw 120 becomes -10 and a raw 130 becomes 0.
 		signal.RssiThreshold = sigdata[57] - 130;
-		signal.__n572ba72e392f7ea21cd95008(sigdata[58]);
+		signal.SetHangTime(sigdata[58]);
 		ba = ByteConverter.ToBitArray(sigdata, 59, 1);
-		signal.__n3ab64a3bac230bd429cc93f5(ba[0]);
-		signal.__ne560a3ef05e9b04d87314424(ByteConverter.GetBits(ba, 1, 3));
+		signal.SetReverse(ba[0]);
+		signal.SetPriority(ByteConverter.GetBits(ba, 1, 3));
 		// The 3-bit mode maps to three groups: 0 and 1 give 0, 5 gives 1, and every other value
 		// (2, 3, 4, 6, 7) gives 2.
 		if (signal.GetPriority() == 0x00 || signal.GetPriority() == 0x01)
-			signal.__n834ddf06ed4f4dc086e5940c(0);
+			signal.SetPriorityGroup(0);
 		else if (signal.GetPriority() == 0x05)
-			signal.__n834ddf06ed4f4dc086e5940c(1);
-		else signal.__n834ddf06ed4f4dc086e5940c(2);
-		signal.__n3797bebc6d843cddf13556f8(ba[4]);
+			signal.SetPriorityGroup(1);
+		else signal.SetPriorityGroup(2);
+		signal.SetPrimary(ba[4]);
 		signal.Talkaround = ba[5];
-		signal.__n55fa9d1faad8d7ab935a07d1(sigdata[60]);
-		signal.__n3d3035d0c79d5758a4c62fd5(ByteConverter.ToBoolean(sigdata[61]));
+		signal.SetRoamGroup(sigdata[60]);
+		signal.SetColorCodeEnabled(ByteConverter.ToBoolean(sigdata[61]));
 	}
 	private static void ReadAnalogFieldsA(Signal signal, byte[] sigdata)
 	{
-		signal.__n3166b04ced497687e4263e85(sigdata[64]);
-		signal.__n48a3a9df2631087745c863e4(sigdata[65]);
-		signal.__n8837caad81a6ffa36e1ce0ed(sigdata[66]);
-		signal.__n9186d65f4294a469bb257d19(ByteConverter.ToBoolean(sigdata[67]));
-		signal.__n83bcc5f63025711ecd832004(ByteConverter.ToBoolean(sigdata[68]));
+		signal.SetAdmitMode(sigdata[64]);
+		signal.SetTimeout(sigdata[65]);
+		signal.SetRekeyDelay(sigdata[66]);
+		signal.SetSquelchEnabled(ByteConverter.ToBoolean(sigdata[67]));
+		signal.SetBandwidth(ByteConverter.ToBoolean(sigdata[68]));
 		signal.ReceiveToneType = sigdata[69];
-		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.ToUInt16(sigdata, 70));
+		signal.SetRxTone(ByteConverter.ToUInt16(sigdata, 70));
 		signal.ReceiveToneCode = ByteConverter.ToUInt16(sigdata, 72);
 		// The formatted tone is built from the three values set just above, so those setters must
 		// run first.
 		signal.ReceiveTone = ToneSettings.FormatTone(new SignalKey(signal.ReceiveToneType, signal.GetRxTone(), signal.ReceiveToneCode));
 
-		signal.__n1fd08f0c932b0878353b5367(sigdata[74]);
-		signal.__nf8810edbe0dd17b3f4ddfa80(sigdata[75]);
+		signal.SetCompander(sigdata[74]);
+		signal.SetScrambler(sigdata[75]);
 		signal.TransmitToneType = sigdata[77];
-		signal.__n039c7ec7d611331113f5a979(ByteConverter.ToUInt16(sigdata, 78));
+		signal.SetRxCodeValue(ByteConverter.ToUInt16(sigdata, 78));
 		signal.TransmitToneCode = ByteConverter.ToUInt16(sigdata, 80);
 		signal.TransmitTone = ToneSettings.FormatTone(new SignalKey(signal.TransmitToneType, signal.GetRxCodeValue(), signal.TransmitToneCode));
-		signal.__nd357c3c98d6e8e08164a4cf5(ByteConverter.ToBoolean(sigdata[82]));
-		signal.__n8b54daca02b71a71d5dfc56b(sigdata[83]);
+		signal.SetToneEnabled(ByteConverter.ToBoolean(sigdata[82]));
+		signal.SetTailTone(sigdata[83]);
 	}
 
 	public static bool ParseSignalListB(byte[] data, List<Signal> _dr3000_signals)
@@ -743,7 +743,7 @@ internal static class PacketDecoder
 				_signal.SetNumber(_signal_id);
 			}
 			_signal.SetSignalType((SignalTypes)data[2]);
-			_signal.__n0fc538c15b4a62f2ba7b3fa1(data[3]);
+			_signal.SetTimeSlot(data[3]);
 			_signal.ColorCode = data[4];
 			// In this layout byte 5 is skipped and bits 1 and 2 of byte 6 are not read.
 			BitArray ba = ByteConverter.ToBitArray(data, 6, 1);
@@ -780,44 +780,44 @@ internal static class PacketDecoder
 
 	private static void ReadDigitalFieldsB(Signal signal, byte[] sigdata)
 	{
-		signal.__ne9265b24996bc6f5748f56b3(sigdata[54]);
+		signal.SetSignalMode(sigdata[54]);
 		BitArray ba = ByteConverter.ToBitArray(sigdata, 55, 1);
-		signal.__n0fc538c15b4a62f2ba7b3fa1(ba[0]);
+		signal.SetDualSlot(ba[0]);
 		signal.RssiThreshold = sigdata[57] - 130;
 		ba = ByteConverter.ToBitArray(sigdata, 58, 1);
-		signal.__n3ab64a3bac230bd429cc93f5(ba[0]);
-		signal.__ne560a3ef05e9b04d87314424(ByteConverter.GetBits(ba, 1, 3));
-		signal.__n3d3035d0c79d5758a4c62fd5(ba[4]);
-		signal.__n55fa9d1faad8d7ab935a07d1(sigdata[59]);
+		signal.SetReverse(ba[0]);
+		signal.SetPriority(ByteConverter.GetBits(ba, 1, 3));
+		signal.SetColorCodeEnabled(ba[4]);
+		signal.SetRoamGroup(sigdata[59]);
 		// The mapping must follow the setter above so it reads the mode just parsed from byte 58.
 		if (signal.GetPriority() == 0x00 || signal.GetPriority() == 0x01)
-			signal.__n834ddf06ed4f4dc086e5940c(0);
+			signal.SetPriorityGroup(0);
 		else if (signal.GetPriority() == 0x05)
-			signal.__n834ddf06ed4f4dc086e5940c(1);
-		else signal.__n834ddf06ed4f4dc086e5940c(2);
+			signal.SetPriorityGroup(1);
+		else signal.SetPriorityGroup(2);
 		ba = ByteConverter.ToBitArray(sigdata, 63, 1);
-		signal.__n3797bebc6d843cddf13556f8(ba[2]);
+		signal.SetPrimary(ba[2]);
 		signal.Talkaround = ba[3];
-		signal.__nb3486b3cb24b65cdd2cff3ab(ba[4]);
+		signal.SetHighPower(ba[4]);
 	}
 	private static void ReadAnalogFieldsB(Signal signal, byte[] sigdata)
 	{
 		BitArray ba = ByteConverter.ToBitArray(sigdata, 64, 1);
-		signal.__n3166b04ced497687e4263e85(ByteConverter.GetBits(ba, 0, 1));
-		signal.__n8837caad81a6ffa36e1ce0ed(ByteConverter.GetBits(ba, 4, 4));
+		signal.SetAdmitMode(ByteConverter.GetBits(ba, 0, 1));
+		signal.SetRekeyDelay(ByteConverter.GetBits(ba, 4, 4));
 		ba = ByteConverter.ToBitArray(sigdata, 65, 1);
-		signal.__n9186d65f4294a469bb257d19(ba[0]);
-		signal.__n1fd08f0c932b0878353b5367(ByteConverter.GetBits(ba, 2, 2));
-		signal.__nf8810edbe0dd17b3f4ddfa80(ByteConverter.GetBits(ba, 4, 1));
-		signal.__nd357c3c98d6e8e08164a4cf5(ba[5]);
+		signal.SetSquelchEnabled(ba[0]);
+		signal.SetCompander(ByteConverter.GetBits(ba, 2, 2));
+		signal.SetScrambler(ByteConverter.GetBits(ba, 4, 1));
+		signal.SetToneEnabled(ba[5]);
 		signal.ReceiveToneType = ByteConverter.GetBits(ba, 6, 2);
 		ba = ByteConverter.ToBitArray(sigdata, 66, 1);
 		signal.TransmitToneType = ByteConverter.GetBits(ba, 0, 2);
-		signal.__n8b54daca02b71a71d5dfc56b(ByteConverter.GetBits(ba, 2, 1));
-		signal.__n5a1ccafd634ca3b44f8735e0(ByteConverter.ToUInt16(sigdata, 68));
+		signal.SetTailTone(ByteConverter.GetBits(ba, 2, 1));
+		signal.SetRxTone(ByteConverter.ToUInt16(sigdata, 68));
 		signal.ReceiveToneCode = ByteConverter.ToUInt16(sigdata, 70);
 		signal.ReceiveTone = ToneSettings.FormatTone(new SignalKey(signal.ReceiveToneType, signal.GetRxTone(), signal.ReceiveToneCode));
-		signal.__n039c7ec7d611331113f5a979(ByteConverter.ToUInt16(sigdata, 72));
+		signal.SetRxCodeValue(ByteConverter.ToUInt16(sigdata, 72));
 		signal.TransmitToneCode = ByteConverter.ToUInt16(sigdata, 74);
 		signal.TransmitTone = ToneSettings.FormatTone(new SignalKey(signal.TransmitToneType, signal.GetRxCodeValue(), signal.TransmitToneCode));
 	}

@@ -14,12 +14,12 @@ public sealed class Page : IComparable
     /// <summary>
     /// The id of the master controller's page: 0x7F, the one id that IdentifiedEntry encodes as 0xFF.
     /// </summary>
-    internal static int coa()
+    internal static int MasterPageId()
     {
         return 0x7F;
     }
 
-    internal void coa(PageCollection2 collection)
+    internal void SetOwner(PageCollection2 collection)
     {
         this.owner = collection;
     }

@@ -78,7 +78,7 @@ public sealed class PageCollection2 : CollectionBase
                 page.Name = name;
                 // The page is bound to this collection before it is stored, so a throw here leaves
                 // the list unchanged and TryAdd returns false.
-                page.coa(this);
+                page.SetOwner(this);
                 base.InnerList.Add(page);
                 return true;
             }

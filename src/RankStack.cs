@@ -7,13 +7,13 @@ using System.Collections.Generic;
 internal sealed class RankStack<T> : Stack<T>
 {
 	/// <summary>Pushes one layer.</summary>
-	public void bfb(T item)
+	public void PushLayer(T item)
 	{
 		Push(item);
 	}
 
 	/// <summary>Pops the last pushed layer.</summary>
-	public T bfa()
+	public T PopLayer()
 	{
 		return Pop();
 	}

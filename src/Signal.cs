@@ -123,7 +123,7 @@ public sealed class Signal : ICloneable
     /// <summary>
     /// The list entry (channel list) that holds this signal, or null.
     /// </summary>
-    public CacheEntry erb() { return this.owner == null ? null : this.owner.GetOwner(); }
+    public CacheEntry GetEntry() { return this.owner == null ? null : this.owner.GetOwner(); }
 
     public int GetIndex() { return this.index; }
     public void SetIndex(int value) { this.index = value; }
@@ -173,31 +173,31 @@ public sealed class Signal : ICloneable
     public EnChangeIDType GetUserID() { return this.userID; }
     public void SetEnabled(bool value) { this.enabled = value; }
 
-    // Setters under the block reader's names.
-    public void __n3797bebc6d843cddf13556f8(bool value) { this.primary = value; }
-    public void __n151b13941acc00d0b6692c6d(bool value) { this.wideBand = value; }
-    public void __n3ab64a3bac230bd429cc93f5(bool value) { this.reverse = value; }
-    public void __n3d3035d0c79d5758a4c62fd5(bool value) { this.colorCodeEnabled = value; }
-    public void __n0fc538c15b4a62f2ba7b3fa1(int value) { this.timeSlot = value; }
-    public void __n0fc538c15b4a62f2ba7b3fa1(bool value) { this.dualSlot = value; }
-    public void __nb3486b3cb24b65cdd2cff3ab(bool value) { this.highPower = value; }
-    public void __n9186d65f4294a469bb257d19(bool value) { this.squelchEnabled = value; }
-    public void __n83bcc5f63025711ecd832004(bool value) { this.bandwidth = value ? 1 : 0; }
-    public void __nd357c3c98d6e8e08164a4cf5(bool value) { this.toneEnabled = value; }
-    public void __ne9265b24996bc6f5748f56b3(int value) { this.signalMode = value; }
-    public void __n572ba72e392f7ea21cd95008(int value) { this.hangTime = value; }
-    public void __ne560a3ef05e9b04d87314424(int value) { this.priority = value; }
+    // Setters the block reader calls.
+    public void SetPrimary(bool value) { this.primary = value; }
+    public void SetWideBand(bool value) { this.wideBand = value; }
+    public void SetReverse(bool value) { this.reverse = value; }
+    public void SetColorCodeEnabled(bool value) { this.colorCodeEnabled = value; }
+    public void SetTimeSlot(int value) { this.timeSlot = value; }
+    public void SetDualSlot(bool value) { this.dualSlot = value; }
+    public void SetHighPower(bool value) { this.highPower = value; }
+    public void SetSquelchEnabled(bool value) { this.squelchEnabled = value; }
+    public void SetBandwidth(bool value) { this.bandwidth = value ? 1 : 0; }
+    public void SetToneEnabled(bool value) { this.toneEnabled = value; }
+    public void SetSignalMode(int value) { this.signalMode = value; }
+    public void SetHangTime(int value) { this.hangTime = value; }
+    public void SetPriority(int value) { this.priority = value; }
     // PacketDecoder hands in the priority group too; nothing reads it.
-    public void __n834ddf06ed4f4dc086e5940c(int value) { }
-    public void __n55fa9d1faad8d7ab935a07d1(int value) { this.roamGroup = value; }
-    public void __n3166b04ced497687e4263e85(int value) { this.admitMode = value; }
-    public void __n48a3a9df2631087745c863e4(int value) { this.timeout = value; }
-    public void __n8837caad81a6ffa36e1ce0ed(int value) { this.rekeyDelay = value; }
-    public void __n5a1ccafd634ca3b44f8735e0(int value) { this.rxTone = value; }
-    public void __n1fd08f0c932b0878353b5367(int value) { this.compander = value; }
-    public void __nf8810edbe0dd17b3f4ddfa80(int value) { this.scrambler = value; }
-    public void __n039c7ec7d611331113f5a979(int value) { this.rxCodeValue = value; }
-    public void __n8b54daca02b71a71d5dfc56b(int value) { this.tailTone = value; }
+    public void SetPriorityGroup(int value) { }
+    public void SetRoamGroup(int value) { this.roamGroup = value; }
+    public void SetAdmitMode(int value) { this.admitMode = value; }
+    public void SetTimeout(int value) { this.timeout = value; }
+    public void SetRekeyDelay(int value) { this.rekeyDelay = value; }
+    public void SetRxTone(int value) { this.rxTone = value; }
+    public void SetCompander(int value) { this.compander = value; }
+    public void SetScrambler(int value) { this.scrambler = value; }
+    public void SetRxCodeValue(int value) { this.rxCodeValue = value; }
+    public void SetTailTone(int value) { this.tailTone = value; }
 
     // Properties of the settings panel; those with a block field use it.
     public int ColorCode { get { return this.colorCode; } set { this.colorCode = value; } }

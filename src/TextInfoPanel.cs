@@ -20,7 +20,7 @@ public sealed class TextInfoPanel : UserControl
     /// <summary>
     /// Shows the given text; an empty string leaves the panel blank.
     /// </summary>
-    public void bhc(string text)
+    public void ShowText(string text)
     {
         this.textLabel.Text = text;
     }

@@ -39,15 +39,15 @@ internal static class TypeHelper
 				// Rank tells a one-dimension array from a multi-dimension one of the same element
 				// type.
 				tmp.Index = t.GetArrayRank();
-				chain.bfb(tmp);
+				chain.PushLayer(tmp);
 			}
 			else if (t.IsByRef)
 			{
-				chain.bfb(new ChannelState { Channel = ChannelInfo.ByRef });
+				chain.PushLayer(new ChannelState { Channel = ChannelInfo.ByRef });
 			}
 			else if (t.IsPointer)
 			{
-				chain.bfb(new ChannelState { Channel = ChannelInfo.Pointer });
+				chain.PushLayer(new ChannelState { Channel = ChannelInfo.Pointer });
 			}
 			else
 			{
@@ -72,13 +72,13 @@ internal static class TypeHelper
 		{
 			if (s.EndsWith(ResourceStrings.Resolve(323538247), StringComparison.Ordinal))
 			{
-				chain.bfb(new ChannelState { Channel = ChannelInfo.ByRef });
+				chain.PushLayer(new ChannelState { Channel = ChannelInfo.ByRef });
 				// Each marker is taken to be one character long, so one is dropped per pass.
 				s = s.Substring(0, s.Length - 1);
 			}
 			else if (s.EndsWith(ResourceStrings.Resolve(323538255), StringComparison.Ordinal))
 			{
-				chain.bfb(new ChannelState { Channel = ChannelInfo.Pointer });
+				chain.PushLayer(new ChannelState { Channel = ChannelInfo.Pointer });
 				s = s.Substring(0, s.Length - 1);
 			}
 			else
@@ -97,7 +97,7 @@ internal static class TypeHelper
 		var res = type;
 		while (typeChain.Count > 0)
 		{
-			var tc = typeChain.bfa();
+			var tc = typeChain.PopLayer();
 			switch (tc.Channel)
 			{
 			case ChannelInfo.Array:

@@ -210,7 +210,7 @@ public class ProtocolTests
         signal.ReceiveMode = 9;
         signal.TransmitMode = 15;
         signal.RssiThreshold = -120;
-        signal.__ne560a3ef05e9b04d87314424(5);
+        signal.SetPriority(5);
         signal.Talkaround = true;
         byte[] block = Encoder.ToEntryBlockBytes(signal);
         var list = new List<Signal>();
