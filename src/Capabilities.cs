@@ -155,33 +155,33 @@ public class FeatureFlags2
     public virtual bool Feature01() { return false; }
     public virtual bool Feature02() { return false; }
     public virtual bool Feature03() { return false; }
-    // TimeZonePickerPanel's schedule switch, known only by this name; no model turns it on.
-    public bool __nf0141518db7f5d1ab2fea0d9() { return false; }
-    // MainForm's node and panel switches, in the order CreatePanels first asks them, known only by
-    // these names: the first three are the numbered switches the models set, the rest answer false.
-    public bool __n67aeea01bc02151bf1dc7c2b() { return Feature01(); }
-    public bool __n836061a085c182a08171f595() { return Feature02(); }
-    public bool __n7777e59bb2d9dbdd5738a261() { return Feature03(); }
-    public bool __n65765fd2ad43ead96e9b300d() { return false; }
-    public bool __n7b2a5575814b1c2cfc77d6a5() { return false; }
-    public bool __n18ebb1a5271a5e933199398d() { return false; }
-    public bool __n705c46a632c21043f09e258e() { return false; }
-    public bool __nb50e2901ce584a1a816873e2() { return false; }
-    public bool __n24a86b6a30004c8bca49d117() { return false; }
-    public bool __nd08c0e483742a0d9f3810440() { return false; }
-    public bool __n60e36e2a10fc5e0ce347c651() { return false; }
-    public bool __n9a21843e0e3598ee5b4464be() { return false; }
-    public bool __n2535dfea1004f8b62f9ba506() { return false; }
-    public bool __n48c9cb464ba0d6269d75ea4a() { return false; }
-    public bool __nbaec5c5bc0973a365c6c7aa4() { return false; }
-    public bool __nf530897dff1442150e7f4ffe() { return false; }
-    public bool __ndeb5e3b0507d79d9edb9d06f() { return false; }
-    public bool __ndae3496d94f0d9ebb9f0ed1c() { return false; }
-    public bool __n44abaee1b8d344177417b540() { return false; }
-    public bool __n99cead685ac1fe4dac21170a() { return false; }
-    public bool bly() { return false; }
-    public bool __nb0fe2a977b830c6c6c1783b0() { return false; }
-    public bool __n1ab7038ac795f5739e2632b3() { return false; }
+    // TimeZonePickerPanel's schedule switch; no model turns it on.
+    public bool HasSchedule() { return false; }
+    // MainForm's node and panel switches, in the order CreatePanels first asks them: the first three
+    // are the numbered switches the models set, the rest answer false.
+    public bool HasOverviewPanel() { return Feature01(); }
+    public bool HasAddressNode() { return Feature02(); }
+    public bool HasSelectionNode() { return Feature03(); }
+    public bool HasCacheReadNode() { return false; }
+    public bool HasLocationNode() { return false; }
+    public bool HasAutoTestNode() { return false; }
+    public bool HasDebugDeviceNode() { return false; }
+    public bool HasPinPanel() { return false; }
+    public bool HasLogCommNode() { return false; }
+    public bool HasBusCommNode() { return false; }
+    public bool HasQuickNode() { return false; }
+    public bool HasDataPanels() { return false; }
+    public bool HasConsumerNode() { return false; }
+    public bool HasWaterFlowNode() { return false; }
+    public bool HasAlternateAutoTestText() { return false; }
+    public bool HasPrincipalCommNode() { return false; }
+    public bool HasFlowProtocolNode() { return false; }
+    public bool HasDataNode() { return false; }
+    public bool HasNodeBeforeWaterFlow() { return false; }
+    public bool HasRenameMenuItem() { return false; }
+    public bool HasGroupMenuItem() { return false; }
+    public bool HasGroupByCodeMenuItem() { return false; }
+    public bool HasGroupByTypeMenuItem() { return false; }
 }
 
 public class FlagBaseA

@@ -283,63 +283,63 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.dockableListSplitContainer.Panel1.Controls.Add(this.textInfoPanel);
             this.textInfoPanel.Dock = DockStyle.Fill;
             this.textInfoPanel.Hide();
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n67aeea01bc02151bf1dc7c2b())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasOverviewPanel())
             {
                 this.overviewPanel = new OverviewPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.overviewPanel);
                 this.overviewPanel.Dock = DockStyle.Fill;
                 this.overviewPanel.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n836061a085c182a08171f595())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasAddressNode())
             {
                 this.settingsPanel2 = new SettingsPanel2(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.settingsPanel2);
                 this.settingsPanel2.Dock = DockStyle.Fill;
                 this.settingsPanel2.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7777e59bb2d9dbdd5738a261())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasSelectionNode())
             {
                 this.cacheSettingsPanel = new CacheSettingsPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.cacheSettingsPanel);
                 this.cacheSettingsPanel.Dock = DockStyle.Fill;
                 this.cacheSettingsPanel.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n65765fd2ad43ead96e9b300d())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasCacheReadNode())
             {
                 this.unitPanel = new UnitPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.unitPanel);
                 this.unitPanel.Dock = DockStyle.Fill;
                 this.unitPanel.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n836061a085c182a08171f595())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasAddressNode())
             {
                 this.timeZonePickerPanel = new TimeZonePickerPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.timeZonePickerPanel);
                 this.timeZonePickerPanel.Dock = DockStyle.Fill;
                 this.timeZonePickerPanel.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7b2a5575814b1c2cfc77d6a5())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasLocationNode())
             {
                 this.networkSettingsControl = new NetworkSettingsControl(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.networkSettingsControl);
                 this.networkSettingsControl.Dock = DockStyle.Fill;
                 this.networkSettingsControl.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n18ebb1a5271a5e933199398d())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasAutoTestNode())
             {
                 this.settingsPanel = new SettingsPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.settingsPanel);
                 this.settingsPanel.Dock = DockStyle.Fill;
                 this.settingsPanel.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n705c46a632c21043f09e258e())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasDebugDeviceNode())
             {
                 this.packedValueEditor = new PackedValueEditor(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.packedValueEditor);
                 this.packedValueEditor.Dock = DockStyle.Fill;
                 this.packedValueEditor.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb50e2901ce584a1a816873e2())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasPinPanel())
             {
                 this.pinPanel = new PinPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.pinPanel);
@@ -348,14 +348,14 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             // One editor serves both hardware communication nodes, so it is created when either
             // flag is set.
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasLogCommNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasBusCommNode())
             {
                 this.encryptDataEditor = new EncryptDataEditor(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.encryptDataEditor);
                 this.encryptDataEditor.Dock = DockStyle.Fill;
                 this.encryptDataEditor.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n60e36e2a10fc5e0ce347c651())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasQuickNode())
             {
                 this.recordListControl = new RecordListControl(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.recordListControl);
@@ -365,7 +365,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             // The graph, row-order and signal-settings panels share one flag and are created
             // together. Data-node selection relies on rowOrderControl and signalSettingsControl
             // both existing.
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n9a21843e0e3598ee5b4464be())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasDataPanels())
             {
                 this.graphPanel = new GraphPanel(ref this.viewFactory);
                 this.graphPanel.AddEntryChangedHandler(new EventHandler<EntryChangedArgs>(this.OnEntryChanged));
@@ -385,7 +385,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 this.signalSettingsControl.Dock = DockStyle.Fill;
                 this.signalSettingsControl.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n2535dfea1004f8b62f9ba506())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasConsumerNode())
             {
                 this.optionsPanel = new OptionsPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.optionsPanel);
@@ -407,7 +407,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         this.deviceNode.ImageIndex = 24;
         this.deviceNode.SelectedImageIndex = 24;
         this.deviceNode.Name = "Device";
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n836061a085c182a08171f595())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasAddressNode())
         {
             this.addressNode = new TreeNode(ResourceText.GetText(1025));
             this.addressNode.ImageIndex = 1;
@@ -415,7 +415,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.addressNode.Name = "Address";
             this.deviceNode.Nodes.Add(this.addressNode);
         }
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7777e59bb2d9dbdd5738a261())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasSelectionNode())
         {
             this.selectionNode = new TreeNode(ResourceText.GetText(1026));
             this.selectionNode.ImageIndex = 2;
@@ -423,7 +423,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.selectionNode.Name = "Selection";
             this.deviceNode.Nodes.Add(this.selectionNode);
         }
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n65765fd2ad43ead96e9b300d())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasCacheReadNode())
         {
             this.cacheReadNode = new TreeNode("\u4EEA\u8868\u63A5\u53E3");
             this.cacheReadNode.ImageIndex = 1;
@@ -431,7 +431,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.cacheReadNode.Name = "CacheRead";
             this.deviceNode.Nodes.Add(this.cacheReadNode);
         }
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n48c9cb464ba0d6269d75ea4a())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasWaterFlowNode())
         {
             this.waterFlowNode = new TreeNode(ResourceText.GetText(1049));
             this.waterFlowNode.ImageIndex = 22;
@@ -439,7 +439,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.waterFlowNode.Name = "WaterFlads";
             this.deviceNode.Nodes.Add(this.waterFlowNode);
         }
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n7b2a5575814b1c2cfc77d6a5())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasLocationNode())
         {
             this.locationNode = new TreeNode(ResourceText.GetText(1051));
             this.locationNode.Name = "Location";
@@ -447,7 +447,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.locationNode.SelectedImageIndex = 21;
             this.deviceNode.Nodes.Add(this.locationNode);
         }
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n18ebb1a5271a5e933199398d())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasAutoTestNode())
         {
             bool showAutoTest = true;
             // The auto-test node is hidden when both conditions hold: the model is enabled (GetIsEnabled) and the
@@ -459,7 +459,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             if (showAutoTest)
             {
                 string nodeText = ResourceText.GetText(1034);
-                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nbaec5c5bc0973a365c6c7aa4())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasAlternateAutoTestText())
                 {
                     nodeText = ResourceText.GetText(1086);
                 }
@@ -472,14 +472,14 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         // The system node is created when any of its child flags is set, so it is never added
         // without at least one possible child.
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n705c46a632c21043f09e258e() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb50e2901ce584a1a816873e2() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nf530897dff1442150e7f4ffe() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n60e36e2a10fc5e0ce347c651() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndeb5e3b0507d79d9edb9d06f())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasDebugDeviceNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasPinPanel() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasPrincipalCommNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasLogCommNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasBusCommNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasQuickNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasFlowProtocolNode())
         {
             this.systemNode = new TreeNode(ResourceText.GetText(1035));
             this.systemNode.Name = "System";
             this.systemNode.ImageIndex = 13;
             this.systemNode.SelectedImageIndex = 13;
             this.deviceNode.Nodes.Add(this.systemNode);
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n705c46a632c21043f09e258e())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasDebugDeviceNode())
             {
                 this.debugDeviceNode = new TreeNode(ResourceText.GetText(1036));
                 this.debugDeviceNode.Name = "DebugDevice";
@@ -487,14 +487,14 @@ public sealed class MainForm : System.Windows.Forms.Form
                 this.debugDeviceNode.SelectedImageIndex = 23;
                 this.systemNode.Nodes.Add(this.debugDeviceNode);
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb50e2901ce584a1a816873e2() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nf530897dff1442150e7f4ffe() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasPinPanel() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasPrincipalCommNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasLogCommNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasBusCommNode())
             {
                 this.hardwareNode = new TreeNode(ResourceText.GetText(1080));
                 this.hardwareNode.Name = "Hardware";
                 this.hardwareNode.ImageIndex = 4;
                 this.hardwareNode.SelectedImageIndex = 4;
                 this.systemNode.Nodes.Add(this.hardwareNode);
-                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nf530897dff1442150e7f4ffe())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasPrincipalCommNode())
                 {
                     this.principalCommNode = new TreeNode(ResourceText.GetText(1037));
                     this.principalCommNode.Name = "principalComm";
@@ -502,7 +502,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     this.principalCommNode.SelectedImageIndex = 4;
                     this.hardwareNode.Nodes.Add(this.principalCommNode);
                 }
-                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n24a86b6a30004c8bca49d117())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasLogCommNode())
                 {
                     this.logCommNode = new TreeNode(ResourceText.GetText(1076));
                     this.logCommNode.Name = "logComm";
@@ -510,7 +510,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     this.logCommNode.SelectedImageIndex = 4;
                     this.hardwareNode.Nodes.Add(this.logCommNode);
                 }
-                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nd08c0e483742a0d9f3810440())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasBusCommNode())
                 {
                     this.busCommNode = new TreeNode(ResourceText.GetText(1077));
                     this.busCommNode.Name = "beroMAMBusComm";
@@ -519,7 +519,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     this.hardwareNode.Nodes.Add(this.busCommNode);
                 }
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n60e36e2a10fc5e0ce347c651())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasQuickNode())
             {
                 this.quickNode = new TreeNode(ResourceText.GetText(1039));
                 this.quickNode.Name = "Quickly";
@@ -527,7 +527,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 this.quickNode.SelectedImageIndex = 8;
                 this.systemNode.Nodes.Add(this.quickNode);
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndeb5e3b0507d79d9edb9d06f())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasFlowProtocolNode())
             {
                 this.flowProtocolNode = new TreeNode(ResourceText.GetText(1040));
                 this.flowProtocolNode.Name = "FlowProtocol";
@@ -538,7 +538,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         // This repeats the same flag test twice; the result is the same as testing it once
         // alongside the first flag.
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n9a21843e0e3598ee5b4464be() && this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndae3496d94f0d9ebb9f0ed1c() && this.viewFactory.GetDeviceProvider().GetFeatureFlags().__ndae3496d94f0d9ebb9f0ed1c())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasDataPanels() && this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasDataNode() && this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasDataNode())
         {
             this.dataNode = new TreeNode(ResourceText.GetText(2487));
             this.dataNode.ImageIndex = 12;
@@ -546,7 +546,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.dataNode.Name = "Data";
             this.deviceNode.Nodes.Add(this.dataNode);
         }
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n2535dfea1004f8b62f9ba506())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasConsumerNode())
         {
             this.consumerNode = new TreeNode(ResourceText.GetText(3675));
             this.consumerNode.ImageIndex = 15;
@@ -566,13 +566,13 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             this.navigationTreeView.Nodes.Clear();
             this.navigationTreeView.Nodes.Add(this.deviceNode);
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n9a21843e0e3598ee5b4464be())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasDataPanels())
             {
                 this.FillDataNode(this.dataNode);
             }
             // When the flag is off, any existing water-flow node is removed. Breaking right after
             // Remove avoids modifying the collection during further enumeration.
-            if (!this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n48c9cb464ba0d6269d75ea4a())
+            if (!this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasWaterFlowNode())
             {
                 foreach (TreeNode treeNode in this.deviceNode.Nodes)
                 {
@@ -601,7 +601,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     this.waterFlowNode = new TreeNode(ResourceText.GetText(1310));
                     this.waterFlowNode.Name = "WaterFlads";
                     int num = 3;
-                    if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n44abaee1b8d344177417b540())
+                    if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasNodeBeforeWaterFlow())
                     {
                         num++;
                     }
@@ -1074,7 +1074,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
         }
         this.ShowMenuItem(this.pasteMenuItem);
-        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n99cead685ac1fe4dac21170a())
+        if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasRenameMenuItem())
         {
             this.ShowMenuItem(this.renameMenuItem);
         }
@@ -1092,14 +1092,14 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             // Grouping is offered only when there is more than one signal, since sorting a single
             // signal changes nothing.
-            if (entry.GetSignals().Count > 1 && this.viewFactory.GetDeviceProvider().GetFeatureFlags().bly())
+            if (entry.GetSignals().Count > 1 && this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasGroupMenuItem())
             {
                 this.ShowMenuItem(this.groupMenuItem);
-                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__nb0fe2a977b830c6c6c1783b0())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasGroupByCodeMenuItem())
                 {
                     this.ShowMenuItem(this.groupByCodeMenuItem);
                 }
-                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().__n1ab7038ac795f5739e2632b3())
+                if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasGroupByTypeMenuItem())
                 {
                     this.ShowMenuItem(this.groupByTypeMenuItem);
                 }

@@ -61,9 +61,9 @@ public sealed class TimeZonePickerPanel : UserControl {
 
             // The schedule row is shown and bound only when this feature flag is set; LoadValues
             // and SaveValues check the same flag.
-            this.scheduleLabel.Visible            = this.scheduleComboBox.Visible = this.features.__nf0141518db7f5d1ab2fea0d9();
+            this.scheduleLabel.Visible            = this.scheduleComboBox.Visible = this.features.HasSchedule();
 
-            if (this.features.__nf0141518db7f5d1ab2fea0d9()) {
+            if (this.features.HasSchedule()) {
                 this.scheduleLabel.Text           = ResourceText.GetText(2818);
                 var TheListOfDorritorScheduleText =
                     new List<KeyValuePair<int, string>>();
@@ -92,7 +92,7 @@ public sealed class TimeZonePickerPanel : UserControl {
             } else if (this.IsHandleCreated) {
                 this.enableCheckBox.Checked    = this.record.IsEnabled();
                 this.modeComboBox.SelectedValue = this.record.GetMode();
-                if (this.features.__nf0141518db7f5d1ab2fea0d9()) {
+                if (this.features.HasSchedule()) {
                     this.scheduleComboBox.SelectedValue = this.record.GetLevel();
                     // If the stored schedule matches no item, the first item is selected so the
                     // combo is never left blank.
@@ -113,7 +113,7 @@ public sealed class TimeZonePickerPanel : UserControl {
             if (this.modeComboBox.SelectedValue is Int32) {
                 this.record.SetMode((int)this.modeComboBox.SelectedValue);
             }
-            if (this.features.__nf0141518db7f5d1ab2fea0d9()) {
+            if (this.features.HasSchedule()) {
                 if (this.scheduleComboBox.SelectedValue is Int32) {
                     this.record.SetLevel((int)this.scheduleComboBox.SelectedValue);
                 }
