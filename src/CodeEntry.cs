@@ -16,10 +16,10 @@ public sealed class CodeEntry : IComparable<CodeEntry>, IEquatable<CodeEntry>
 		CodeEntry.tertiaryEntry = new CodeEntry(Signal.TertiaryCode(), ResourceText.GetText(3631));
 	}
 
-	public CodeEntry(int A_0, string A_1)
+	public CodeEntry(int id, string name)
 	{
-		this.id = A_0;
-		this.name = A_1;
+		this.id = id;
+		this.name = name;
 	}
 
 	public int ID
@@ -57,13 +57,13 @@ public sealed class CodeEntry : IComparable<CodeEntry>, IEquatable<CodeEntry>
 	/// A null or empty list returns false; otherwise the first matching ID wins, and names are
 	/// ignored.
 	/// </summary>
-	public static bool ContainsId(List<CodeEntry> A_0, int A_1)
+	public static bool ContainsId(List<CodeEntry> entries, int id)
 	{
-		if (A_0 != null && A_0.Count > 0)
+		if (entries != null && entries.Count > 0)
 		{
-			for (int i = 0; i < A_0.Count; i++)
+			for (int i = 0; i < entries.Count; i++)
 			{
-				if (A_1 == A_0[i].ID)
+				if (id == entries[i].ID)
 				{
 					return true;
 				}
@@ -75,21 +75,21 @@ public sealed class CodeEntry : IComparable<CodeEntry>, IEquatable<CodeEntry>
 	/// <summary>
 	/// Sorts by ID first, then by name for entries with the same ID. Throws on a null argument.
 	/// </summary>
-	public int CompareTo(CodeEntry A_0)
+	public int CompareTo(CodeEntry other)
 	{
-		if (this.id == A_0.ID)
+		if (this.id == other.ID)
 		{
-			return this.name.CompareTo(A_0.Name);
+			return this.name.CompareTo(other.Name);
 		}
-		return this.id.CompareTo(A_0.ID);
+		return this.id.CompareTo(other.ID);
 	}
 
 	/// <summary>
 	/// Throws when the argument is null, as does a null name on this instance.
 	/// </summary>
-	public bool Equals(CodeEntry A_0)
+	public bool Equals(CodeEntry other)
 	{
-		return this.id == A_0.id && this.name.Equals(A_0.Name);
+		return this.id == other.id && this.name.Equals(other.Name);
 	}
 
 	private int id;

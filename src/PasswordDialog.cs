@@ -17,38 +17,38 @@ public sealed class PasswordDialog : Form
 		return this.mode;
 	}
 
-	public void SetMode(DisplayMode A_0)
+	public void SetMode(DisplayMode mode)
 	{
-		this.mode = A_0;
+		this.mode = mode;
 	}
 
 	/// <summary>
 	/// Lock-free add: retries the compare-exchange until no other thread has changed the delegate
 	/// between the read and the swap.
 	/// </summary>
-	public void AddSessionReadyHandler(PasswordDialog.SessionReadyHandler A_0)
+	public void AddSessionReadyHandler(PasswordDialog.SessionReadyHandler handler)
 	{
 		PasswordDialog.SessionReadyHandler src;
 		do
 		{
 			src = this.sessionReady;
 		}
-		while ((object)Interlocked.CompareExchange<PasswordDialog.SessionReadyHandler>(ref this.sessionReady, (PasswordDialog.SessionReadyHandler)Delegate.Combine(src, A_0), src) != (object)src);
+		while ((object)Interlocked.CompareExchange<PasswordDialog.SessionReadyHandler>(ref this.sessionReady, (PasswordDialog.SessionReadyHandler)Delegate.Combine(src, handler), src) != (object)src);
 	}
 
-	public void RemoveSessionReadyHandler(PasswordDialog.SessionReadyHandler A_0)
+	public void RemoveSessionReadyHandler(PasswordDialog.SessionReadyHandler handler)
 	{
 		PasswordDialog.SessionReadyHandler src;
 		do
 		{
 			src = this.sessionReady;
 		}
-		while ((object)Interlocked.CompareExchange<PasswordDialog.SessionReadyHandler>(ref this.sessionReady, (PasswordDialog.SessionReadyHandler)Delegate.Remove(src, A_0), src) != (object)src);
+		while ((object)Interlocked.CompareExchange<PasswordDialog.SessionReadyHandler>(ref this.sessionReady, (PasswordDialog.SessionReadyHandler)Delegate.Remove(src, handler), src) != (object)src);
 	}
 
-	public void SetValidationSkipped(bool A_0)
+	public void SetValidationSkipped(bool value)
 	{
-		this.validationSkipped = A_0;
+		this.validationSkipped = value;
 	}
 
 	public bool IsValidationSkipped()
@@ -60,7 +60,7 @@ public sealed class PasswordDialog : Form
 	/// The worker and the link callback are set up here, after the texts are applied, so the first
 	/// status callback finds connectedText and disconnectedText already loaded.
 	/// </summary>
-	private void PasswordDialog_Load(object A_0, EventArgs A_1)
+	private void PasswordDialog_Load(object sender, EventArgs e)
 	{
 		this.busy = false;
 		this.ApplyDefaultFont();
@@ -96,11 +96,11 @@ public sealed class PasswordDialog : Form
 	/// While busy, closing is refused; otherwise a running worker is asked to cancel and the form
 	/// still closes.
 	/// </summary>
-	private void PasswordDialog_FormClosing(object A_0, FormClosingEventArgs A_1)
+	private void PasswordDialog_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		if (this.busy)
 		{
-			A_1.Cancel = true;
+			e.Cancel = true;
 			return;
 		}
 		if (this.worker != null && this.worker.IsBusy)
@@ -113,7 +113,7 @@ public sealed class PasswordDialog : Form
 	/// <summary>
 	/// Pairs with Radio.EnsureOpen in Load, so the radio is released whenever the dialog closes.
 	/// </summary>
-	private void PasswordDialog_FormClosed(object A_0, FormClosedEventArgs A_1)
+	private void PasswordDialog_FormClosed(object sender, FormClosedEventArgs e)
 	{
 		Radio.Release();
 	}
@@ -189,7 +189,7 @@ public sealed class PasswordDialog : Form
 	/// The controls are re-enabled on every early return, so a rejected click never leaves the
 	/// dialog locked.
 	/// </summary>
-	private void OkButton_Click(object A_0, EventArgs A_1)
+	private void OkButton_Click(object sender, EventArgs e)
 	{
 		if (!this.okButton.Enabled)
 		{
@@ -233,7 +233,7 @@ public sealed class PasswordDialog : Form
 		this.worker.RunWorkerAsync();
 	}
 
-	private void CancelButton_Click(object A_0, EventArgs A_1)
+	private void CancelButton_Click(object sender, EventArgs e)
 	{
 		base.Close();
 	}
@@ -241,29 +241,29 @@ public sealed class PasswordDialog : Form
 	/// <summary>
 	/// Called by the radio layer, possibly off the UI thread; UpdateLinkState marshals as needed.
 	/// </summary>
-	private void OnLinkStatusChanged(LinkType A_0, bool A_1)
+	private void OnLinkStatusChanged(LinkType link, bool connected)
 	{
-		this.linkConnected = A_1;
-		this.linkType = A_0;
-		this.UpdateLinkState(A_1);
+		this.linkConnected = connected;
+		this.linkType = link;
+		this.UpdateLinkState(connected);
 	}
 
 	/// <summary>
 	/// OK is enabled only while the link is connected.
 	/// </summary>
-	private void UpdateLinkState(bool A_0)
+	private void UpdateLinkState(bool connected)
 	{
 		if (base.InvokeRequired)
 		{
 			PasswordDialog.BusyStateHandler method = new PasswordDialog.BusyStateHandler(this.UpdateLinkState);
 			object[] args = new object[]
 			{
-				A_0
+				connected
 			};
 			base.Invoke(method, args);
 			return;
 		}
-		if (A_0)
+		if (connected)
 		{
 			this.statusLabel.Text = this.connectedText;
 			this.statusLabel.BackColor = Color.LimeGreen;
@@ -279,9 +279,9 @@ public sealed class PasswordDialog : Form
 	/// Runs on the worker thread. Result defaults to false, so any early return or exception counts
 	/// as failure.
 	/// </summary>
-	private void Worker_DoWork(object A_0, DoWorkEventArgs A_1)
+	private void Worker_DoWork(object sender, DoWorkEventArgs e)
 	{
-		A_1.Result = false;
+		e.Result = false;
 		try
 		{
 			Logger.LogLine(ResourceStrings.Resolve(323523117));
@@ -306,7 +306,7 @@ public sealed class PasswordDialog : Form
 			}
 			else if (this.GetMode() == DisplayMode.Import)
 			{
-				A_1.Result = this.ReadFromDevice(profile);
+				e.Result = this.ReadFromDevice(profile);
 			}
 			else if (this.GetMode() == DisplayMode.Update)
 			{
@@ -314,7 +314,7 @@ public sealed class PasswordDialog : Form
 				// document's profile.
 				if (ChannelDirectory.AreRelatedTones(profile.GetOwner().GetSerialNumber(), this.documentForm.GetDocument().GetDispatcher().GetProfile().GetOwner().GetSerialNumber()) && profile.GetCodedItem().CodeNumber == this.documentForm.GetDocument().GetDispatcher().GetProfile().GetCodedItem().CodeNumber)
 				{
-					A_1.Result = this.WriteToDevice(profile);
+					e.Result = this.WriteToDevice(profile);
 				}
 				else
 				{
@@ -332,16 +332,16 @@ public sealed class PasswordDialog : Form
 	/// <summary>
 	/// The document's range must equal the radio's range; otherwise nothing is written.
 	/// </summary>
-	private bool WriteToDevice(DeviceProfile A_0)
+	private bool WriteToDevice(DeviceProfile profile)
 	{
 		try
 		{
-			if (this.documentForm.GetDocument().GetDispatcher().GetProfile().GetRange().Equals(A_0.GetRange()))
+			if (this.documentForm.GetDocument().GetDispatcher().GetProfile().GetRange().Equals(profile.GetRange()))
 			{
 				string text = this.password;
 				UsbDeviceProtocol.SetSessionKey(text);
 				int num;
-				if (!UsbDeviceProtocol.RunStepsForDevice(this, this.documentForm.GetDocument(), A_0, out num, true))
+				if (!UsbDeviceProtocol.RunStepsForDevice(this, this.documentForm.GetDocument(), profile, out num, true))
 				{
 					// A nonzero error code is assumed to be reported by RunStepsForDevice itself,
 					// so only code 0 shows the generic message.
@@ -369,20 +369,20 @@ public sealed class PasswordDialog : Form
 		return false;
 	}
 
-	private bool ReadFromDevice(DeviceProfile A_0)
+	private bool ReadFromDevice(DeviceProfile profile)
 	{
 		// Serial number, range and version are formatted once, so the error messages below can
 		// append them.
 		string text = string.Format(ResourceStrings.Resolve(323523557), new object[]
 		{
-			A_0.GetOwner().GetSerialNumber(),
-			A_0.GetRange().ToString(),
-			A_0.GetVersion().ToString()
+			profile.GetOwner().GetSerialNumber(),
+			profile.GetRange().ToString(),
+			profile.GetVersion().ToString()
 		});
 		try
 		{
-			UsbDeviceNode node = ChannelDirectory.FindChannel(A_0.GetOwner().GetSerialNumber(), A_0.GetCodedItem().CodeNumber, false);
-			if (node.HasInterface(A_0.GetRange().MinFrequency(), A_0.GetRange().MaxFrequency()))
+			UsbDeviceNode node = ChannelDirectory.FindChannel(profile.GetOwner().GetSerialNumber(), profile.GetCodedItem().CodeNumber, false);
+			if (node.HasInterface(profile.GetRange().MinFrequency(), profile.GetRange().MaxFrequency()))
 			{
 				// A new document is made when none is open, when validation is skipped, or when
 				// serial number or code number differ; the skip flag is cleared after one use.
@@ -390,13 +390,13 @@ public sealed class PasswordDialog : Form
 				{
 					this.createNewDocument = true;
 				}
-				else if (this.IsValidationSkipped() || A_0.GetOwner().GetSerialNumber() != this.documentForm.GetDocument().GetDispatcher().GetProfile().GetOwner().GetSerialNumber() || A_0.GetCodedItem().CodeNumber != this.documentForm.GetDocument().GetDispatcher().GetProfile().GetCodedItem().CodeNumber)
+				else if (this.IsValidationSkipped() || profile.GetOwner().GetSerialNumber() != this.documentForm.GetDocument().GetDispatcher().GetProfile().GetOwner().GetSerialNumber() || profile.GetCodedItem().CodeNumber != this.documentForm.GetDocument().GetDispatcher().GetProfile().GetCodedItem().CodeNumber)
 				{
 					this.createNewDocument = true;
 					this.SetValidationSkipped(false);
 				}
-				this.viewFactory = ViewFactory.Create(node, A_0.GetRange(), A_0.GetCodedItem(), true);
-				Dispatcher dispatcher = this.viewFactory.CreateDispatcher(node, A_0.GetRange(), A_0.GetCodedItem());
+				this.viewFactory = ViewFactory.Create(node, profile.GetRange(), profile.GetCodedItem(), true);
+				Dispatcher dispatcher = this.viewFactory.CreateDispatcher(node, profile.GetRange(), profile.GetCodedItem());
 				UsbDeviceProtocol.SetSessionKey(this.password);
 				return UsbDeviceProtocol.ReadDevice(this, this.viewFactory, dispatcher);
 			}
@@ -418,7 +418,7 @@ public sealed class PasswordDialog : Form
 	/// Runs on the UI thread. In Update mode the dialog stays open after success; in Import mode it
 	/// closes.
 	/// </summary>
-	private void Worker_RunWorkerCompleted(object A_0, RunWorkerCompletedEventArgs A_1)
+	private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 	{
 		this.busy = false;
 		this.passwordBox.Enabled = true;
@@ -428,12 +428,12 @@ public sealed class PasswordDialog : Form
 		this.progressBar.Style = ProgressBarStyle.Blocks;
 		if (this.GetMode() == DisplayMode.Update)
 		{
-			if ((bool)A_1.Result)
+			if ((bool)e.Result)
 			{
 				return;
 			}
 		}
-		else if ((bool)A_1.Result)
+		else if ((bool)e.Result)
 		{
 			Dialogs.ShowMessage(this, ResourceText.GetText(5634));
 			if (this.createNewDocument)
@@ -452,13 +452,13 @@ public sealed class PasswordDialog : Form
 		}
 	}
 
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool disposing)
 	{
-		if (A_0 && this.components != null)
+		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
 		}
-		base.Dispose(A_0);
+		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()

@@ -11,9 +11,9 @@ internal sealed class PointerValue : TypedValue
 		return this.pointer;
 	}
 
-	public void SetPointer(IntPtr A_0)
+	public void SetPointer(IntPtr value)
 	{
-		this.pointer = A_0;
+		this.pointer = value;
 	}
 
 	/// <summary>
@@ -33,9 +33,9 @@ internal sealed class PointerValue : TypedValue
 		return this.GetPointer();
 	}
 
-	public override void Assign(object A_0)
+	public override void Assign(object data)
 	{
-		this.SetPointer((IntPtr)A_0);
+		this.SetPointer((IntPtr)data);
 	}
 
 	public override ValueKind GetKind()
@@ -43,58 +43,58 @@ internal sealed class PointerValue : TypedValue
 		return ValueKind.IntPtr;
 	}
 
-	public override TypedValue Assign(TypedValue A_0)
+	public override TypedValue Assign(TypedValue source)
 	{
 		// The tag is copied before the kind is checked, so an unsupported kind still overwrites
 		// the tag before the exception.
-		this.DeclaredType(A_0.DeclaredType());
-		switch (A_0.GetKind())
+		this.DeclaredType(source.DeclaredType());
+		switch (source.GetKind())
 		{
 		case ValueKind.IntPtr:
-			this.SetPointer(((PointerValue)A_0).GetPointer());
+			this.SetPointer(((PointerValue)source).GetPointer());
 			break;
 		case ValueKind.Byte:
-			this.SetPointer((IntPtr)(int)((IntValue)A_0).GetValue());
+			this.SetPointer((IntPtr)(int)((IntValue)source).GetValue());
 			break;
 		case ValueKind.Int16:
-			this.SetPointer((IntPtr)(int)((ShortValue)A_0).GetValue());
+			this.SetPointer((IntPtr)(int)((ShortValue)source).GetValue());
 			break;
 		case ValueKind.Int32:
-			this.SetPointer((IntPtr)((IntegerValue)A_0).ReadValue());
+			this.SetPointer((IntPtr)((IntegerValue)source).ReadValue());
 			break;
 		case ValueKind.SByte:
-			this.SetPointer((IntPtr)(int)((SByteItem)A_0).GetSByteValue());
+			this.SetPointer((IntPtr)(int)((SByteItem)source).GetSByteValue());
 			break;
 		case ValueKind.UInt16:
-			this.SetPointer((IntPtr)(int)((UInt16Value)A_0).GetValue());
+			this.SetPointer((IntPtr)(int)((UInt16Value)source).GetValue());
 			break;
 		// Decimal, Single and Double truncate toward zero via the long cast; 3.9 becomes pointer
 		// 3.
 		case ValueKind.Decimal:
-			this.SetPointer((IntPtr)(long)((DecimalValue)A_0).GetValue());
+			this.SetPointer((IntPtr)(long)((DecimalValue)source).GetValue());
 			break;
 		case ValueKind.Int64:
-			this.SetPointer((IntPtr)((Int64Value)A_0).Value());
+			this.SetPointer((IntPtr)((Int64Value)source).Value());
 			break;
 		// UInt32 goes through long so values above int.MaxValue stay positive instead of wrapping
 		// negative.
 		case ValueKind.UInt32:
-			this.SetPointer((IntPtr)(long)((Settings2)A_0).GetValue());
+			this.SetPointer((IntPtr)(long)((Settings2)source).GetValue());
 			break;
 		case ValueKind.Boolean:
-			this.SetPointer((IntPtr)((BoolValue)A_0).GetValue());
+			this.SetPointer((IntPtr)((BoolValue)source).GetValue());
 			break;
 		case ValueKind.Single:
-			this.SetPointer((IntPtr)(long)((FloatHolder)A_0).GetValue());
+			this.SetPointer((IntPtr)(long)((FloatHolder)source).GetValue());
 			break;
 		case ValueKind.Enum:
-			this.SetPointer(new IntPtr(Convert.ToInt64(((EnumHolder)A_0).GetValue())));
+			this.SetPointer(new IntPtr(Convert.ToInt64(((EnumHolder)source).GetValue())));
 			break;
 		case ValueKind.Double:
-			this.SetPointer((IntPtr)(long)((DoubleHolder)A_0).GetValue());
+			this.SetPointer((IntPtr)(long)((DoubleHolder)source).GetValue());
 			break;
 		case ValueKind.MethodPointer:
-			this.SetPointer(((MethodHolder)A_0).FunctionPointer());
+			this.SetPointer(((MethodHolder)source).FunctionPointer());
 			break;
 		// Any kind not listed, such as String, throws ArgumentOutOfRangeException.
 		default:

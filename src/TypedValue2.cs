@@ -7,18 +7,18 @@ internal abstract class TypedValue2 : FallbackAccessor
 {
 	public abstract object GetValue();
 
-	public abstract void SetValue(object A_0);
+	public abstract void SetValue(object value);
 
-	public abstract bool IsCompatible(TypedValue2 A_0);
+	public abstract bool IsCompatible(TypedValue2 other);
 
 	public Type GetTargetType()
 	{
 		return this.targetType;
 	}
 
-	public void SetTargetType(Type A_0)
+	public void SetTargetType(Type type)
 	{
-		this.targetType = A_0;
+		this.targetType = type;
 	}
 
 	private Type targetType;
