@@ -1347,24 +1347,24 @@ internal static class UsbDeviceProtocol
         return SendWithRetry(command, false);
     }
 
-    private static bool WriteStatus(ViewFactory ru9SetBack, ItemRecord rwPsd)
+    private static bool WriteStatus(ViewFactory document, ItemRecord rwPsd)
     {
-        byte[] defaultByte = Encoder.ToVersionedBytes(ru9SetBack.GetEncoder().StatusVersion(), rwPsd, ru9SetBack.GetDispatcher().GetSettings(), true);
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().StatusCode(), ParameterKind.Parameter, defaultByte, 1, 0);
+        byte[] defaultByte = Encoder.ToVersionedBytes(document.GetEncoder().StatusVersion(), rwPsd, document.GetDispatcher().GetSettings(), true);
+        byte[] data = BuildCommand(document.GetEncoder().StatusCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
 
-    private static bool WriteTable(ViewFactory ru9SetBack, HandlerEntry reout)
+    private static bool WriteTable(ViewFactory document, HandlerEntry record)
     {
-        byte[] defaultByte = Encoder.ToTableBytes(ru9SetBack.GetEncoder().TableVersion(), reout, ru9SetBack);
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().TableCode(), ParameterKind.Parameter, defaultByte, 1, 0);
+        byte[] defaultByte = Encoder.ToTableBytes(document.GetEncoder().TableVersion(), record, document);
+        byte[] data = BuildCommand(document.GetEncoder().TableCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
 
-    private static bool WriteReset(ViewFactory ru9SetBack)
+    private static bool WriteReset(ViewFactory document)
     {
         byte[] data, sendData = new byte[4];
-        data = BuildCommand(ru9SetBack.GetEncoder().ResetCode(), ParameterKind.Parameter, sendData, 1, 0);
+        data = BuildCommand(document.GetEncoder().ResetCode(), ParameterKind.Parameter, sendData, 1, 0);
         if (!SendWithRetry(data, false))
         {
             return false;
@@ -1372,22 +1372,22 @@ internal static class UsbDeviceProtocol
         return true;
     }
 
-    private static bool WriteClearBlock(ViewFactory ru9SetBack)
+    private static bool WriteClearBlock(ViewFactory document)
     {
         byte[] data, sendData = new byte[52];
-        data = BuildCommand(ru9SetBack.GetEncoder().ClearBlockCode(), ParameterKind.Append, sendData, 1, 0);
-        if (RequestBlock(ru9SetBack.GetEncoder().ClearBlockCode()) && SendWithRetry(data, false))
+        data = BuildCommand(document.GetEncoder().ClearBlockCode(), ParameterKind.Append, sendData, 1, 0);
+        if (RequestBlock(document.GetEncoder().ClearBlockCode()) && SendWithRetry(data, false))
         {
             return true;
         }
         return false;
     }
 
-    private static bool WriteExtended(ViewFactory ru9SetBack)
+    private static bool WriteExtended(ViewFactory document)
     {
-        byte[] defaultByte = Encoder.ToExtendedBytes(ru9SetBack.GetDispatcher().GetExtendedInfo());
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().ExtendedCode(), ParameterKind.Append, defaultByte, 1, 0);
-        if (RequestBlock(ru9SetBack.GetEncoder().ExtendedCode()))
+        byte[] defaultByte = Encoder.ToExtendedBytes(document.GetDispatcher().GetExtendedInfo());
+        byte[] data = BuildCommand(document.GetEncoder().ExtendedCode(), ParameterKind.Append, defaultByte, 1, 0);
+        if (RequestBlock(document.GetEncoder().ExtendedCode()))
         {
             if (SendWithRetry(data, false))
             {
@@ -1397,10 +1397,10 @@ internal static class UsbDeviceProtocol
         return false;
     }
 
-    private static bool WriteReserved(ViewFactory ru9SetBack)
+    private static bool WriteReserved(ViewFactory document)
     {
         byte[] sendData = new byte[56];
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().ReservedCode(), ParameterKind.Parameter, sendData, 1, 0);
+        byte[] data = BuildCommand(document.GetEncoder().ReservedCode(), ParameterKind.Parameter, sendData, 1, 0);
         if (SendWithRetry(data, false))
         {
             return true;
@@ -1408,99 +1408,99 @@ internal static class UsbDeviceProtocol
         return false;
     }
 
-    private static bool WriteAppendix(ViewFactory ru9SetBack)
+    private static bool WriteAppendix(ViewFactory document)
     {
         byte[] sendData = new byte[44];
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().AppendixCode(), ParameterKind.Append, sendData, 1, 0);
-        if (RequestBlock(ru9SetBack.GetEncoder().AppendixCode()) && SendWithRetry(data, false))
+        byte[] data = BuildCommand(document.GetEncoder().AppendixCode(), ParameterKind.Append, sendData, 1, 0);
+        if (RequestBlock(document.GetEncoder().AppendixCode()) && SendWithRetry(data, false))
         {
             return true;
         }
         return false;
     }
 
-    private static bool WriteLargeBlock(ViewFactory ru9SetBack)
+    private static bool WriteLargeBlock(ViewFactory document)
     {
         byte[] sendData = new byte[236];
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().LargeBlockCode(), ParameterKind.Append, sendData, 1, 0);
-        if (RequestBlock(ru9SetBack.GetEncoder().LargeBlockCode()) && SendWithRetry(data, false))
+        byte[] data = BuildCommand(document.GetEncoder().LargeBlockCode(), ParameterKind.Append, sendData, 1, 0);
+        if (RequestBlock(document.GetEncoder().LargeBlockCode()) && SendWithRetry(data, false))
         {
             return true;
         }
         return false;
     }
 
-    private static bool WriteTail(ViewFactory ru9SetBack)
+    private static bool WriteTail(ViewFactory document)
     {
         byte[] sendData = new byte[44];
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().TailCode(), ParameterKind.Append, sendData, 1, 0);
-        if (RequestBlock(ru9SetBack.GetEncoder().TailCode()) && SendWithRetry(data, false))
+        byte[] data = BuildCommand(document.GetEncoder().TailCode(), ParameterKind.Append, sendData, 1, 0);
+        if (RequestBlock(document.GetEncoder().TailCode()) && SendWithRetry(data, false))
         {
             return true;
         }
         return false;
     }
 
-    private static bool WriteSettings(ViewFactory ru9SetBack, SettingsRecord reout)
+    private static bool WriteSettings(ViewFactory document, SettingsRecord record)
     {
-        byte[] defaultByte = Encoder.ToStatusBytes(ru9SetBack.GetEncoder().SettingsVersion(), reout);
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().SettingsCode(), ParameterKind.Parameter, defaultByte, 1, 0);
+        byte[] defaultByte = Encoder.ToStatusBytes(document.GetEncoder().SettingsVersion(), record);
+        byte[] data = BuildCommand(document.GetEncoder().SettingsCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
 
-    private static bool WriteChannel(ViewFactory ru9SetBack, ChannelRecord reout)
+    private static bool WriteChannel(ViewFactory document, ChannelRecord record)
     {
-        byte[] defaultByte = Encoder.ToChannelBytes(ru9SetBack.GetEncoder().ChannelVersion(), reout);
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().ChannelCode(), ParameterKind.Parameter, defaultByte, 1, 0);
+        byte[] defaultByte = Encoder.ToChannelBytes(document.GetEncoder().ChannelVersion(), record);
+        byte[] data = BuildCommand(document.GetEncoder().ChannelCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
 
-    private static bool WriteZone(ViewFactory ru9SetBack, ServerOptions reout)
+    private static bool WriteZone(ViewFactory document, ServerOptions record)
     {
-        byte[] defaultByte = Encoder.ToZoneBytes(ru9SetBack.GetEncoder().ZoneVersion(), reout);
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().ZoneCode(), ParameterKind.Parameter, defaultByte, 1, 0);
+        byte[] defaultByte = Encoder.ToZoneBytes(document.GetEncoder().ZoneVersion(), record);
+        byte[] data = BuildCommand(document.GetEncoder().ZoneCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
 
-    private static bool WriteSession(ViewFactory ru9SetBack, SessionOptions reout)
+    private static bool WriteSession(ViewFactory document, SessionOptions record)
     {
-        byte[] defaultByte = Encoder.ToContactBytes(ru9SetBack.GetEncoder().SessionVersion(), reout);
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().SessionCode(), ParameterKind.Parameter, defaultByte, 1, 0);
+        byte[] defaultByte = Encoder.ToContactBytes(document.GetEncoder().SessionVersion(), record);
+        byte[] data = BuildCommand(document.GetEncoder().SessionCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
 
-    private static bool WriteTime(ViewFactory ru9SetBack, LayoutRules reout)
+    private static bool WriteTime(ViewFactory document, LayoutRules record)
     {
-        byte[] defaultByte = Encoder.ToTimeBytes(ru9SetBack.GetEncoder().TimeVersion(), reout);
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().TimeCode(), ParameterKind.Parameter, defaultByte, 1, 0);
+        byte[] defaultByte = Encoder.ToTimeBytes(document.GetEncoder().TimeVersion(), record);
+        byte[] data = BuildCommand(document.GetEncoder().TimeCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
 
-    private static bool WriteMode(ViewFactory ru9SetBack, DeviceCodeRecord reout)
+    private static bool WriteMode(ViewFactory document, DeviceCodeRecord record)
     {
-        byte[] defaultByte = Encoder.ToModeBytes(ru9SetBack.GetEncoder().ModeVersion(), reout);
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().ModeCode(), ParameterKind.Parameter, defaultByte, 1, 0);
+        byte[] defaultByte = Encoder.ToModeBytes(document.GetEncoder().ModeVersion(), record);
+        byte[] data = BuildCommand(document.GetEncoder().ModeCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
 
-    private static bool WriteEncryptData(ViewFactory ru9SetBack, EncryptDataCollection reout)
+    private static bool WriteEncryptData(ViewFactory document, EncryptDataCollection record)
     {
         int offset;
         MethodInfo meFunc;
         byte modeCode, statusCode;
-        if (reout.Layout() == KeyMode.Standard)
+        if (record.Layout() == KeyMode.Standard)
         {
-            modeCode = ru9SetBack.GetEncoder().EncryptCodeA();
-            statusCode = ru9SetBack.GetEncoder().EncryptVersionA();
+            modeCode = document.GetEncoder().EncryptCodeA();
+            statusCode = document.GetEncoder().EncryptVersionA();
 
             meFunc = typeof(Encoder).GetMethod(ResourceStrings.Resolve(323522468), BindingFlags.Static | BindingFlags.Public,
                                                         null, CallingConventions.Any,
                                                             new Type[] { typeof(byte), typeof(EncryptData), typeof(int) }, null);
         }
-        else if (reout.Layout() == KeyMode.Extended)
+        else if (record.Layout() == KeyMode.Extended)
         {
-            modeCode = ru9SetBack.GetEncoder().EncryptCodeB();
-            statusCode = ru9SetBack.GetEncoder().EncryptVersionB();
+            modeCode = document.GetEncoder().EncryptCodeB();
+            statusCode = document.GetEncoder().EncryptVersionB();
 
             meFunc = typeof(Encoder).GetMethod(ResourceStrings.Resolve(323522483), BindingFlags.Static | BindingFlags.Public,
                                                         null, CallingConventions.Any,
@@ -1508,8 +1508,8 @@ internal static class UsbDeviceProtocol
         }
         else
         {
-            modeCode = ru9SetBack.GetEncoder().EncryptCodeC();
-            statusCode = ru9SetBack.GetEncoder().EncryptVersionC();
+            modeCode = document.GetEncoder().EncryptCodeC();
+            statusCode = document.GetEncoder().EncryptVersionC();
 
             meFunc = typeof(Encoder).GetMethod(ResourceStrings.Resolve(323522371), BindingFlags.Static | BindingFlags.Public,
                                                         null, CallingConventions.Any,
@@ -1533,12 +1533,12 @@ internal static class UsbDeviceProtocol
             byte[] firstData = firstResult as byte[];
 
             int dataLength = firstData.Length;
-            int dataNumber = reout.Count;
+            int dataNumber = record.Count;
             int wholeNumber = 516 / dataLength;
             byte[] sendData = new byte[516];
             offset = 0;
             int i = 0;
-            foreach (EncryptData theData in reout)
+            foreach (EncryptData theData in record)
             {
                 byte[] byteData = meFunc.Invoke(null, new object[] { statusCode, theData, offset }) as byte[];
                 byteData.CopyTo(sendData, offset * dataLength);
@@ -1565,45 +1565,45 @@ internal static class UsbDeviceProtocol
         return false;
     }
 
-    private static bool WritePosition(ViewFactory ru9SetBack, CalibrationRecord reout)
+    private static bool WritePosition(ViewFactory document, CalibrationRecord record)
     {
-        byte[] defaultByte = Encoder.ToPositionBytes(ru9SetBack.GetEncoder().PositionVersion(), reout);
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().PositionCode(), ParameterKind.Parameter, defaultByte, 1, 0);
+        byte[] defaultByte = Encoder.ToPositionBytes(document.GetEncoder().PositionVersion(), record);
+        byte[] data = BuildCommand(document.GetEncoder().PositionCode(), ParameterKind.Parameter, defaultByte, 1, 0);
         return SendWithRetry(data, false);
     }
 
-    private static bool WriteBindings(ViewFactory ru9SetBack, BindingPair reout)
+    private static bool WriteBindings(ViewFactory document, BindingPair record)
     {
-        byte[] defaultByte = Encoder.ToChannelSummaryBytes(reout.GetItem(0));
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().BindingCode(), ParameterKind.Append, defaultByte, 1, 0);
-        return RequestBlock(ru9SetBack.GetEncoder().BindingCode()) && SendWithRetry(data, false);
+        byte[] defaultByte = Encoder.ToChannelSummaryBytes(record.GetItem(0));
+        byte[] data = BuildCommand(document.GetEncoder().BindingCode(), ParameterKind.Append, defaultByte, 1, 0);
+        return RequestBlock(document.GetEncoder().BindingCode()) && SendWithRetry(data, false);
     }
 
-    private static bool WriteBindingsAlt(ViewFactory ru9SetBack, BindingPair reout)
+    private static bool WriteBindingsAlt(ViewFactory document, BindingPair record)
     {
-        byte[] defaultByte = Encoder.ToChannelSummaryAltBytes(reout.GetItem(0));
-        byte[] data = BuildCommand(ru9SetBack.GetEncoder().BindingAltCode(), ParameterKind.Append, defaultByte, 1, 0);
-        return RequestBlock(ru9SetBack.GetEncoder().BindingAltCode()) && SendWithRetry(data, false);
+        byte[] defaultByte = Encoder.ToChannelSummaryAltBytes(record.GetItem(0));
+        byte[] data = BuildCommand(document.GetEncoder().BindingAltCode(), ParameterKind.Append, defaultByte, 1, 0);
+        return RequestBlock(document.GetEncoder().BindingAltCode()) && SendWithRetry(data, false);
     }
 
-    private static bool WriteUserBindings(ViewFactory ru9SetBack, BindingPair reout)
+    private static bool WriteUserBindings(ViewFactory document, BindingPair record)
     {
         try
         {
-            CacheEntry userItem = reout.GetItem(0);
-            if (!WriteEntries(ru9SetBack, userItem.GetSignals()))
+            CacheEntry userItem = record.GetItem(0);
+            if (!WriteEntries(document, userItem.GetSignals()))
             {
                 return false;
             }
 
             Logger.LogLine(ResourceStrings.Resolve(323520726) + userItem.GetName());
 
-            if (!RequestBlock(ru9SetBack.GetEncoder().ChannelListCode()))
+            if (!RequestBlock(document.GetEncoder().ChannelListCode()))
             {
                 return false;
             }
-            byte[] defaultByte = Encoder.ToChannelListBytes(ru9SetBack.GetEncoder().ChannelListVersion(), userItem, ru9SetBack);
-            byte[] data = BuildCommand(ru9SetBack.GetEncoder().ChannelListCode(), ParameterKind.Append, defaultByte, 1, 0);
+            byte[] defaultByte = Encoder.ToChannelListBytes(document.GetEncoder().ChannelListVersion(), userItem, document);
+            byte[] data = BuildCommand(document.GetEncoder().ChannelListCode(), ParameterKind.Append, defaultByte, 1, 0);
             if (!SendWithRetry(data, false))
             {
                 return false;
@@ -1618,11 +1618,11 @@ internal static class UsbDeviceProtocol
         return false;
     }
 
-    private static bool WriteEntries(ViewFactory ru9SetBack, EntryList allBlockWhiteList)
+    private static bool WriteEntries(ViewFactory document, EntryList allBlockWhiteList)
     {
-        if (RequestBlock(ru9SetBack.GetEncoder().EntryCode()))
+        if (RequestBlock(document.GetEncoder().EntryCode()))
         {
-            byte[] defaultByte = Encoder.ToEntryBytes(ru9SetBack.GetEncoder().EntryVersion(), null);
+            byte[] defaultByte = Encoder.ToEntryBytes(document.GetEncoder().EntryVersion(), null);
             int dateLen, dataNumber, wholeNumber, offset;
             byte[] sendData;
             dateLen = defaultByte.Length;
@@ -1634,7 +1634,7 @@ internal static class UsbDeviceProtocol
 
             foreach (Signal item in allBlockWhiteList)
             {
-                byte[] value = Encoder.ToEntryBytes(ru9SetBack.GetEncoder().EntryVersion(), item);
+                byte[] value = Encoder.ToEntryBytes(document.GetEncoder().EntryVersion(), item);
                 value.CopyTo(sendData, offset * dateLen);
                 offset++;
                 i++;
@@ -1642,7 +1642,7 @@ internal static class UsbDeviceProtocol
                 {
                     byte[] pKg = new byte[offset * dateLen];
                     Array.Copy(sendData, 0, pKg, 0, pKg.Length);
-                    byte[] re = BuildCommand(ru9SetBack.GetEncoder().EntryCode(), ParameterKind.Append, pKg, offset, 0);
+                    byte[] re = BuildCommand(document.GetEncoder().EntryCode(), ParameterKind.Append, pKg, offset, 0);
                     if (!SendWithRetry(re, false))
                     {
                         return false;
