@@ -349,7 +349,7 @@ public sealed class EncryptDataCollection : CollectionBase
         /// The static factor is shared by every comparer, so the direction set by the most recently
         /// created one applies to all of them.
         /// </summary>
-        private static int factor = (int)1;
+        private static int factor = 1;
         public SortOrderComparer(SortOrder sortFashion)
         {
             if (sortFashion == SortOrder.Descending)
@@ -358,7 +358,7 @@ public sealed class EncryptDataCollection : CollectionBase
             }
             else if (sortFashion == SortOrder.Ascending)
             {
-                factor = (int)1;
+                factor = 1;
             }
         }
 

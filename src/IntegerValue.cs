@@ -72,53 +72,53 @@ internal sealed class IntegerValue : TypedValue {
         switch (param.GetKind()) {
         case ValueKind.Boolean:
             // For a Boolean source, true is stored as 1 and false as 0.
-            WriteValue(Convert.ToByte(((BoolHolder)(object)param).GetValue()));
+            WriteValue(Convert.ToByte(((BoolHolder)param).GetValue()));
             break;
         case ValueKind.Char:
-            WriteValue((int)((IntValue)(object)param).GetValue());
+            WriteValue((int)((IntValue)param).GetValue());
             break;
         case ValueKind.Short:
-            WriteValue((int)((ShortValue)(object)param).GetValue());
+            WriteValue((int)((ShortValue)param).GetValue());
             break;
         case ValueKind.Int:
-            WriteValue(((IntegerValue)(object)param).ReadValue());
+            WriteValue(((IntegerValue)param).ReadValue());
             break;
         case ValueKind.SByte:
-            WriteValue((int)((SByteItem)(object)param).GetSByteValue());
+            WriteValue((int)((SByteItem)param).GetSByteValue());
             break;
         case ValueKind.UShort:
-            WriteValue((int)((UInt16Value)(object)param).GetValue());
+            WriteValue((int)((UInt16Value)param).GetValue());
             break;
         case ValueKind.Long:
             // The long case uses Convert.ToInt32, which throws OverflowException where the
             // unsigned cases silently wrap.
-            WriteValue(Convert.ToInt32(((Int64Value)(object)param).Value()));
+            WriteValue(Convert.ToInt32(((Int64Value)param).Value()));
             break;
         case ValueKind.Enum:
-            WriteValue(Convert.ToInt32((object)((EnumHolder)(object)param).GetValue()));
+            WriteValue(Convert.ToInt32((object)((EnumHolder)param).GetValue()));
             break;
         case ValueKind.Bool:
-            WriteValue(Convert.ToInt32(((BoolValue)(object)param).GetValue()));
+            WriteValue(Convert.ToInt32(((BoolValue)param).GetValue()));
             break;
         case ValueKind.IntPtr:
-            WriteValue((int)((PointerValue)(object)param).GetPointer());
+            WriteValue((int)((PointerValue)param).GetPointer());
             break;
         case ValueKind.UIntPtr:
             // The value is narrowed to uint first and then reinterpreted as int, so pointer values
             // above int.MaxValue become negative.
-            WriteValue((int)(uint)((UIntPtrValue)(object)param).GetValue());
+            WriteValue((int)(uint)((UIntPtrValue)param).GetValue());
             break;
         case ValueKind.Float:
-            WriteValue((int)((FloatHolder)(object)param).GetValue());
+            WriteValue((int)((FloatHolder)param).GetValue());
             break;
         case ValueKind.Double:
-            WriteValue((int)((DoubleHolder)(object)param).GetValue());
+            WriteValue((int)((DoubleHolder)param).GetValue());
             break;
         case ValueKind.UInt:
-            WriteValue((int)((Settings2)(object)param).GetValue());
+            WriteValue((int)((Settings2)param).GetValue());
             break;
         case ValueKind.Decimal:
-            WriteValue((int)((DecimalValue)(object)param).GetValue());
+            WriteValue((int)((DecimalValue)param).GetValue());
             break;
         default:
             // Every kind not listed above throws here and leaves the number unchanged.
