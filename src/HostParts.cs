@@ -1,8 +1,8 @@
 /// <summary>
 /// The parts of SessionHost and ProtocolHost that their files leave out: the getters that hand
-/// out each rule set's objects, and ProtocolHost's rule classes known only by their field names
-/// (ms, mv, nb, nd, ng, ni: their bases are the rule kinds the other rule sets hold and this one
-/// lacks; what they override is not known, so they answer as their bases).
+/// out each rule set's objects, and ProtocolHost's rule classes, named for the fields that hold
+/// them (their bases are the rule kinds the other rule sets hold and this one lacks; what they
+/// override is not known, so they answer as their bases).
 /// </summary>
 internal sealed partial class SessionHost
 {
@@ -39,12 +39,12 @@ internal sealed partial class ProtocolHost
 
     internal partial class DefaultHandlerSet
     {
-        internal sealed class ms : ProtocolCapabilities { }
-        internal sealed class mv : CapabilityBase { }
-        internal sealed class nb : HiddenBase { }
-        internal sealed class nd : FieldVisibility { }
-        internal sealed class ng : OptionalCapabilities { }
-        internal sealed class ni : FeatureSupport { }
+        internal sealed class ServiceRules : ProtocolCapabilities { }
+        internal sealed class ExtraRules : CapabilityBase { }
+        internal sealed class AuxRules : HiddenBase { }
+        internal sealed class DisplayRules : FieldVisibility { }
+        internal sealed class OptionRules : OptionalCapabilities { }
+        internal sealed class ModeRules : FeatureSupport { }
 
         public override int GetSlotCount() { return 4; }
         public override DisabledBase CreateSource() { return disabledFirst; }
