@@ -20,5 +20,5 @@ internal static class BatchCatalog
         public string PName { get; private set; }
     }
 
-    internal static readonly List<Series> bfs = new List<Series> { new Series(0, string.Empty) };
+    internal static readonly List<Series> AllSeries = new List<Series> { new Series(0, string.Empty) };
 }

@@ -178,7 +178,7 @@ public sealed class BatchSettingsPanel : UserControl
     this.isInner = false;
     this.productModelComboBox.ValueMember = "PModel";
     this.productModelComboBox.DisplayMember = "PName";
-    this.productModelComboBox.DataSource = (object) BatchCatalog.bfs;
+    this.productModelComboBox.DataSource = BatchCatalog.AllSeries;
     this.label3.Visible = this.productModelComboBox.Visible = false;
     this.productModelComboBox.SelectedIndex = 0;
     this.checkBoxHighFreq.Visible = false;
