@@ -110,6 +110,28 @@ public class DialogTests
         }
     }
 
+    // Job: Device, Key write. The worker stops at UsbDeviceProtocol's hidden cipher IV, before the
+    // licence check, and its error is shown; while it runs, the window does not close.
+    [Fact]
+    public void KeyWriteShowsTheErrorItsWorkerStopsAt()
+    {
+        using (var main = new MainForm2())
+        using (var form = new DeviceWriteForm())
+        {
+            main.Show();
+            form.Show(main);
+            var worker = Field<System.ComponentModel.BackgroundWorker>(form, "Worker");
+            var texts = Messages(() =>
+            {
+                Field<Button>(form, "buttonOK").PerformClick();
+                form.Close();
+                Assert.True(form.Visible);
+                while (worker.IsBusy) Application.DoEvents();
+            });
+            Assert.Equal(new[] { "The type initializer for 'UsbDeviceProtocol' threw an exception." }, texts);
+        }
+    }
+
     [Fact]
     public void ReadFromDeviceStopsAtTheLicenceCheck()
     {
