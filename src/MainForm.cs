@@ -311,7 +311,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 this.unitPanel.Dock = DockStyle.Fill;
                 this.unitPanel.Hide();
             }
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasAddressNode())
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasWaterFlowNode())
             {
                 this.timeZonePickerPanel = new TimeZonePickerPanel(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.timeZonePickerPanel);
@@ -346,9 +346,9 @@ public sealed class MainForm : System.Windows.Forms.Form
                 this.pinPanel.Dock = DockStyle.Fill;
                 this.pinPanel.Hide();
             }
-            // One editor serves both hardware communication nodes, so it is created when either
-            // flag is set.
-            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasLogCommNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasBusCommNode())
+            // One editor serves the three hardware communication nodes, so it is created when any
+            // of their flags is set.
+            if (this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasPrincipalCommNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasLogCommNode() || this.viewFactory.GetDeviceProvider().GetFeatureFlags().HasBusCommNode())
             {
                 this.encryptDataEditor = new EncryptDataEditor(ref this.viewFactory);
                 this.dockableListSplitContainer.Panel1.Controls.Add(this.encryptDataEditor);
@@ -625,10 +625,12 @@ public sealed class MainForm : System.Windows.Forms.Form
             {
                 this.navigationTreeView.SelectedNode = this.deviceNode;
             }
-            // overviewPanel is used without a null check. It exists only when its capability flag
-            // was set in CreatePanels.
-            this.overviewPanel.Show();
-            this.overviewPanel.BringToFront();
+            // overviewPanel exists only when its capability flag was set in CreatePanels.
+            if (this.overviewPanel != null)
+            {
+                this.overviewPanel.Show();
+                this.overviewPanel.BringToFront();
+            }
         }
     }
 
@@ -1863,6 +1865,11 @@ public sealed class MainForm : System.Windows.Forms.Form
         Point pt = this.navigationTreeView.PointToClient(new Point(e.X, e.Y));
         TreeNode nodeAt = this.navigationTreeView.GetNodeAt(pt);
         TreeNode treeNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
+        // A drop that is not a tree node, or that misses every node, does nothing.
+        if (nodeAt == null || treeNode == null)
+        {
+            return;
+        }
         // Drops between these name combinations return without doing anything.
         if (nodeAt.Name.Equals(ResourceStrings.Resolve(323519917)) && treeNode.Parent.Name.Equals(ResourceStrings.Resolve(323519880)))
         {

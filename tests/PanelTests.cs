@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -65,6 +66,11 @@ public class PanelTests
                 MainForm window = new MainForm(doc);
                 DocumentStorage.ShowChildWindow(main, window);
                 Assert.True(Field<OverviewPanel>(window, "overviewPanel").Visible);
+                // Text dropped below the nodes, where no node is: the drop does nothing.
+                TreeView tree = Field<TreeView>(window, "navigationTreeView");
+                Point at = tree.PointToScreen(new Point(5, tree.Height - 5));
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree,
+                    new object[] { new DragEventArgs(new DataObject("text"), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
                 if (doc is ProtocolHost)
                 {
                     Assert.NotNull(Field<SettingsPanel2>(window, "settingsPanel2"));
