@@ -94,9 +94,8 @@ public sealed class EntryList : System.Collections.CollectionBase {
                 return i;
             }
         }
-        // When every position is used this returns 0, which collides with an entry already at
-        // position 0.
-        return 0;
+        // When every position is used this returns -1, which AddEntry refuses.
+        return -1;
     }
 
     /// <summary>
@@ -177,6 +176,9 @@ public sealed class EntryList : System.Collections.CollectionBase {
                 item.Reset();
                 if (GetDefinition().IsIndexUsed(item.GetIndex())) {
                     item.SetIndex(FindFreeIndex());
+                }
+                if (item.GetIndex() < 0) {
+                    return false;
                 }
                 // Number 0 is treated as unset and replaced, as is a number already in this list.
                 if (item.GetNumber() == 0 || ContainsId(item.GetNumber())) {

@@ -70,6 +70,15 @@ public class JobTests
         Assert.Equal("ABCDEFGHIJKLMNOP".Substring(0, 15 - suffix.Length) + suffix + "2", again.GetName());
         Assert.Equal(new[] { 0, 1, 2 }, new[] { first.GetIndex(), copy.GetIndex(), again.GetIndex() });
         Assert.Equal(new[] { 1, 2, 3 }, new[] { first.GetNumber(), copy.GetNumber(), again.GetNumber() });
+        // Positions are shared by the document's lists: once another list takes the rest, a new
+        // signal is refused rather than put on a used position.
+        CacheEntry other = lists.CreateEntry();
+        lists.AddEntry(other);
+        while (lists.HasFreeIndex())
+        {
+            Assert.True(other.GetSignals().AddEntry(other.GetSignals().CreateEntry()));
+        }
+        Assert.False(entry.GetSignals().AddEntry(entry.GetSignals().CreateEntry()));
     }
 
     // Receiver slots: a full set refuses a slot unchanged; once one is removed, a slot whose id
