@@ -76,13 +76,13 @@ internal sealed class Int64Value : TypedValue
 			case ValueKind.Bool:
 				this.Value( (long)Convert.ToByte( ( (BoolHolder)source ).GetValue() ) );
 				break;
-			case ValueKind.Int:
+			case ValueKind.Byte:
 				this.Value( (long)( (IntValue)source ).GetValue() );
 				break;
-			case ValueKind.Short:
+			case ValueKind.Int16:
 				this.Value( (long)( (ShortValue)source ).GetValue() );
 				break;
-			case ValueKind.Integer:
+			case ValueKind.Int:
 				this.Value( (long)( (IntegerValue)source ).ReadValue() );
 				break;
 			case ValueKind.SByte:
@@ -114,7 +114,7 @@ internal sealed class Int64Value : TypedValue
 				// throwing.
 				this.Value( (long)(ulong)( (UIntPtrValue)source ).GetValue() );
 				break;
-			case ValueKind.Float:
+			case ValueKind.Single:
 				this.Value( (long)( (FloatHolder)source ).GetValue() );
 				break;
 			case ValueKind.Double:

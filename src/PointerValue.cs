@@ -59,7 +59,7 @@ internal sealed class PointerValue : TypedValue
 		case ValueKind.Int16:
 			this.SetPointer((IntPtr)(int)((ShortValue)source).GetValue());
 			break;
-		case ValueKind.Int32:
+		case ValueKind.Int:
 			this.SetPointer((IntPtr)((IntegerValue)source).ReadValue());
 			break;
 		case ValueKind.SByte:

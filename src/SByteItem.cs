@@ -151,7 +151,7 @@ internal sealed class SByteItem : TypedValue
                     break;
                 }
 
-            case ValueKind.Integer:
+            case ValueKind.Int:
                 {
                     IntegerValue integerValue = (IntegerValue)source;
                     this.SetSByteValue((sbyte)integerValue.ReadValue());

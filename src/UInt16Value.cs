@@ -49,11 +49,10 @@ internal sealed class UInt16Value : TypedValue {
     public override TypedValue Assign(TypedValue value) {
         DeclaredType(value.DeclaredType());
         switch (value.GetKind()) {
-            // Char goes through Convert.ToByte, so values above 255 throw rather than wrap.
-            case ValueKind.Char: this.SetValue((UInt16)Convert.ToByte(((BoolHolder)value).GetValue())); break;
+            case ValueKind.Char: this.SetValue(((CharHolder)value).GetValue()); break;
             case ValueKind.Byte: this.SetValue((UInt16)((IntValue)value).GetValue()); break;
             case ValueKind.Int16: this.SetValue((UInt16)((ShortValue)value).GetValue()); break;
-            case ValueKind.Int32: this.SetValue((UInt16)((IntegerValue)value).ReadValue()); break;
+            case ValueKind.Int: this.SetValue((UInt16)((IntegerValue)value).ReadValue()); break;
             case ValueKind.SByte: this.SetValue((UInt16)((SByteItem)value).GetSByteValue()); break;
             case ValueKind.UInt16: this.SetValue(((UInt16Value)value).GetValue()); break;
             case ValueKind.Decimal: this.SetValue((UInt16)((DecimalValue)value).GetValue()); break;

@@ -33,6 +33,16 @@ public class StorageTests {
         Assert.Equal(7L, w.GetBoxedValue());
         Assert.IsType<IntegerValue>(WrapperFactory.CreateWrapper(7, null));
         Assert.IsType<BoolValue>(WrapperFactory.CreateWrapper(null, null));
+        // A holder takes another kind's value: an int, and a char above 255.
+        var number = new IntegerValue();
+        number.WriteValue(100);
+        Assert.Equal(100L, w.Assign(number).GetBoxedValue());
+        Assert.Equal(-2L, w.Assign(WrapperFactory.CreateWrapper((short)-2, null)).GetBoxedValue());
+        Assert.Equal(2L, w.Assign(WrapperFactory.CreateWrapper(2.5f, null)).GetBoxedValue());
+        Assert.Equal((ushort)100, new UInt16Value().Assign(number).GetBoxedValue());
+        Assert.Equal((IntPtr)100, new PointerValue().Assign(number).GetBoxedValue());
+        Assert.Equal((sbyte)100, new SByteItem().Assign(number).GetBoxedValue());
+        Assert.Equal((ushort)256, new UInt16Value().Assign(WrapperFactory.CreateWrapper('\u0100', null)).GetBoxedValue());
     }
 
     [Fact]
