@@ -33,9 +33,8 @@ public class StorageTests {
         Assert.Equal(7L, w.GetBoxedValue());
         Assert.IsType<IntegerValue>(WrapperFactory.CreateWrapper(7, null));
         Assert.IsType<BoolValue>(WrapperFactory.CreateWrapper(null, null));
-        // A holder takes another kind's value: an int, and a char above 255.
-        var number = new IntegerValue();
-        number.WriteValue(100);
+        // A holder takes another kind's value: an int, a short, a float, and a char above 255.
+        TypedValue number = WrapperFactory.CreateWrapper(100, null);
         Assert.Equal(100L, w.Assign(number).GetBoxedValue());
         Assert.Equal(-2L, w.Assign(WrapperFactory.CreateWrapper((short)-2, null)).GetBoxedValue());
         Assert.Equal(2L, w.Assign(WrapperFactory.CreateWrapper(2.5f, null)).GetBoxedValue());
